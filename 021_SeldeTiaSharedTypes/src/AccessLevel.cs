@@ -1,0 +1,7 @@
+using System;
+
+namespace SeldeTia.SharedTypes
+{
+    [Serializable]
+    public enum AccessLevel { None, Read, Write, Admin, Owner }
+}

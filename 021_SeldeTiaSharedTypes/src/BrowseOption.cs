@@ -1,0 +1,4 @@
+namespace SeldeTia.SharedTypes
+{
+    public enum BrowseOption { Create, Reuse }
+}

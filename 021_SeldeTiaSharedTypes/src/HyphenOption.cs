@@ -1,0 +1,4 @@
+namespace SeldeTia.SharedTypes
+{
+    public enum HyphenOption {All, Hyphen, Ignore, Space}    
+}

@@ -1,0 +1,13 @@
+namespace SeldeTia.WorkArea
+{
+	public class ActiveDateChangedEventArgs:System.EventArgs
+	{
+		public readonly System.DateTime Date;
+
+		public ActiveDateChangedEventArgs(System.DateTime date)
+		{
+			Date = date;
+		}
+
+	}
+}
