@@ -182,7 +182,7 @@ namespace SeldeTia.SharedTypes
         /// </summary>
         public override string Topic
 		{
-			get {return (String.Copy(_Topic));}
+			get {return _Topic == null ? null : String.Copy(_Topic);}
 			set {_Topic = String.Copy(value);}
 		}
 
@@ -191,7 +191,7 @@ namespace SeldeTia.SharedTypes
         /// </summary>
         public override string InfoType
 		{
-			get {return String.Copy(_InfoType);}
+			get {return _InfoType == null ? null : String.Copy(_InfoType);}
 			set {_InfoType = String.Copy(value);}
 		}
 
@@ -292,7 +292,7 @@ namespace SeldeTia.SharedTypes
             }
             if (filter.DateTimeStamp != default(DateTime))
             {
-                if (DateTimeStamp != filter.DateTimeStamp)
+                if (Date != filter.Date || (!filter.IsWildCard(MetaItemInfo.ItemDimension.Time) && Time != filter.Time))
                 {
                     return false;
                 }
