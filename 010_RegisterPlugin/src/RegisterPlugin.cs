@@ -356,7 +356,7 @@ namespace RegisterPlugin
 
         private string DeterminePluginSubFolder(string thisPluginPath)
         {
-            string[] pluginPathParts = thisPluginPath.Split(new string[] { "\\" }, StringSplitOptions.None);
+            string[] pluginPathParts = thisPluginPath.Split(new string[] { "\\", "/" }, StringSplitOptions.None);
 
             if (pluginPathParts == null
                 || pluginPathParts.Length < 1)
