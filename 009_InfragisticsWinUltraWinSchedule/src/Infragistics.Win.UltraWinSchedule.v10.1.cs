@@ -82,8 +82,6 @@ namespace Infragistics.Win.UltraWinSchedule
 
         #region Private Variables
 
-        bool isDisposing = false;
-        bool isDisposed = false;
 
 		private int maxSelectedDays = 500;
 		private CalendarWeekRule weekRule = CalendarWeekRule.FirstFourDayWeek;
@@ -393,7 +391,6 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		#region IUltraLicensedComponent.License
 
-		private UltraLicense license = null;
 
 		UltraLicense IUltraLicensedComponent.License
 		{

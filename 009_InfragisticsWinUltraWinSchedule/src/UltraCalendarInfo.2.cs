@@ -890,7 +890,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( null == filterByOwners && ( !logicalDay || !this.IsLogicalDayDifferent ) )
 				return month.DoesDayHaveActivity( date, includeHidden );
 
-			DateTime startTime = this.ForceEarliestTimeOfDay( date ), endTime = this.ForceLatestTimeOfDay( date );
+			DateTime startTime = ForceEarliestTimeOfDay( date ), endTime = ForceLatestTimeOfDay( date );
 
 			if ( logicalDay )
 				this.GetLogicalDayExtent( date, out startTime, out endTime );
@@ -907,8 +907,8 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if ( logicalDay )
 			{
-				startTime = this.ForceEarliestTimeOfDay( date );
-				endTime = this.ForceLatestTimeOfDay( date );
+				startTime = ForceEarliestTimeOfDay( date );
+				endTime = ForceLatestTimeOfDay( date );
 			}
 
 			foreach ( Note note in month.Notes )
@@ -1118,7 +1118,7 @@ namespace Infragistics.Win.UltraWinSchedule
         /// </summary>
         protected bool ShouldSerializeMinDate()
         {
-            return this.minDate != this.minDateDefault;
+            return this.minDate != minDateDefault;
         }
 
         #endregion MinDate

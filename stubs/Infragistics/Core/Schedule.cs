@@ -1,0 +1,729 @@
+// Stand-in (compile-level) for parts of a commercial WinForms schedule library that folder 009 uses;
+// written from 009's calls: members 009 calls, harmless defaults.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Shared;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinSchedule;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+    public partial class _TabNavigationCache
+    {
+        public bool HasVisibleActivity { get; set; }
+        public dynamic Activities { get; set; }
+    }
+    public partial class ActivitiesArrayList
+    {
+        public ActivitiesArrayList() { }
+        public bool CanReuse(UltraCalendarInfo ci, DayUIElement[] dayElements, Owner owner) { return default; }
+        public ActivitiesArrayList(int allocSize, UltraCalendarInfo ci, DateTime startDate, DateTime endDate) { }
+        public DayUIElement[] DayUIElements { get; set; }
+        public void SetActivityVersionNumbers(object version, object version1, object version2) { }
+        public void SetLogicalDayInfo(TimeSpan logicalDayDuration, TimeSpan logicalDayOffset) { }
+        public Owner Owner { get; set; }
+        public void AddAppointments(AppointmentsSubsetCollection appointments) { }
+        public void AddHolidays(HolidaysSubsetCollection holidays) { }
+        public void AddNotes(NotesSubsetCollection notes) { }
+        public int Count { get; set; }
+        public void Sort(ActivitiesArrayList cachedActivities) { }
+        public ArrayList GetActivitiesForDate(DateTime date, bool a1, bool a2) { return default; }
+        public bool IsStartDate(object a0, object date) { return default; }
+        public int GetNumberOfVisibleDaysActivitySpans(object a0, DateTime date) { return default; }
+        public int GetActivityHeight(UltraMonthViewSingle calendar, object a1) { return default; }
+        public bool IsMultiDay(object a0) { return default; }
+        public bool IsEndDate(object a0, object date) { return default; }
+    }
+    public partial class ActivitiesDataBindingBase : DataBindingsBase
+    {
+        public ActivitiesDataBindingBase() { }
+        internal virtual DataBoundItemsBase ItemList { get; set; }
+        public virtual string DateTimeFormatString { get; set; }
+        public virtual IFormatProvider DateTimeFormatInfo { get; set; }
+        public virtual DateSerializationMode AllPropertiesMemberSerializationMode { get; set; }
+        public virtual DateSerializationMode DateMembersSerializationMode { get; set; }
+        public virtual bool ShouldSerialize() { return default; }
+        public virtual void Reset() { }
+        protected virtual PropertyDescriptor ItemPropertyDescriptorCreator(Type type, string name) { return default; }
+        internal virtual IDataBoundItem DataBoundItemCreator(int listIndex, object listObject, out bool isValidItem) { isValidItem = default; return default; }
+        protected internal virtual void OnDataSourceRemoved() { }
+        public ActivitiesDataBindingBase(UltraCalendarInfo ownerCalendarInfo, int a1) { }
+    }
+    public partial class Activity : ActivityBase
+    {
+    }
+    public partial class ActivityBase : SubObjectBase
+    {
+        public static dynamic Ceiling(object constraintDateTime) { return default; }
+        public static void SubtractOneSecond(ref TimeSpan value) { }
+        public static TimeSpan Floor(TimeSpan value) { return default; }
+        public static dynamic OneSecond { get; set; }
+    }
+    public partial class AllDayEventResizeInfo
+    {
+    }
+    public partial class Appointment : Activity, IEditableActivity, IDataBoundItem
+    {
+        public Appointment() { }
+        public dynamic StartDateTime { get; set; }
+        public DateTime EndDateTime { get; set; }
+        public bool AllDayEvent { get; set; }
+        public Owner Owner { get; set; }
+        public bool IsSameAppointment(Appointment appt) { return default; }
+        public dynamic apptDialog;
+        public dynamic RecurringAppointmentRoot { get; set; }
+        public Appointment(DateTime startDate, DateTime endDate) { }
+        public bool DoesDateRangeHaveActivity(DateTime startTime, DateTime endTime, bool includeHidden) { return default; }
+        public bool IsAssociatedWithOwners(Owner[] filterByOwners) { return default; }
+        public bool LockedResolved { get; set; }
+        public bool Selected { get; set; }
+        public dynamic CalendarInfo { get; set; }
+        public bool VisibleResolved { get; set; }
+        public string Subject { get; set; }
+        public Appointment(object ownerCalendarInfo, int listIndex, object listObject) { }
+        public void DirtyBoundPropertyValue(AppointmentsDataBindingPropertyId currentPropertyId) { }
+        public bool IsMultiDay { get; set; }
+        public bool IsBeingReparented { get; set; }
+        public dynamic reminderDialog;
+        public void SetAppearancesCollection(object a0) { }
+        public void ClearCalendarInfo() { }
+        public bool HasReminder { get; set; }
+        public void CheckTimer() { }
+        public static void AppendICalendarHeader(global::System.Text.StringBuilder sb) { }
+        public void AppendAppointment(global::System.Text.StringBuilder sb) { }
+        public static void AppendICalendarFooter(global::System.Text.StringBuilder sb) { }
+        public bool IsVariance { get; set; }
+        public bool IsRemoved { get; set; }
+        public dynamic Recurrence { get; set; }
+        UltraTimelineView IEditableActivity.EditModeControl { get => default; set { } }
+        object IDataBoundItem.ListObject { get => default; set { } }
+        int IDataBoundItem.ListIndex { get => default; set { } }
+        bool IDataBoundItem.DirtyItem(UltraCalendarInfo calendarInfo, bool checkValidity) { return default; }
+        object IDataBoundItem.CloneItem() { return default; }
+        void IDataBoundItem.DirtyPropertyCache() { }
+    }
+    public partial class AppointmentsCollection : SubObjectsCollectionBase
+    {
+        public AppointmentsCollection() { }
+        public void InitCalendarInfo(UltraCalendarInfo a0) { }
+        public bool Contains(object appointment) { return default; }
+        public bool DoesDateRangeHaveActivity(DateTime dateTimeFrom, DateTime dateTimeTo, bool includeHidden) { return default; }
+        public void DirtyAllAppointments(bool a0) { }
+        public void BumpVersionNumber() { }
+        public void ClearHelper(bool a0) { }
+        public int AddAppointmentHelper(Appointment a0, bool a1) { return default; }
+        public Appointment this[int a0] { get => default; set { } }
+        public void RemoveHelper(object a0, bool a1) { }
+        public IEnumerator GetEnumerator() { return default; }
+        public void Clear() { }
+        public dynamic Version { get; set; }
+        public bool Remove(Appointment appointment) { return default; }
+        public Appointment Add(Appointment appointment) { return default; }
+        public AppointmentsCollection(UltraCalendarInfo a0) { }
+    }
+    public partial class AppointmentsSubsetCollection : SubObjectsCollectionBase
+    {
+        public AppointmentsSubsetCollection() { }
+        public AppointmentsSubsetCollection(UltraCalendarInfo a0, DateTime startDateTime, DateTime endDateTime, bool a3, bool includeVisibleOwners, bool includeNonVisibleOwners, object a6) { }
+        public AppointmentsSubsetCollection(UltraCalendarInfo a0, DateTime startDateTime, DateTime endDateTime, bool a3, bool a4, bool a5, Owner[] owners, bool adjustAllDayEvents) { }
+        public int LogicalDayVersion { get; set; }
+        public AppointmentsSubsetCollection(UltraCalendarInfo owningCalendarInfo, DateTime firstDate, DateTime lastDate, bool a3) { }
+        public Appointment this[int a0] { get => default; set { } }
+    }
+    public partial class BarSettings
+    {
+        public event PropChangeEventHandler SubObjectPropChanged;
+        public bool ShouldSerialize() { return default; }
+        public void Reset() { }
+    }
+    public partial class BarSettingsMilestone
+    {
+        public event PropChangeEventHandler SubObjectPropChanged;
+        public bool ShouldSerialize() { return default; }
+        public void Reset() { }
+    }
+    public partial class CalendarInfoStreamer
+    {
+        public CalendarInfoStreamer() { }
+        public CalendarInfoStreamer(UltraCalendarInfo a0) { }
+        public dynamic DeserializedYears { get; set; }
+    }
+    public partial class CalendarInfoStreamerAllProps
+    {
+        public CalendarInfoStreamerAllProps() { }
+        public TimeSpan logicalDayOffset;
+        public TimeSpan logicalDayDuration;
+        public AppearancesCollection appearances;
+        public AppointmentsCollection appointments;
+        public CalendarInfoStreamer calendarInfoStreamer;
+        public DaysOfWeekCollection daysOfWeek;
+        public DaysOfMonthCollection daysOfMonth;
+        public DaysOfYearCollection daysOfYear;
+        public WeeksOfYearCollection weeksOfYear;
+        public MonthsOfYearCollection monthsOfYear;
+        public HolidaysCollection holidays;
+        public NotesCollection notes;
+        public OwnersCollection owners;
+        public RootTasksCollection tasks;
+        public ProjectsCollection projects;
+        public bool appointmentActionsEnabled;
+        public bool allowRecurringAppointments;
+        public FirstDayOfWeek firstDayOfWeek;
+        public DateTime maxDate;
+        public int maxSelectedDays;
+        public DateTime minDate;
+        public SelectType selectTypeActivity;
+        public SelectType selectTypeDay;
+        public object tagValue;
+        public global::System.Globalization.CalendarWeekRule weekRule;
+        public Image reminderImage;
+        public bool allowAllDayaEvents;
+        public CalendarInfoStreamerAllProps(UltraCalendarInfo a0, CalendarInfoCategories categories) { }
+    }
+    public partial class CalendarLookStreamer
+    {
+        public CalendarLookStreamer() { }
+        public CalendarLookStreamer(UltraCalendarLook a0) { }
+        public dynamic DeserializedYearLooks { get; set; }
+    }
+    public partial class CalendarLookStyle
+    {
+        public void ResolveWeekAppearance(UltraScheduleControlRoleBase scheduleControlRole, int weekNumber, int yearNumber, ref AppearanceData appearance, ref AppearancePropFlags requestedProps) { }
+    }
+    public partial class DateRecurrence
+    {
+    }
+    public partial class DateTimeInterval
+    {
+        public DateTimeInterval() { }
+        protected internal virtual int DefaultInterval { get; set; }
+        public virtual TimeSpan NormalSpan { get; set; }
+        protected internal virtual TimeSpan HorizontalScrollRange { get; set; }
+        protected internal virtual TimeScaleResolution TimeScaleResolution { get; set; }
+        internal virtual global::Infragistics.Win.UltraWinSchedule.Timeline.TimeSlotAppearanceResolutionContext GetTimeSlotAppearanceResolutionContext(Owner owner, DateTime startTime, DateTime endTime) { return default; }
+        protected internal virtual bool HasFixedDuration { get; set; }
+        internal virtual TimelineViewApplicationStylingRole ColumnHeaderAppStylingRole { get; set; }
+        protected virtual string GetDefaultHeaderTextFormat() { return default; }
+        protected virtual DateTime Floor(DateTime dateTime, out TimeSpan duration) { duration = default; return default; }
+        public virtual DateTime GetNextDate(DateTime date, bool forward) { return default; }
+        public virtual bool ShouldSerialize() { return default; }
+        public virtual void Reset() { }
+        protected internal virtual void TranslateRangeForTimeZone(ref DateTime start, ref DateTime end) { }
+        internal virtual bool HasUtcOffset { get; set; }
+        public virtual DateTimeInterval Clone() { return default; }
+        public DateTimeInterval(int interval) { }
+        public int Interval { get; set; }
+        public event PropChangeEventHandler SubObjectPropChanged;
+        public UltraScheduleControlBase Control { get; set; }
+        public void NotifyPropChange(object timeZone) { }
+        public void ResetDefaultHeaderTextFormat() { }
+        public bool SupportsLogicalDay { get; set; }
+        public bool IsPrimaryInterval { get; set; }
+        public DateTimeInterval(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) { }
+        public void GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) { }
+    }
+    public partial class DateTimeRange
+    {
+        public DateTimeRange() { }
+        public TimeSpan Range { get; set; }
+        public DateTimeRange(DateTime today, DateTime a1) { }
+    }
+    public partial class Day : SubObjectBase
+    {
+        public dynamic Date { get; set; }
+        public AppointmentsSubsetCollection Appointments { get; set; }
+        public bool EnabledResolved { get; set; }
+        public Month Month { get; set; }
+        public void VerifyInitializeEventWasInvoked() { }
+    }
+    public partial class DayOfWeek : SubObjectBase
+    {
+        public DateTime WorkDayStartTime { get; set; }
+        public DateTime WorkDayEndTime { get; set; }
+        public bool IsWorkDay { get; set; }
+        public dynamic IsInWorkingHours(ref TimeSpan startTimeSpan, ref TimeSpan endTimeSpan, bool observeTime, bool a3, bool a4) { return default; }
+        public bool Visible { get; set; }
+        public bool Enabled { get; set; }
+        public object DayOfTheWeek { get; set; }
+        public static global::System.DayOfWeek Saturday { get; set; }
+        public static global::System.DayOfWeek Sunday { get; set; }
+    }
+    public partial class DayOfWeekSettings : SubObjectBase
+    {
+        public bool ShouldSerializeWorkDayStartTime() { return default; }
+        public DateTime WorkDayStartTime { get; set; }
+        public bool ShouldSerializeWorkDayEndTime() { return default; }
+        public DateTime WorkDayEndTime { get; set; }
+        public bool ShouldSerializeIsWorkDay() { return default; }
+        public bool IsWorkDay { get; set; }
+        public DayOfWeekSettings this[global::System.DayOfWeek a0] { get => default; set { } }
+    }
+    public partial class DaysCollection : SubObjectsCollectionBase
+    {
+        public DaysCollection() { }
+        public DaysCollection(UltraCalendarInfo calendarInfo) { }
+        public void Add(Day a0) { }
+    }
+    public partial class DaysOfMonthCollection : SubObjectsCollectionBase
+    {
+        public DaysOfMonthCollection() { }
+        public void InitCalendarInfo(UltraCalendarInfo a0) { }
+        public bool Exists(int day) { return default; }
+        public dynamic this[int a0] { get => default; set { } }
+        public DaysOfMonthCollection(UltraCalendarInfo a0) { }
+        public bool ShouldSerialize() { return default; }
+    }
+    public partial class DaysOfMonthLookCollection : SubObjectsCollectionBase
+    {
+        public DaysOfMonthLookCollection() { }
+        public DaysOfMonthLookCollection(UltraCalendarLook a0) { }
+        public bool ShouldSerialize() { return default; }
+        public void ResetExistingItems() { }
+    }
+    public partial class DaysOfWeekCollection : SubObjectsCollectionBase
+    {
+        public DaysOfWeekCollection() { }
+        public DayOfWeek this[global::System.DayOfWeek a0] { get => default; set { } }
+        public void InitCalendarInfo(UltraCalendarInfo a0) { }
+        public bool Exists(int a0) { return default; }
+        public DaysOfWeekCollection(UltraCalendarInfo a0) { }
+        public bool ShouldSerialize() { return default; }
+        public void ResetExistingItems() { }
+    }
+    public partial class DaysOfWeekLookCollection : SubObjectsCollectionBase
+    {
+        public DaysOfWeekLookCollection() { }
+        public DaysOfWeekLookCollection(UltraCalendarLook a0) { }
+        public bool ShouldSerialize() { return default; }
+        public void ResetExistingItems() { }
+    }
+    public partial class DaysOfYearCollection : SubObjectsCollectionBase
+    {
+        public DaysOfYearCollection() { }
+        public void InitCalendarInfo(UltraCalendarInfo a0) { }
+        public bool Exists(int month, int day) { return default; }
+        public dynamic this[int a0, int a1] { get => default; set { } }
+        public DaysOfYearCollection(UltraCalendarInfo a0) { }
+        public bool ShouldSerialize() { return default; }
+        public bool Exists(int i) { return default; }
+        public dynamic this[int a0] { get => default; set { } }
+    }
+    public partial class DaysOfYearLookCollection : SubObjectsCollectionBase
+    {
+        public DaysOfYearLookCollection() { }
+        public DaysOfYearLookCollection(UltraCalendarLook a0) { }
+        public bool ShouldSerialize() { return default; }
+        public void ResetExistingItems() { }
+    }
+    public partial class Holiday : Activity
+    {
+        public bool Visible { get; set; }
+        public DateTime StartDate { get; set; }
+        public DateTime EndDate { get; set; }
+        public int NumberOfDays { get; set; }
+    }
+    public partial class HolidaysCollection : SubObjectsCollectionBase
+    {
+        public HolidaysCollection() { }
+        public void InitCalendarInfo(UltraCalendarInfo a0) { }
+        public void Clear() { }
+        public dynamic Version { get; set; }
+        public HolidaysCollection(UltraCalendarInfo a0) { }
+    }
+    public partial class HolidaysSubsetCollection : SubObjectsCollectionBase
+    {
+        public HolidaysSubsetCollection() { }
+        public HolidaysSubsetCollection(UltraCalendarInfo a0, DateTime startDateTime, DateTime endDateTime) { }
+    }
+    public partial interface IEditableActivity
+    {
+        UltraTimelineView EditModeControl { get; set; }
+    }
+    public partial class InViewColumn
+    {
+        public int Index { get; set; }
+        public DateTime Date { get; set; }
+        public Owner Owner { get; set; }
+        public bool IsInSameGroup(DateTime firstDate, Owner firstOwner) { return default; }
+        public bool IsInSameGroup(InViewColumn iColumn) { return default; }
+    }
+    public partial class InViewColumnsCollection : SubObjectsCollectionBase
+    {
+        public InViewColumnsCollection() { }
+        public InViewColumn this[int a0] { get => default; set { } }
+        public int IndexOf(object firstColumnDate, object firstColumnOwner) { return default; }
+        public void ResetShowMoreItemsIndicators() { }
+        public InViewColumnsCollection(UltraDayView a0) { }
+    }
+    public partial interface ITaskPropertyOverride
+    {
+        DateTime? Deadline { get; }
+        TimeSpan? Duration { get; }
+        float? PercentComplete { get; }
+        DateTime? StartDateTime { get; }
+    }
+    public partial class LogicalDayDurationTypeConverter : TypeConverter
+    {
+    }
+    public partial class LogicalDayDurationTypeEditor : global::System.Drawing.Design.UITypeEditor
+    {
+    }
+    public partial class LogicalDayOffsetTypeConverter : TypeConverter
+    {
+    }
+    public partial class LogicalDayOffsetTypeEditor : global::System.Drawing.Design.UITypeEditor
+    {
+    }
+    public partial class Month : SubObjectBase
+    {
+        public bool DoesDayHaveActivity(DateTime date, bool includeHidden) { return default; }
+        public IEnumerable Appointments { get; set; }
+        public IEnumerable Notes { get; set; }
+        public IEnumerable Holidays { get; set; }
+        public bool Enabled { get; set; }
+        public Year Year { get; set; }
+        public void VerifyInitializeEventWasInvoked() { }
+    }
+    public partial class MonthsOfYearCollection : SubObjectsCollectionBase
+    {
+        public MonthsOfYearCollection() { }
+        public void InitCalendarInfo(UltraCalendarInfo a0) { }
+        public bool Exists(int month) { return default; }
+        public dynamic this[YearMonthEnum a0] { get => default; set { } }
+        public MonthsOfYearCollection(UltraCalendarInfo a0) { }
+        public bool ShouldSerialize() { return default; }
+        public void ResetExistingItems() { }
+    }
+    public partial class MonthsOfYearLookCollection : SubObjectsCollectionBase
+    {
+        public MonthsOfYearLookCollection() { }
+        public MonthsOfYearLookCollection(UltraCalendarLook a0) { }
+        public bool ShouldSerialize() { return default; }
+        public void ResetExistingItems() { }
+    }
+    public partial class MonthViewMultiBaseBorderStyleCache
+    {
+        public dynamic borderStyleDay;
+        public dynamic borderStyleMonthHeader;
+        public dynamic borderStyleMonthPopup;
+    }
+    public partial class Note : Activity, IDataBoundItem
+    {
+        public Note() { }
+        public bool VisibleResolved { get; set; }
+        public DateTime Date { get; set; }
+        public Owner Owner { get; set; }
+        public bool Visible { get; set; }
+        public Note(object ownerCalendarInfo, int listIndex, object listObject) { }
+        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
+        public dynamic OnThisObjectChanged { get; set; }
+        public void DirtyBoundPropertyValue(NotesDataBindingPropertyId currentPropertyId) { }
+        object IDataBoundItem.ListObject { get => default; set { } }
+        int IDataBoundItem.ListIndex { get => default; set { } }
+        bool IDataBoundItem.DirtyItem(UltraCalendarInfo calendarInfo, bool checkValidity) { return default; }
+        object IDataBoundItem.CloneItem() { return default; }
+        void IDataBoundItem.DirtyPropertyCache() { }
+    }
+    public partial class NotesCollection : SubObjectsCollectionBase
+    {
+        public NotesCollection() { }
+        public void InitCalendarInfo(UltraCalendarInfo a0) { }
+        public void DirtyAllNotes() { }
+        public void CollectionChanged() { }
+        public void ClearHelper(bool a0) { }
+        public int AddNoteHelper(Note a0) { return default; }
+        public Note this[int a0] { get => default; set { } }
+        public void RemoveHelper(object a0, bool a1) { }
+        public IEnumerator GetEnumerator() { return default; }
+        public void Clear() { }
+        public dynamic Version { get; set; }
+        public NotesCollection(UltraCalendarInfo a0) { }
+    }
+    public partial class NotesSubsetCollection : SubObjectsCollectionBase
+    {
+        public NotesSubsetCollection() { }
+        public NotesSubsetCollection(UltraCalendarInfo a0, DateTime startDateTime, DateTime endDateTime, bool includeVisibleOwners, bool includeNonVisibleOwners, object a5) { }
+        public NotesSubsetCollection(UltraCalendarInfo owningCalendarInfo, DateTime firstDate, DateTime lastDate) { }
+    }
+    public partial class Outlook2007ColorSchemeCollection : SubObjectsCollectionBase
+    {
+    }
+    public partial class Outlook2007ColorSchemeManager
+    {
+        public Outlook2007ColorSchemeManager() { }
+        public Outlook2007ColorSchemeManager(UltraCalendarInfo a0) { }
+        public bool IsDirty { get; set; }
+    }
+    public partial class Owner : SubObjectBase, IDataBoundItem
+    {
+        public Owner() { }
+        public DayOfWeekSettings DayOfWeekSettings { get; set; }
+        public bool Locked { get; set; }
+        public Owner(object ownerCalendarInfo, int listIndex, object listObject) { }
+        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
+        public dynamic OnThisObjectChanged { get; set; }
+        public void DirtyBoundPropertyValue(OwnersDataBindingPropertyId currentPropertyId) { }
+        public bool Visible { get; set; }
+        public bool IsUnassigned { get; set; }
+        public void SetKeyHelper(string a0, bool a1) { }
+        public bool HasHeaderAppearance { get; set; }
+        public dynamic HeaderAppearance { get; set; }
+        public bool IsInWorkingHours(DateTime date, TimeSpan timeOfDay, TimeSpan timeOfDay2, bool a3) { return default; }
+        object IDataBoundItem.ListObject { get => default; set { } }
+        int IDataBoundItem.ListIndex { get => default; set { } }
+        bool IDataBoundItem.DirtyItem(UltraCalendarInfo calendarInfo, bool checkValidity) { return default; }
+        object IDataBoundItem.CloneItem() { return default; }
+        void IDataBoundItem.DirtyPropertyCache() { }
+    }
+    public partial class OwnerDateSettings : SubObjectBase
+    {
+        public OwnerDateSettings() { }
+        public OwnerDateSettings(DateTime date) { }
+        public DateTime Date { get; set; }
+    }
+    public partial class OwnerRecurringDateSettings : SubObjectBase
+    {
+        public OwnerRecurringDateSettings() { }
+        public OwnerRecurringDateSettings(DateRecurrence recurrence) { }
+        public bool HasOccurrence(DateTime date) { return default; }
+        public DefaultableBoolean IsWorkDay { get; set; }
+        public DefaultableBoolean IsInWorkingHours(ref TimeSpan timeSlotStart, ref TimeSpan timeSlotEnd) { return default; }
+        public void ResolveTimeSlotAppearance(ref TimeSpan timeSlotStart, ref TimeSpan timeSlotEnd, ref AppearanceData appearance, ref AppearancePropFlags requestedProps) { }
+    }
+    public partial class OwnersCollection : SubObjectsCollectionBase
+    {
+        public OwnersCollection() { }
+        public void InitCalendarInfo(UltraCalendarInfo a0) { }
+        public bool ShouldSerialize() { return default; }
+        public void DirtyAllOwners() { }
+        public void BumpVersion() { }
+        public void ClearHelper(bool a0) { }
+        public int AddOwnerHelper(Owner a0) { return default; }
+        public Owner this[int a0] { get => default; set { } }
+        public void RemoveHelper(object a0) { }
+        public IEnumerator GetEnumerator() { return default; }
+        public int VersionOwnerPositions { get; set; }
+        public int VersionOwnerVisibility { get; set; }
+        public OwnersCollection(UltraCalendarInfo a0) { }
+        public void Clear() { }
+        public Owner UnassignedOwner { get; set; }
+        public partial class OwnerEnumerator
+        {
+            public OwnerEnumerator() { }
+            public OwnerEnumerator(VisibleOwnersCollection a0) { }
+        }
+    }
+    public partial class Project : SubObjectBase
+    {
+        public DateTime StartDate { get; set; }
+        public dynamic Tasks { get; set; }
+        public UltraCalendarInfo CalendarInfo { get; set; }
+        public void OnTasksCollectionChanged(object a0, object sortCriteriaChanged) { }
+        public string Key { get; set; }
+        public bool IsUnassigned { get; set; }
+        public Task GetNextPreviousSibling(Task a0, bool a1) { return default; }
+    }
+    public partial class ProjectsCollection : SubObjectsCollectionBase
+    {
+        public ProjectsCollection() { }
+        public Project this[int a0] { get => default; set { } }
+        public ProjectsCollection(UltraCalendarInfo a0) { }
+        public bool ShouldSerialize() { return default; }
+        public void Reset(bool a0, bool isDisposing) { }
+        public void InitCalendarInfo(UltraCalendarInfo a0) { }
+        public Project UnassignedProject { get; set; }
+    }
+    public partial class ProjectsDataBinding : DataBindingsBase
+    {
+        public ProjectsDataBinding() { }
+        public ProjectsDataBinding(UltraCalendarInfo a0) { }
+    }
+    public partial class ResourcesCollection : SubObjectsCollectionBase
+    {
+        public ResourcesCollection() { }
+        public ResourcesCollection(OwnersCollection a0) { }
+        public void InitOwnersCollection(OwnersCollection owners) { }
+        public bool ShouldSerialize() { return default; }
+        public void Reset(bool a0) { }
+        public ResourcesCollection Clone() { return default; }
+        public void InitializeFrom(ResourcesCollection resources) { }
+        public void Clear(bool a0) { }
+    }
+    public partial class ScheduleDrawUtility
+    {
+        public static int OFFICE2007_DAYVIEW_APPOINTMENT_HEIGHT_PADDING { get; set; }
+        public static int OFFICE2007_DAYVIEW_ALLDAYEVENT_HEIGHT_PADDING { get; set; }
+    }
+    public partial class SelectableTimeSlot
+    {
+        public dynamic Type { get; set; }
+        public void OffsetTimeSlot(int a0) { }
+    }
+    public partial class SelectedAppointmentsCollection : SubObjectsCollectionBase
+    {
+        public SelectedAppointmentsCollection() { }
+        public Activity this[int a0] { get => default; set { } }
+        public SelectedAppointmentsCollection(UltraCalendarInfo a0) { }
+    }
+    public partial class SelectedDateRanges : SubObjectsCollectionBase
+    {
+        public SelectedDateRanges() { }
+        public bool Exists(DateTime date, bool a1) { return default; }
+        public int SelectedDaysCount { get; set; }
+        public SelectedDateRanges(UltraCalendarInfo a0, bool a1) { }
+    }
+    public partial class SelectedHolidaysCollection : SubObjectsCollectionBase
+    {
+        public SelectedHolidaysCollection() { }
+        public SelectedHolidaysCollection(UltraCalendarInfo a0) { }
+    }
+    public partial class SelectedNotesCollection : SubObjectsCollectionBase
+    {
+        public SelectedNotesCollection() { }
+        public SelectedNotesCollection(UltraCalendarInfo a0) { }
+    }
+    public partial class SelectedTimeSlotRange
+    {
+        public SelectedTimeSlotRange() { }
+        public int EndDateTimeSlotIndexAsSelectedByUser { get; set; }
+        public bool HasSelectionDate { get; set; }
+        public DateTime SelectionDateEnd { get; set; }
+        public dynamic EndDateTimeAsSelectedByUser { get; set; }
+        public dynamic StartDateTime { get; set; }
+        public dynamic EndDateTime { get; set; }
+        public SelectedTimeSlotRange(UltraDayView a0, object startDateTime, object a2) { }
+        public void OffsetStartAndEndDates(int a0) { }
+        public SelectedTimeSlotRange Clone() { return default; }
+        public dynamic StartDateTimeAsSelectedByUser { get; set; }
+        public DateTime SelectionDateStart { get; set; }
+        public dynamic StartDateTimeSlotIndexAsSelectedByUser { get; set; }
+        public int StartDateTimeSlotIndex { get; set; }
+    }
+    public partial class TaskDependenciesCollection : SubObjectsCollectionBase, global::System.Collections.Generic.IEnumerable<TaskDependency>
+    {
+        public TaskDependenciesCollection() { }
+        public void InitPredecessors(global::System.Collections.Generic.Dictionary<Guid, Task> table) { }
+        public TaskDependenciesCollection(Task a0) { }
+        public bool ShouldSerialize() { return default; }
+        public void Reset() { }
+        public void Remove(object predecessor) { }
+        public TaskDependenciesCollection Clone(Task a0) { return default; }
+        public void InitializeFrom(Task destination, TaskDependenciesCollection dependencies) { }
+        public void Clear(bool a0) { }
+        public dynamic this[Task a0] { get => default; set { } }
+        public void InitOwningTask(Task a0) { }
+    }
+    public partial class TaskDependency : SubObjectBase
+    {
+        public Task Predecessor { get; set; }
+        public TaskDependencyType DependencyType { get; set; }
+        public static string GetDisplayString(TaskDependencyType dependencyType, bool a1) { return default; }
+        public partial class DependentTaskInfo
+        {
+            public dynamic Dependent { get; set; }
+        }
+        public partial class DependentList : IEnumerable
+        {
+            public DependentList() { }
+            public int Count { get; set; }
+            public dynamic Latest { get; set; }
+            public DependentList(Task a0) { }
+            public void UpdateRange() { }
+            IEnumerator IEnumerable.GetEnumerator() { return default; }
+        }
+    }
+    public partial class TimelineViewMetrics
+    {
+        public bool HasVerticalScrollBar(out bool verticalScrollBarEnabled) { verticalScrollBarEnabled = default; return default; }
+        public dynamic ClientArea { get; set; }
+    }
+    public partial class TimelineViewScrollManager
+    {
+        public global::Infragistics.Win.UltraWinScrollBar.ScrollBarInfo HScrollBarInfo { get; set; }
+        public global::Infragistics.Win.UltraWinScrollBar.ScrollBarInfo VScrollBarInfo { get; set; }
+        public DateTimeRange GetVisibleDateTimeRange() { return default; }
+    }
+    public partial class TimeRange
+    {
+        public static bool IsTimeSpanInRange(dynamic timeOfDay, dynamic timeOfDay1, TimeSpan startTime, TimeSpan endTime) { return default; }
+    }
+    public partial class TimeSlot : SubObjectBase
+    {
+        public dynamic StartTime { get; set; }
+        public dynamic EndTime { get; set; }
+        public int Index { get; set; }
+    }
+    public partial class TimeSlotsCollection : SubObjectsCollectionBase
+    {
+        public TimeSlotsCollection() { }
+        public TimeSlotsCollection(UltraDayView a0, TimeSlotInterval timeSlotInterval) { }
+        public TimeSlotInterval TimeSlotInterval { get; set; }
+        public TimeSlot this[int a0] { get => default; set { } }
+    }
+    public partial class TimeZoneInfoTypeEditor : global::System.Drawing.Design.UITypeEditor
+    {
+    }
+    public partial class TimeZoneStandardNameTypeConverter : TypeConverter
+    {
+    }
+    public partial class TimeZoneUtcOffsetTypeConverter : TypeConverter
+    {
+    }
+    public partial class TimeZoneUtcOffsetTypeEditor : global::System.Drawing.Design.UITypeEditor
+    {
+    }
+    public partial class Utilities
+    {
+        public static void SortMergeGeneric(global::System.Collections.Generic.List<Task> list, global::System.Collections.Generic.IComparer<Task> comparerResolved) { }
+        public static bool CanAssert { get; set; }
+        public static Timer CreateTimer() { return default; }
+    }
+    public partial class WeeksOfYearCollection : SubObjectsCollectionBase
+    {
+        public WeeksOfYearCollection() { }
+        public void InitCalendarInfo(UltraCalendarInfo a0) { }
+        public bool Exists(int week) { return default; }
+        public dynamic this[int a0] { get => default; set { } }
+        public WeeksOfYearCollection(UltraCalendarInfo a0) { }
+        public bool ShouldSerialize() { return default; }
+        public void ResetExistingItems() { }
+    }
+    public partial class WeeksOfYearLookCollection : SubObjectsCollectionBase
+    {
+        public WeeksOfYearLookCollection() { }
+        public WeeksOfYearLookCollection(UltraCalendarLook a0) { }
+        public bool ShouldSerialize() { return default; }
+        public void ResetExistingItems() { }
+    }
+    public partial class Year : SubObjectBase
+    {
+        public Year() { }
+        public int YearNumber { get; set; }
+        public dynamic GetMonth(int month) { return default; }
+        public void VerifyInitializeEventWasInvoked() { }
+        public Year(UltraCalendarInfo a0, int year) { }
+        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
+        public Week GetWeek(int week) { return default; }
+        public bool WeekExists(int week) { return default; }
+        public bool MonthExists(int month) { return default; }
+        public bool Enabled { get; set; }
+        public bool ShouldSerialize() { return default; }
+        public void Reset(bool a0) { }
+    }
+    public partial class YearLook : SubObjectBase
+    {
+        public bool ShouldSerialize() { return default; }
+        public void Reset() { }
+    }
+    public partial class YearMonth
+    {
+        public bool Enabled { get; set; }
+    }
+    public partial class YearWeek
+    {
+        public bool Enabled { get; set; }
+    }
+}

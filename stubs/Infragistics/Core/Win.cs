@@ -1,0 +1,549 @@
+// Stand-in (compile-level) for parts of a commercial WinForms schedule library that folder 009 uses;
+// written from 009's calls: members 009 calls, harmless defaults.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Shared;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinSchedule;
+
+namespace Infragistics.Win
+{
+    [global::System.Flags] public enum AppearancePropFlags { BackColor = 0, AllRenderAndCursor = 1, FontData = 2, Image = 4, ImageAlpha = 8, ImageBackground = 16, ImageBackgroundStyle = 32, ImageVAlign = 64 }
+    public enum ColorRenderMode {  }
+    public enum DefaultableBoolean { Default, True, False }
+    public enum UIElementBorderStyle { Default, None, Solid, RaisedSoft, Raised, Dashed, Dotted }
+    public partial class ActionStateMapping
+    {
+        public ActionStateMapping() { }
+        public ActionStateMapping(object sameTimeSlotsNextDayForSelectedAppointments, object a1, long a2) { }
+    }
+    public partial class ActionStateMappingsCollection : SubObjectsCollectionBase
+    {
+    }
+    public partial class Appearance : AppearanceBase
+    {
+        public void MergeData(ref AppearanceData appearance, ref AppearancePropFlags requestedProps) { }
+    }
+    public partial class AppearanceBase : SubObjectBase
+    {
+        public object Clone() { return default; }
+        public bool ShouldSerialize() { return default; }
+    }
+    public partial class AppearanceData
+    {
+        public bool HasPropertyBeenSet(object backColor) { return default; }
+        public Color BackColor { get; set; }
+        public Font CreateFont(Font font) { return default; }
+        public dynamic FontData { get; set; }
+        public object Image { get; set; }
+    }
+    public partial class AppearanceHolder
+    {
+        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
+        public dynamic Collection { get; set; }
+        public AppearanceBase Appearance { get; set; }
+        public bool HasAppearance { get; set; }
+        public bool ShouldSerialize() { return default; }
+        public void Reset() { }
+    }
+    public partial class AppearancesCollection : KeyedSubObjectsCollectionBase
+    {
+        public AppearancesCollection() { }
+        public AppearancesCollection(object a0) { }
+    }
+    public partial class AppearancesManager
+    {
+        public AppearancesManager() { }
+        public AppearanceBase GetAppearance(int a0) { return default; }
+        public void SetAppearance(int a0, AppearanceBase value) { }
+        public bool HasAppearance(int a0) { return default; }
+        public bool ShouldSerializeAppearance(int a0) { return default; }
+        public void ResetAppearance(int a0) { }
+        public void Dispose() { }
+        public bool ShouldSerialize() { return default; }
+        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
+        public void Initialize(object a0, Enum[] appearanceManagerPropIds) { }
+        public AppearancesCollection Appearances { get; set; }
+        public void Reset() { }
+        public AppearancesManager(Enum[] appearanceManagerPropIds) { }
+    }
+    public partial class ClientAreaUIElement : UIElement
+    {
+        public ClientAreaUIElement() { }
+        public ClientAreaUIElement(global::Infragistics.Win.UltraWinSchedule.TimelineView.UltraTimelineViewUIElement a0) { }
+    }
+    public partial class ControlUIElementBase : UIElement
+    {
+        public ControlUIElementBase() { }
+        protected virtual void DrawImageBackground(ref UIElementDrawParams drawParams) { }
+        public virtual UIElementBorderStyle BorderStyle { get; set; }
+        public virtual Border3DSide BorderSides { get; set; }
+        protected virtual int ChildElementArrayCapacity { get; set; }
+        protected virtual void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps) { }
+        protected virtual bool OnPreMouseDown(ref MouseMessageInfo msgInfo) { return default; }
+        protected virtual long CurrentState { get; set; }
+        protected virtual KeyActionMappingsBase KeyActionMappings { get; set; }
+        protected virtual bool PerformKeyAction(Enum actionCode, bool shift, bool control) { return default; }
+        public virtual bool IsPrint { get; set; }
+        public virtual ColorRenderMode PrintColorMode { get; set; }
+        public virtual global::Infragistics.Win.AppStyling.UIRole UIRole { get; set; }
+        protected virtual void PositionChildElements() { }
+        protected virtual bool OnBeforeDisplayToolTip(IUltraControl ultraControl, UIElement element, ref ToolTipInfo toolTipInfo, ToolTipTrigger trigger) { return default; }
+        public ControlUIElementBase(UltraTimelineView timeLineView, UltraTimelineView timeLineView1) { }
+        public dynamic TimelineControlAppearanceManagerBase { get; set; }
+        public void ProcessKeyDown(KeyEventArgs e) { }
+    }
+    public partial class DataBindingsBase : SubObjectBase
+    {
+        public DataBindingsBase() { }
+        internal virtual DataBoundItemsBase ItemList { get; set; }
+        protected virtual PropertyDescriptor ItemPropertyDescriptorCreator(Type type, string name) { return default; }
+        internal virtual IDataBoundItem DataBoundItemCreator(int listIndex, object listObject, out bool isValidItem) { isValidItem = default; return default; }
+        protected internal virtual void OnDataSourceRemoved() { }
+        protected virtual void FullSynchronization(IList itemList, IList boundList) { }
+        public virtual bool ShouldSerialize() { return default; }
+        public virtual void Reset() { }
+        internal virtual void ClearKeys() { }
+        public DataBindingsBase(UltraCalendarInfo calendarInfo, int a1) { }
+        public dynamic OwnerCalendarInfo { get; set; }
+        public string[] PropertyNames { get; set; }
+        public dynamic DataBindingUtils { get; set; }
+        public void InitializePropertyDescriptors() { }
+        public dynamic BindingList { get; set; }
+        public dynamic PropertyDescriptors { get; set; }
+        public bool ShowErrorMessageBox { get; set; }
+        public static object ConvertDateTimeHelper(object rawValue, DateSerializationMode dateSerializationMode, DateDeserializationMode dateDeserializationMode, string formatString, IFormatProvider formatInfo) { return default; }
+        public void WireDataSource(bool a0) { }
+        public static void BeginEdit(object item) { }
+        public static void EndEdit(object item) { }
+        public bool IsSynchronizingWithDataSource { get; set; }
+        public bool IsInOnBindingListChanged { get; set; }
+        public void SyncCallback() { }
+        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
+        public static void SetValueOnPropertyDescriptor(PropertyDescriptor memberDescriptor, object row, object a2, TasksDataBindingPropertyIds a3) { }
+        public void SetDataBinding(object a0, object a1) { }
+        public dynamic BindingContext { get; set; }
+    }
+    public partial class DataBoundItemsBase
+    {
+        public virtual void DirtyList(bool dirtyEveryItem) { }
+        public virtual void Clear() { }
+        public virtual int Add(object value) { return default; }
+        public virtual int Count { get; set; }
+        public virtual void RemoveAt(int index) { }
+        public virtual object this[int index] { get => default; set { } }
+        public virtual IEnumerator GetEnumerator() { return default; }
+        internal virtual void Add_FullSynchronization(object value) { }
+    }
+    public partial class DataErrorEventArgsBase : EventArgs
+    {
+        public DataErrorEventArgsBase() { }
+        public bool ShowMessageBox { get; set; }
+        public DataErrorEventArgsBase(bool showMessageBox, string memberName, object boundValue, string message) { }
+    }
+    public partial class EmbeddableEditorBase
+    {
+        public bool CanEditType(Type a0) { return default; }
+        public void EnterEditMode(EmbeddableUIElementBase embeddableElement) { }
+        public bool Disposed { get; set; }
+        public event EventHandler ValueChanged;
+        public event CancelEventHandler BeforeEnterEditMode;
+        public event EventHandler AfterEnterEditMode;
+        public event BeforeExitEditModeEventHandler BeforeExitEditMode;
+        public event EventHandler AfterExitEditMode;
+        public event KeyEventHandler KeyDown;
+        public bool ExitEditMode(bool forceExit, bool applyChanges) { return default; }
+        public bool IsValid { get; set; }
+        public object Value { get; set; }
+        public string DataValueToText(object curValue, EmbeddableEditorOwnerBase a1, Appointment appt) { return default; }
+        public EmbeddableUIElementBase ElementBeingEdited { get; set; }
+        public bool SupportsSelectableText { get; set; }
+        public void SelectAll() { }
+        public partial class EmbeddableEditorControlConverter
+        {
+        }
+    }
+    public partial class EmbeddableEditorOwnerBase
+    {
+    }
+    public partial class EmbeddableUIElementBase : UIElement
+    {
+        public bool IsInEditMode { get; set; }
+        public bool Disposed { get; set; }
+        public object OwnerContext { get; set; }
+    }
+    public partial class FormatProviderEditor : global::System.Drawing.Design.UITypeEditor
+    {
+    }
+    public partial class FormatProviderTypeConverter : TypeConverter
+    {
+    }
+    public partial class GroupUIElement : UIElement
+    {
+        public GroupUIElement() { }
+        public DateTime FirstColumnDate { get; set; }
+        public Owner FirstColumnOwner { get; set; }
+        public InViewColumn FirstColumn { get; set; }
+        public GroupUIElement(global::Infragistics.Win.UltraWinSchedule.DayView.MainUIElement a0, UltraDayView control, object date, object owner) { }
+        public void Initialize(object date, object owner) { }
+    }
+    public partial class HeadingAreaUIElement : UIElement
+    {
+        public HeadingAreaUIElement() { }
+        public HeadingAreaUIElement(global::Infragistics.Win.UltraWinSchedule.DayView.MainUIElement a0) { }
+    }
+    public partial interface IDataBoundItem
+    {
+        object ListObject { get; set; }
+        int ListIndex { get; set; }
+        bool DirtyItem(UltraCalendarInfo calendarInfo, bool checkValidity);
+        object CloneItem();
+        void DirtyPropertyCache();
+    }
+    public partial interface IEmbeddableEditorOwner
+    {
+    }
+    public partial interface IImageListProvider
+    {
+    }
+    public partial class ImageUIElement : UIElement
+    {
+        public ImageUIElement() { }
+        public virtual global::Infragistics.Win.AppStyling.UIRole UIRole { get; set; }
+        public ImageUIElement(UIElement parent, Image a1) { }
+        public void InitImageElement(Image image) { }
+    }
+    public partial interface IProvidesEmbeddableEditor
+    {
+        object Editor { get; }
+    }
+    public partial interface ISelectionManager
+    {
+        void DoDragScrollHorizontal(int timerInterval);
+        bool ActivateItem(ISelectableItem item);
+        void ClearInitialSelection();
+        void EnterSnakingMode(ISelectableItem item);
+        void DoDragScrollVertical(int timerInterval);
+        void SelectItem(object selectableItem, bool a1);
+        void UnselectItem(object selectableItem, bool a1);
+    }
+    public partial interface ISelectionStrategy
+    {
+        void ProcessKeyBoardItem(object sti, bool a1, bool a2);
+    }
+    public partial interface ISilentTextBoxOwner
+    {
+    }
+    public partial interface IUltraControl
+    {
+    }
+    public partial interface IValidatorClient
+    {
+    }
+    public partial interface IValueList
+    {
+    }
+    public partial interface IValueListTypeConverter
+    {
+    }
+    public partial class KeyActionMappingsBase
+    {
+        public KeyActionMappingsBase() { }
+        public virtual void LoadDefaultMappings() { }
+        protected virtual KeyActionMappingsBase.ActionStateMappingsCollection CreateActionStateMappingsCollection() { return default; }
+        public KeyActionMappingsBase(int a0) { }
+        public dynamic SpecialKeys { get; set; }
+        public void Add(UltraDayViewKeyActionMapping mapping) { }
+        public void VerifyMappingsAreLoaded() { }
+        public object GetItem(int index) { return default; }
+        public dynamic List { get; set; }
+        public void CopyTo(UltraDayViewKeyActionMapping[] array, int index) { }
+        public bool IsActionAllowed(UltraDayViewAction actionCode, long a1) { return default; }
+        public partial class ActionStateMappingsCollection
+        {
+            public ActionStateMappingsCollection() { }
+            public ActionStateMappingsCollection(ActionStateMapping[] actionStateMapping) { }
+        }
+    }
+    public partial class MouseMessageInfo
+    {
+    }
+    public partial class NativeWindowMethods
+    {
+        public static void SetFocusApi(IntPtr handle) { }
+        public static void SetCaptureApi(IntPtr handle) { }
+        public static void Beep() { }
+    }
+    public partial class SelectionStrategyContiguous : ISelectionStrategy
+    {
+        public SelectionStrategyContiguous() { }
+        public SelectionStrategyContiguous(ISelectionManager a0) { }
+        public void ProcessKeyBoardItem(SelectableTimeSlot selectableTimeSlot, bool shift, bool control) { }
+        void ISelectionStrategy.ProcessKeyBoardItem(object sti, bool a1, bool a2) { }
+    }
+    public partial class TextOrientationInfo
+    {
+        public TextOrientationInfo() { }
+        public TextOrientationInfo(int a0, object horizontal) { }
+    }
+    public partial class TextUIElement : UIElement
+    {
+        public TextUIElement() { }
+        protected virtual void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps) { }
+        public TextUIElement(UIElement parent, string a1) { }
+    }
+    public partial class TimerServer
+    {
+        public static void CheckAppointmentReminders(DateTime a0) { }
+    }
+    public partial class ToolTipInfo
+    {
+    }
+    public partial class UIElement
+    {
+        public UIElement() { }
+        protected virtual void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps) { }
+        protected virtual void PositionChildElements() { }
+        public virtual bool IsAccessibleElement { get; set; }
+        public virtual AccessibleObject AccessibilityInstance { get; set; }
+        public virtual global::Infragistics.Win.AppStyling.UIRole UIRole { get; set; }
+        public virtual Border3DSide BorderSides { get; set; }
+        public virtual UIElementBorderStyle BorderStyle { get; set; }
+        protected virtual void DrawBorders(ref UIElementDrawParams drawParams) { }
+        protected virtual void DrawForeground(ref UIElementDrawParams drawParams) { }
+        protected virtual bool ClipChildren { get; set; }
+        protected virtual void DrawBackColor(ref UIElementDrawParams drawParams) { }
+        protected virtual void DrawImageBackground(ref UIElementDrawParams drawParams) { }
+        protected virtual void OnMousePanVertical(int delta) { }
+        protected virtual bool SupportsVerticalMousePanning { get; set; }
+        protected virtual void OnMouseEnter() { }
+        protected virtual void OnMouseLeave() { }
+        public UIElement(UIElement parent) { }
+        public Rectangle RectInsideBorders { get; set; }
+        public UIElementsCollection ChildElements { get; set; }
+        public UIElement GetAncestor(Type a0) { return default; }
+        public Rectangle Rect { get; set; }
+        public Control Control { get; set; }
+        public static object ExtractExistingElement(UIElementsCollection oldElements, Type a1, bool a2) { return default; }
+        public void VerifyChildElements() { }
+        public dynamic DrawCache { get; set; }
+        public void Invalidate(bool a0) { }
+        public object GetDescendant(Type a0, object[] parameters) { return default; }
+        public object GetDescendant(Type a0) { return default; }
+        public UIElement ElementFromPoint(Point location) { return default; }
+        public object GetContext(Type a0) { return default; }
+        public Week PrimaryContext { get; set; }
+        public void DirtyChildElements(bool a0) { }
+        public dynamic DayOfWeekHeaderAreaUIElement { get; set; }
+        public dynamic Office2007MoreItemsIndicatorUIElement { get; set; }
+        public dynamic MoreActivityIndicator { get; set; }
+        public static object ExtractExistingElement(UIElementsCollection oldElements, Type a1, bool a2, Appointment appointment) { return default; }
+        public Rectangle ClipRect { get; set; }
+        public dynamic SelectableItem { get; set; }
+        public AccessibleObject HitTest(int x, int y) { return default; }
+        public AccessibleObject Navigate(AccessibleNavigation navdir, Type[] a1) { return default; }
+        public void DirtyChildElements() { }
+    }
+    public partial class UIElementAccessibleObject : AccessibleObject
+    {
+        public UIElementAccessibleObject() { }
+        public UIElementAccessibleObject(UIElement element, AccessibleRole role, string name, string description) { }
+        public AccessibleObject AccessibleObject { get; set; }
+        public UIElementAccessibleObject(global::Infragistics.Win.UltraWinSchedule.MonthViewSingle.WeekUIElement weekUIElement, AccessibleRole grouping) { }
+    }
+    public partial class UIElementDrawParams
+    {
+        public Pen GetPen(object dayHeaderUIElement_BorderLeft, Color controlLightLight) { return default; }
+        public dynamic Graphics { get; set; }
+    }
+    public partial class UIElementsCollection : IEnumerable
+    {
+        public int Count { get; set; }
+        public object this[int a0] { get => default; set { } }
+        public void Add(object headerElem) { }
+        public void RemoveAt(int i) { }
+        IEnumerator IEnumerable.GetEnumerator() { return default; }
+    }
+    public partial class UltraApplicationSettingsBase : global::System.Configuration.ApplicationSettingsBase
+    {
+        public UltraApplicationSettingsBase() { }
+        public UltraApplicationSettingsBase(IComponent owner, string settingsKey) { }
+    }
+    public partial class UltraControlBase : Control
+    {
+    }
+    public partial class ValueList : SubObjectBase, IValueList
+    {
+        public dynamic ValueListItems { get; set; }
+    }
+    public partial class ValueListEditor : global::System.Drawing.Design.UITypeEditor
+    {
+    }
+}
+
+namespace Infragistics.Win.AppointmentRecurrenceDialog
+{
+    internal sealed class _Ns { }
+}
+
+namespace Infragistics.Win.AppStyling
+{
+    public enum ViewStyle { Default, Office2003, VisualStudio2005, Office2007 }
+    public partial class ResolutionOrder
+    {
+        public static dynamic SkinOverAll { get; set; }
+    }
+    public partial class ResolutionOrderInfo
+    {
+        public ResolutionOrderInfo() { }
+        public bool UseStyleBefore { get; set; }
+        public bool UseControlInfo { get; set; }
+        public bool UseStyleAfter { get; set; }
+        public ResolutionOrderInfo(object skinOverAll) { }
+    }
+    public partial class UIRole
+    {
+    }
+}
+
+namespace Infragistics.Win.AppStyling.Runtime
+{
+    internal sealed class _Ns { }
+}
+
+namespace Infragistics.Win.Design.Shared
+{
+    internal sealed class _Ns { }
+}
+
+namespace Infragistics.Win.EmbeddableEditors
+{
+    internal sealed class _Ns { }
+}
+
+namespace Infragistics.Win.Layout
+{
+    internal sealed class _Ns { }
+}
+
+namespace Infragistics.Win.Misc
+{
+    internal sealed class _Ns { }
+}
+
+namespace Infragistics.Win.Printing
+{
+    internal sealed class _Ns { }
+}
+
+namespace Infragistics.Win.UIActionNotification
+{
+    internal sealed class _Ns { }
+}
+
+namespace Infragistics.Win.UltraDataGridView
+{
+    public partial class UltraColumnBase : DataGridViewColumn
+    {
+        public partial class ColumnOwner : EmbeddableEditorOwnerBase
+        {
+        }
+    }
+    public partial class UltraTextEditorColumnBase : UltraColumnBase
+    {
+        public UltraTextEditorColumnBase() { }
+        protected virtual EmbeddableEditorBase CreateEditor() { return default; }
+        protected virtual void InitializeEditor() { }
+        protected virtual UltraColumnBase.ColumnOwner CreateOwner() { return default; }
+        protected virtual void InitializeFrom(UltraColumnBase source) { }
+        public UltraTextEditorColumnBase(IContainer container) { }
+        public object Editor { get; set; }
+        public dynamic Events { get; set; }
+        public partial class ColumnOwner : UltraColumnBase.ColumnOwner
+        {
+            public ColumnOwner() { }
+            public ColumnOwner(UltraCalendarComboColumn column) { }
+            public object Column { get; set; }
+        }
+    }
+}
+
+namespace Infragistics.Win.UltraMessageBox
+{
+    internal sealed class _Ns { }
+    public partial class UltraMessageBoxManager : Component
+    {
+        public static void Show(string message, object a1) { }
+        public static DialogResult Show(object messageBoxText, object messageBoxTitle, MessageBoxButtons yesNo, MessageBoxIcon asterisk, MessageBoxDefaultButton defaultButton) { return default; }
+    }
+}
+
+namespace Infragistics.Win.UltraWinActivityControlBase.Serialization
+{
+    internal sealed class _Ns { }
+}
+
+namespace Infragistics.Win.UltraWinEditors
+{
+    internal sealed class _Ns { }
+}
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    internal sealed class _Ns { }
+}
+
+namespace Infragistics.Win.UltraWinMaskedEdit
+{
+    internal sealed class _Ns { }
+}
+
+namespace Infragistics.Win.UltraWinScrollBar
+{
+    internal sealed class _Ns { }
+    public partial class ScrollBarInfo
+    {
+        public int Value { get; set; }
+        public int SmallChange { get; set; }
+        public dynamic MaximumDragValue { get; set; }
+        public dynamic Minimum { get; set; }
+    }
+    public partial class ScrollBarLook
+    {
+        public ScrollBarLook() { }
+        public bool Disposed { get; set; }
+        public ScrollBarLook(AppearancesCollection appearances) { }
+        public dynamic SubObjectPropChanged { get; set; }
+        public void InitializeAppearances(AppearancesCollection appearances) { }
+        public bool ShouldSerialize() { return default; }
+        public void Reset() { }
+    }
+    public partial class ScrollBarUIElement : UIElement
+    {
+        public ScrollBarUIElement() { }
+        public ScrollBarUIElement(global::Infragistics.Win.UltraWinSchedule.DayView.MainUIElement a0, ScrollBarInfo columnGroupScrollBar) { }
+        public Orientation Orientation { get; set; }
+        public bool Enabled { get; set; }
+    }
+}
+
+namespace Infragistics.Win.UltraWinSpellChecker
+{
+    internal sealed class _Ns { }
+    public partial interface IUltraSpellChecker
+    {
+    }
+}
+
+namespace Infragistics.Win.UltraWinTabControl
+{
+    internal sealed class _Ns { }
+}
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+    internal sealed class _Ns { }
+}
