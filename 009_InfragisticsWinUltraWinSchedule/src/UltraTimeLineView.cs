@@ -484,16 +484,16 @@ namespace Infragistics.Win.UltraWinSchedule
                     return Size.Empty;
 
                 if ( !this.columnHeaderImageSize.HasValue )
-                    return this.DefaultImageSize;
+                    return DefaultImageSize;
 
                 if ( this.columnHeaderImageSize.Value.IsEmpty )
                     return Size.Empty;
 
                 int height = this.columnHeaderImageSize.Value.Height >  0  
-                    ? this.columnHeaderImageSize.Value.Height : this.DefaultImageSize.Width;
+                    ? this.columnHeaderImageSize.Value.Height : DefaultImageSize.Width;
 
                 int width = this.columnHeaderImageSize.Value.Width >  0  
-                    ? this.columnHeaderImageSize.Value.Width : this.DefaultImageSize.Height;
+                    ? this.columnHeaderImageSize.Value.Width : DefaultImageSize.Height;
 
                 return new Size( 
                     this.columnHeaderImageSize.Value.Width > 0 ? this.columnHeaderImageSize.Value.Width : height,

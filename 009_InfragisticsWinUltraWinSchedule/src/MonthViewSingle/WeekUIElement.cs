@@ -307,8 +307,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                     date = dayElement.Date.Date;
 	                    
                     // Weekend days are skipped when the weekend is compressed
-					bool dateIsAWeekEnd = date.DayOfWeek == DayOfWeek.Saturday 
-                                             || date.DayOfWeek == DayOfWeek.Sunday;
+					bool dateIsAWeekEnd = date.DayOfWeek == System.DayOfWeek.Saturday 
+                                             || date.DayOfWeek == System.DayOfWeek.Sunday;
                     if ( compressed && dateIsAWeekEnd )
 					{
 						daysProcessed[ i ] = dayElement;
@@ -437,7 +437,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 								{
 									System.DateTime dt = dayUIElements[l].Date;
 
-									if (dt.DayOfWeek == DayOfWeek.Saturday)
+									if (dt.DayOfWeek == System.DayOfWeek.Saturday)
 									{
 										if ( clipRectResized.Right > dayUIElements[l].Rect.Left && l > 0 )
 										{
@@ -533,7 +533,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                                     // In compressed mode we don't draw beyond the week end
                                     // so we shouldn't request the size on a sunday.
                                     //
-									if (compressed && DayOfWeek.Sunday == dayUIElements[l].Date.DayOfWeek)
+									if (compressed && System.DayOfWeek.Sunday == dayUIElements[l].Date.DayOfWeek)
 										continue;
 
                                     if (app == null || app != calendar.clickToAddAppointment)
@@ -587,12 +587,12 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				{
 					DayUIElement dayUIElement = dayUIElements[j]; 
 					days_upperY = dayUIElement.MultiDayActivityArea.Top;
-					if ( DayOfWeek.Saturday != dayUIElement.Date.DayOfWeek
-						&& DayOfWeek.Sunday != dayUIElement.Date.DayOfWeek )
+					if ( System.DayOfWeek.Saturday != dayUIElement.Date.DayOfWeek
+						&& System.DayOfWeek.Sunday != dayUIElement.Date.DayOfWeek )
 							continue;
 
-					bool activitiesOnPreviousSat = dayUIElement.Date.DayOfWeek == DayOfWeek.Saturday;
-					bool activitiesOnSunday	= dayUIElement.Date.DayOfWeek == DayOfWeek.Sunday;
+					bool activitiesOnPreviousSat = dayUIElement.Date.DayOfWeek == System.DayOfWeek.Saturday;
+					bool activitiesOnSunday	= dayUIElement.Date.DayOfWeek == System.DayOfWeek.Sunday;
 
 					ArrayList datesActivities = activities.GetActivitiesForDate(
 						dayUIElement.Date, 
@@ -750,7 +750,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                     // Saturday and Sunday share a slot, one above the other
                     height = rect.Height / 2;
 
-                    if ( date.DayOfWeek == DayOfWeek.Saturday )
+                    if ( date.DayOfWeek == System.DayOfWeek.Saturday )
                     {
                         topEdge = rect.Top;
 
@@ -763,7 +763,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                         date = calendar.GetNextVisibleDay( date );
                     }
 
-                    if ( date.DayOfWeek == DayOfWeek.Sunday )
+                    if ( date.DayOfWeek == System.DayOfWeek.Sunday )
                     {
                         topEdge = rect.Top + height;
 

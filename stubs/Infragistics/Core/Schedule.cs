@@ -135,13 +135,13 @@ namespace Infragistics.Win.UltraWinSchedule
     }
     public partial class BarSettings
     {
-        public event PropChangeEventHandler SubObjectPropChanged;
+        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
         public bool ShouldSerialize() { return default; }
         public void Reset() { }
     }
     public partial class BarSettingsMilestone
     {
-        public event PropChangeEventHandler SubObjectPropChanged;
+        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
         public bool ShouldSerialize() { return default; }
         public void Reset() { }
     }
@@ -187,7 +187,7 @@ namespace Infragistics.Win.UltraWinSchedule
     {
         public CalendarLookStreamer() { }
         public CalendarLookStreamer(UltraCalendarLook a0) { }
-        public dynamic DeserializedYearLooks { get; set; }
+        public YearLook[] DeserializedYearLooks { get; set; }
     }
     public partial class CalendarLookStyle
     {
@@ -196,9 +196,11 @@ namespace Infragistics.Win.UltraWinSchedule
     public partial class DateRecurrence
     {
     }
-    public partial class DateTimeInterval
+    public abstract partial class DateTimeInterval : SubObjectBase
     {
         public DateTimeInterval() { }
+        internal void SetControl(UltraScheduleControlBase control) => Control = control;
+        protected void InitializeFrom(DateTimeInterval source, bool notify) { Interval = source.Interval; }
         protected internal virtual int DefaultInterval { get; set; }
         public virtual TimeSpan NormalSpan { get; set; }
         protected internal virtual TimeSpan HorizontalScrollRange { get; set; }
@@ -209,23 +211,19 @@ namespace Infragistics.Win.UltraWinSchedule
         protected virtual string GetDefaultHeaderTextFormat() { return default; }
         protected virtual DateTime Floor(DateTime dateTime, out TimeSpan duration) { duration = default; return default; }
         public virtual DateTime GetNextDate(DateTime date, bool forward) { return default; }
-        public virtual bool ShouldSerialize() { return default; }
-        public virtual void Reset() { }
         protected internal virtual void TranslateRangeForTimeZone(ref DateTime start, ref DateTime end) { }
         internal virtual bool HasUtcOffset { get; set; }
         public virtual DateTimeInterval Clone() { return default; }
         public DateTimeInterval(int interval) { }
         public int Interval { get; set; }
-        public event PropChangeEventHandler SubObjectPropChanged;
         public UltraScheduleControlBase Control { get; set; }
-        public void NotifyPropChange(object timeZone) { }
         public void ResetDefaultHeaderTextFormat() { }
         public bool SupportsLogicalDay { get; set; }
         public bool IsPrimaryInterval { get; set; }
         public DateTimeInterval(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) { }
-        public void GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) { }
+        protected virtual void GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) { }
     }
-    public partial class DateTimeRange
+    public partial class DateTimeRange : SubObjectBase
     {
         public DateTimeRange() { }
         public TimeSpan Range { get; set; }
@@ -247,9 +245,9 @@ namespace Infragistics.Win.UltraWinSchedule
         public dynamic IsInWorkingHours(ref TimeSpan startTimeSpan, ref TimeSpan endTimeSpan, bool observeTime, bool a3, bool a4) { return default; }
         public bool Visible { get; set; }
         public bool Enabled { get; set; }
-        public object DayOfTheWeek { get; set; }
-        public static global::System.DayOfWeek Saturday { get; set; }
-        public static global::System.DayOfWeek Sunday { get; set; }
+        public DayOfWeekEnum DayOfTheWeek { get; set; }
+        public static implicit operator DayOfWeek(DayOfWeekEnum day) => new DayOfWeek { DayOfTheWeek = day };
+        public static explicit operator int(DayOfWeek day) => (int)day.DayOfTheWeek;
     }
     public partial class DayOfWeekSettings : SubObjectBase
     {
@@ -258,8 +256,9 @@ namespace Infragistics.Win.UltraWinSchedule
         public bool ShouldSerializeWorkDayEndTime() { return default; }
         public DateTime WorkDayEndTime { get; set; }
         public bool ShouldSerializeIsWorkDay() { return default; }
-        public bool IsWorkDay { get; set; }
-        public DayOfWeekSettings this[global::System.DayOfWeek a0] { get => default; set { } }
+        public DefaultableBoolean IsWorkDay { get; set; }
+        public DayOfWeekSettings this[DayOfWeekEnum day] { get => default; set { } }
+        public DayOfWeekSettings this[global::System.DayOfWeek day] => this[(DayOfWeekEnum)day];
     }
     public partial class DaysCollection : SubObjectsCollectionBase
     {
@@ -286,7 +285,8 @@ namespace Infragistics.Win.UltraWinSchedule
     public partial class DaysOfWeekCollection : SubObjectsCollectionBase
     {
         public DaysOfWeekCollection() { }
-        public DayOfWeek this[global::System.DayOfWeek a0] { get => default; set { } }
+        public DayOfWeek this[DayOfWeekEnum day] { get => default; set { } }
+        public DayOfWeek this[global::System.DayOfWeek day] => this[(DayOfWeekEnum)day];
         public void InitCalendarInfo(UltraCalendarInfo a0) { }
         public bool Exists(int a0) { return default; }
         public DaysOfWeekCollection(UltraCalendarInfo a0) { }
@@ -510,10 +510,10 @@ namespace Infragistics.Win.UltraWinSchedule
         public OwnersCollection(UltraCalendarInfo a0) { }
         public void Clear() { }
         public Owner UnassignedOwner { get; set; }
-        public partial class OwnerEnumerator
+        public partial class OwnerEnumerator : DisposableObjectEnumeratorBase
         {
-            public OwnerEnumerator() { }
-            public OwnerEnumerator(VisibleOwnersCollection a0) { }
+            public OwnerEnumerator(IEnumerable owners) : base(owners) { }
+            public new Owner Current => (Owner)base.Current;
         }
     }
     public partial class Project : SubObjectBase
@@ -604,6 +604,7 @@ namespace Infragistics.Win.UltraWinSchedule
     }
     public partial class TaskDependenciesCollection : SubObjectsCollectionBase, global::System.Collections.Generic.IEnumerable<TaskDependency>
     {
+        global::System.Collections.Generic.IEnumerator<TaskDependency> global::System.Collections.Generic.IEnumerable<TaskDependency>.GetEnumerator() { foreach (TaskDependency d in List) yield return d; }
         public TaskDependenciesCollection() { }
         public void InitPredecessors(global::System.Collections.Generic.Dictionary<Guid, Task> table) { }
         public TaskDependenciesCollection(Task a0) { }
@@ -645,6 +646,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public global::Infragistics.Win.UltraWinScrollBar.ScrollBarInfo HScrollBarInfo { get; set; }
         public global::Infragistics.Win.UltraWinScrollBar.ScrollBarInfo VScrollBarInfo { get; set; }
         public DateTimeRange GetVisibleDateTimeRange() { return default; }
+        public void ClearAllActivityScrollPositions() { }
     }
     public partial class TimeRange
     {
@@ -677,7 +679,7 @@ namespace Infragistics.Win.UltraWinSchedule
     }
     public partial class Utilities
     {
-        public static void SortMergeGeneric(global::System.Collections.Generic.List<Task> list, global::System.Collections.Generic.IComparer<Task> comparerResolved) { }
+        public static void SortMergeGeneric<T>(global::System.Collections.Generic.List<T> list, global::System.Collections.Generic.IComparer<T> comparer) => list.Sort(comparer);
         public static bool CanAssert { get; set; }
         public static Timer CreateTimer() { return default; }
     }
@@ -706,7 +708,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public void VerifyInitializeEventWasInvoked() { }
         public Year(UltraCalendarInfo a0, int year) { }
         public event SubObjectPropChangeEventHandler SubObjectPropChanged;
-        public Week GetWeek(int week) { return default; }
+        public YearWeek GetWeek(int week) { return default; }
         public bool WeekExists(int week) { return default; }
         public bool MonthExists(int month) { return default; }
         public bool Enabled { get; set; }
@@ -715,6 +717,8 @@ namespace Infragistics.Win.UltraWinSchedule
     }
     public partial class YearLook : SubObjectBase
     {
+        public int Year { get; set; }
+        public void InitCalendarLook(UltraCalendarLook calendarLook) { }
         public bool ShouldSerialize() { return default; }
         public void Reset() { }
     }
@@ -722,8 +726,9 @@ namespace Infragistics.Win.UltraWinSchedule
     {
         public bool Enabled { get; set; }
     }
-    public partial class YearWeek
+    public partial class YearWeek : Week
     {
+        internal YearWeek(UltraCalendarInfo calendarInfo, Year year, int week) : base(calendarInfo, year, week) { }
         public bool Enabled { get; set; }
     }
 }

@@ -143,7 +143,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public Cursor DragPlusCursor { get; set; }
         public Cursor DragCursor { get; set; }
         public void VerifyAllDaysInSelectedTimeSlotRangeVisible() { }
-        public void EnsureTimeSlotVisible(int a0, bool a1) { }
+        public bool EnsureTimeSlotVisible(int index, bool scrollIntoView) { return default; }
         public global::Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement TimeSlotFromDateAndIndex(DateTime selectedDate, int a1) { return default; }
         public void ScrollVisibleDays(bool a0, bool a1, bool a2) { }
         public void EnsureColumnInView(DateTime closestDate, object activeOwner, bool a2) { }
@@ -277,6 +277,7 @@ namespace Infragistics.Win.UltraWinSchedule
     }
     public partial class UltraMonthViewSingle : UltraMonthViewSingleBase
     {
+        internal AccessibleObject CreateAccessibilityInstance(UIElement element) => null;
         public ActivityDisplayStyleEnum ActivityDisplayStyle { get; set; }
         public void AdjustActivityDateRange(ref DateTime firstDay, ref DateTime lastDay) { }
         public int HorizontalActivityPadding { get; set; }
@@ -333,9 +334,6 @@ namespace Infragistics.Win.UltraWinSchedule
         public global::Infragistics.Win.AppStyling.UIRole GetRole(object key) { return default; }
         public global::Infragistics.Win.AppStyling.ResolutionOrderInfo GetResolutionOrderInfo() { return default; }
         public global::Infragistics.Win.AppStyling.ViewStyle ViewStyle { get; set; }
-    }
-    public partial class UltraTimelineViewAction
-    {
     }
     public partial class UltraTimelineViewKeyActionMappings : KeyActionMappingsBase
     {

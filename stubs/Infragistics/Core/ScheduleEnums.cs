@@ -11,6 +11,7 @@ using Infragistics.Win.UltraWinSchedule;
 
 namespace Infragistics.Win.UltraWinSchedule
 {
+    public enum UltraTimelineViewAction { None }
     [global::System.Flags] public enum ActivityDisplayStyleEnum { Appointments = 0, Holidays = 1, Notes = 2, None = 4 }
     public enum AppointmentDragPhase { Moving }
     public enum AppointmentsDataBindingPropertyId { StartDateTimeMember, EndDateTimeMember, SubjectMember, DescriptionMember, AllDayEventMember, ReminderEnabledMember, ReminderIntervalMember, ReminderUnitsMember, OwnerKeyMember, DataKeyMember, RecurrenceMember, RecurrenceIdMember, OriginalStartDateTimeMember, AllPropertiesMember }
@@ -29,11 +30,10 @@ namespace Infragistics.Win.UltraWinSchedule
     public enum DayOfWeekEnum {  }
     public enum DayViewColumnScrolling { ColumnsAcrossGroups, ColumnsAndGroupsSeparately, GroupScrollButtonsOnly, None, GroupScrollbarOnly, ColumnsWithinGroupsOnly, Default }
     public enum DayViewEventIds { BeforePerformAction, AfterPerformAction, BeforeScroll, AfterScroll, BeforeAppointmentEdited, BeforeTimeSlotSelectionChanged, AfterTimeSlotSelectionChanged, BeforeAppointmentsDeleted, AfterAppointmentsDeleted }
-    public enum DayViewGroupingStyle { OwnerWithinDate, ByCalendar, DateWithinOwner, None, GroupByDate, NoGrouping }
+    public enum DayViewGroupingStyle { OwnerWithinDate, ByCalendar, DateWithinOwner, None, GroupByDate, NoGrouping, TimeBased }
     public enum DayViewScrollType { Column, Group }
     public enum FirstDayOfWeek { Default }
     public enum GridSettingsPropertyIds { ColumnSettings, AllowColumnMoving, AllowChangeIndentation, CellAppearance, ColumnHeaderAppearance, RowAppearance, RowSelectorAppearance, RowSelectorHeaderAppearance, RowSelectorHeaderStyle, SelectionOverlayColor, SelectionOverlayBorderColor, SelectionOverlayBorderThickness }
-    public enum GroupingStyle { None, TimeBased }
     public enum MonthHeaderCaptionStyle { LongDescription }
     public enum MonthOrientation { AcrossThenDown }
     public enum NotesDataBindingPropertyId { DateMember, DataKeyMember, DescriptionMember, OwnerKeyMember, AllPropertiesMember }
@@ -54,7 +54,7 @@ namespace Infragistics.Win.UltraWinSchedule
     public enum TabNavigation { NextControl, NextActivity, NextControlOnLastActivity }
     public enum TaskBoundPropertyIds { All, Duration, Name, StartDateTime, ParentTaskId, ProjectKey, Constraint, ConstraintDateTime, Deadline, Milestone, Notes, PercentComplete, None, Id }
     public enum TaskCellSettingsPropertyIds { Appearance }
-    public enum TaskColumnSettingsPropertyIds { CellAppearance, HeaderAppearance, Editor, FormatInfo, ImeMode, ValueList, Visible, VisiblePosition, Width }
+    public enum TaskColumnSettingsPropertyIds { CellAppearance, HeaderAppearance, Editor, Format, FormatInfo, ImeMode, ValueList, Visible, VisiblePosition, Width }
     public enum TaskConstraint { AsLateAsPossible, AsSoonAsPossible, StartNoEarlierThan, StartNoLaterThan, FinishNoEarlierThan, FinishNoLaterThan, MustStartOn, MustFinishOn, Auto, NotSet }
     public enum TaskConstraintViolationAction { Override, Abort, Ignore }
     public enum TaskConstraintViolationReason { DependencyConflict, StartDateTimeConflict, ProjectStartDateConflict, None, SummaryConflict, SubTaskConflict }
@@ -144,12 +144,20 @@ namespace Infragistics.Win.UltraWinSchedule
     public delegate void OwnerDataInitializedEventHandler(object sender, OwnerDataInitializedEventArgs e);
     public delegate void ProjectDataErrorHandler(object sender, ProjectDataErrorEventArgs e);
     public delegate void ProjectDataInitializedHandler(object sender, ProjectDataInitializedEventArgs e);
-    public delegate void PropChangeEventHandler(object sender, EventArgs e);
-    public delegate void SubObjectEventHandler(object sender, EventArgs e);
     public delegate void TaskConstraintViolationHandler(object sender, TaskConstraintViolationEventArgs e);
     public delegate void TaskDataErrorHandler(object sender, EventArgs e);
     public delegate void TaskDataInitializedHandler(object sender, EventArgs e);
     public delegate void TasksCollectionChangedHandler(object sender, TasksCollectionChangedEventArgs e);
     public delegate void ValidateAppointmentEventHandler(object sender, ValidateAppointmentEventArgs e);
     public delegate void ValidateAppointmentRecurrenceEventHandler(object sender, ValidateAppointmentRecurrenceEventArgs e);
+}
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+    // Day view grouping values under the other name 009 compares them with.
+    public static class GroupingStyle
+    {
+        public const DayViewGroupingStyle None = DayViewGroupingStyle.None;
+        public const DayViewGroupingStyle TimeBased = DayViewGroupingStyle.TimeBased;
+    }
 }

@@ -61,6 +61,7 @@ namespace Infragistics.Win.UltraWinSchedule.Serialization
     internal sealed class _Ns { }
     public partial class Binder : global::System.Runtime.Serialization.SerializationBinder
     {
+        public override Type BindToType(string assemblyName, string typeName) => Type.GetType(typeName + ", " + assemblyName, false);
     }
 }
 
@@ -75,7 +76,7 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
     internal sealed class _Ns { }
     public partial interface ITimelineControl
     {
-        dynamic CalendarInfo { get; }
+        UltraCalendarInfo CalendarInfo { get; }
         DateTimeInterval PrimaryInterval { get; set; }
     }
     public partial class TimeSlotAppearanceResolutionContext
@@ -91,7 +92,10 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
     {
         public UIElement GetNearestTimeSlotElement(Point point, bool a1) { return default; }
     }
-    public partial class HorizontalScrollSettings
+    public partial class HorizontalScrollSettings : SubObjectBase
+    {
+    }
+    public partial class AppointmentUIElement : UIElement
     {
     }
 }
@@ -122,4 +126,9 @@ namespace Infragistics.Win.UltraWinSchedule.TimeZoneSupport
 namespace Infragistics.Win.UltraWinScheduleDialogs
 {
     internal sealed class _Ns { }
+}
+
+namespace Infragistics.Win.UltraWinGanttView
+{
+    public enum BarAppearanceIndex { Row }
 }

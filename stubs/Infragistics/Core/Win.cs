@@ -40,14 +40,16 @@ namespace Infragistics.Win
         public dynamic FontData { get; set; }
         public object Image { get; set; }
     }
-    public partial class AppearanceHolder
+    // Holds an appearance, made when first asked for.
+    public partial class AppearanceHolder : SubObjectBase
     {
-        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
-        public dynamic Collection { get; set; }
-        public AppearanceBase Appearance { get; set; }
-        public bool HasAppearance { get; set; }
-        public bool ShouldSerialize() { return default; }
-        public void Reset() { }
+        private AppearanceBase appearance;
+        public AppearancesCollection Collection { get; set; }
+        public AppearanceBase Appearance { get => appearance ?? (appearance = new Appearance()); set => appearance = value; }
+        public AppearanceBase RootAppearance => Appearance;
+        public bool HasAppearance => appearance != null;
+        public override bool ShouldSerialize() => appearance != null && appearance.ShouldSerialize();
+        public override void Reset() => appearance = null;
     }
     public partial class AppearancesCollection : KeyedSubObjectsCollectionBase
     {
@@ -57,11 +59,11 @@ namespace Infragistics.Win
     public partial class AppearancesManager
     {
         public AppearancesManager() { }
-        public AppearanceBase GetAppearance(int a0) { return default; }
-        public void SetAppearance(int a0, AppearanceBase value) { }
-        public bool HasAppearance(int a0) { return default; }
-        public bool ShouldSerializeAppearance(int a0) { return default; }
-        public void ResetAppearance(int a0) { }
+        public AppearanceBase GetAppearance(object index) { return default; }
+        public void SetAppearance(object index, AppearanceBase value) { }
+        public bool HasAppearance(object index) { return default; }
+        public bool ShouldSerializeAppearance(object index) { return default; }
+        public void ResetAppearance(object index) { }
         public void Dispose() { }
         public bool ShouldSerialize() { return default; }
         public event SubObjectPropChangeEventHandler SubObjectPropChanged;
@@ -227,8 +229,8 @@ namespace Infragistics.Win
         void ClearInitialSelection();
         void EnterSnakingMode(ISelectableItem item);
         void DoDragScrollVertical(int timerInterval);
-        void SelectItem(object selectableItem, bool a1);
-        void UnselectItem(object selectableItem, bool a1);
+        void SelectItem(ISelectableItem item, bool clearExistingSelection);
+        void UnselectItem(ISelectableItem item, bool clearExistingSelection);
     }
     public partial interface ISelectionStrategy
     {
@@ -249,8 +251,9 @@ namespace Infragistics.Win
     public partial interface IValueListTypeConverter
     {
     }
-    public partial class KeyActionMappingsBase
+    public partial class KeyActionMappingsBase : IEnumerable
     {
+        IEnumerator IEnumerable.GetEnumerator() => List.GetEnumerator();
         public KeyActionMappingsBase() { }
         public virtual void LoadDefaultMappings() { }
         protected virtual KeyActionMappingsBase.ActionStateMappingsCollection CreateActionStateMappingsCollection() { return default; }
@@ -259,7 +262,7 @@ namespace Infragistics.Win
         public void Add(UltraDayViewKeyActionMapping mapping) { }
         public void VerifyMappingsAreLoaded() { }
         public object GetItem(int index) { return default; }
-        public dynamic List { get; set; }
+        protected ArrayList List { get; } = new ArrayList();
         public void CopyTo(UltraDayViewKeyActionMapping[] array, int index) { }
         public bool IsActionAllowed(UltraDayViewAction actionCode, long a1) { return default; }
         public partial class ActionStateMappingsCollection
@@ -304,6 +307,8 @@ namespace Infragistics.Win
     }
     public partial class UIElement
     {
+        protected internal UIElementsCollection childElementsCollection;
+        protected internal UIElement parentElement;
         public UIElement() { }
         protected virtual void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps) { }
         protected virtual void PositionChildElements() { }
@@ -321,28 +326,28 @@ namespace Infragistics.Win
         protected virtual bool SupportsVerticalMousePanning { get; set; }
         protected virtual void OnMouseEnter() { }
         protected virtual void OnMouseLeave() { }
-        public UIElement(UIElement parent) { }
+        public UIElement(UIElement parent) { parentElement = parent; }
         public Rectangle RectInsideBorders { get; set; }
         public UIElementsCollection ChildElements { get; set; }
-        public UIElement GetAncestor(Type a0) { return default; }
+        public UIElement GetAncestor(Type type) { for (var e = parentElement; e != null; e = e.parentElement) if (type.IsInstanceOfType(e)) return e; return null; }
         public Rectangle Rect { get; set; }
         public Control Control { get; set; }
         public static object ExtractExistingElement(UIElementsCollection oldElements, Type a1, bool a2) { return default; }
         public void VerifyChildElements() { }
+        public void VerifyChildElements(bool recursive) { }
         public dynamic DrawCache { get; set; }
         public void Invalidate(bool a0) { }
-        public object GetDescendant(Type a0, object[] parameters) { return default; }
-        public object GetDescendant(Type a0) { return default; }
+        public UIElement GetDescendant(Type type, params object[] contexts) { return default; }
         public UIElement ElementFromPoint(Point location) { return default; }
         public object GetContext(Type a0) { return default; }
-        public Week PrimaryContext { get; set; }
+        public object PrimaryContext { get; set; }
         public void DirtyChildElements(bool a0) { }
         public dynamic DayOfWeekHeaderAreaUIElement { get; set; }
         public dynamic Office2007MoreItemsIndicatorUIElement { get; set; }
         public dynamic MoreActivityIndicator { get; set; }
-        public static object ExtractExistingElement(UIElementsCollection oldElements, Type a1, bool a2, Appointment appointment) { return default; }
+        public static object ExtractExistingElement(UIElementsCollection oldElements, Type type, bool remove, object context) { return default; }
         public Rectangle ClipRect { get; set; }
-        public dynamic SelectableItem { get; set; }
+        public ISelectableItem SelectableItem { get; set; }
         public AccessibleObject HitTest(int x, int y) { return default; }
         public AccessibleObject Navigate(AccessibleNavigation navdir, Type[] a1) { return default; }
         public void DirtyChildElements() { }
@@ -362,7 +367,7 @@ namespace Infragistics.Win
     public partial class UIElementsCollection : IEnumerable
     {
         public int Count { get; set; }
-        public object this[int a0] { get => default; set { } }
+        public UIElement this[int index] { get => default; set { } }
         public void Add(object headerElem) { }
         public void RemoveAt(int i) { }
         IEnumerator IEnumerable.GetEnumerator() { return default; }
@@ -511,12 +516,10 @@ namespace Infragistics.Win.UltraWinScrollBar
         public dynamic MaximumDragValue { get; set; }
         public dynamic Minimum { get; set; }
     }
-    public partial class ScrollBarLook
+    public partial class ScrollBarLook : SubObjectBase
     {
         public ScrollBarLook() { }
-        public bool Disposed { get; set; }
         public ScrollBarLook(AppearancesCollection appearances) { }
-        public dynamic SubObjectPropChanged { get; set; }
         public void InitializeAppearances(AppearancesCollection appearances) { }
         public bool ShouldSerialize() { return default; }
         public void Reset() { }
@@ -524,7 +527,7 @@ namespace Infragistics.Win.UltraWinScrollBar
     public partial class ScrollBarUIElement : UIElement
     {
         public ScrollBarUIElement() { }
-        public ScrollBarUIElement(global::Infragistics.Win.UltraWinSchedule.DayView.MainUIElement a0, ScrollBarInfo columnGroupScrollBar) { }
+        public ScrollBarUIElement(UIElement parent, ScrollBarInfo scrollBarInfo) : base(parent) { }
         public Orientation Orientation { get; set; }
         public bool Enabled { get; set; }
     }
@@ -546,4 +549,64 @@ namespace Infragistics.Win.UltraWinTabControl
 namespace Infragistics.Win.UltraWinToolbars
 {
     internal sealed class _Ns { }
+}
+
+namespace Infragistics.Win
+{
+    // A tool tip shown for one control (a WinForms ToolTip underneath).
+    public partial class ToolTip
+    {
+        private readonly Control control;
+        private readonly System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
+        public ToolTip(Control control) { this.control = control; }
+        public string ToolTipText { get; set; }
+        public int AutoPopDelay { get => tip.AutoPopDelay; set => tip.AutoPopDelay = value; }
+        public int InitialDelay { get => tip.InitialDelay; set => tip.InitialDelay = value; }
+        public void Show()
+        {
+            if (control == null || control.IsDisposed) return;
+            var p = control.PointToClient(Control.MousePosition);
+            tip.Show(ToolTipText ?? string.Empty, control, p.X, p.Y + 20, tip.AutoPopDelay);
+        }
+        public void Hide() { if (control != null) tip.Hide(control); }
+    }
+
+    // Conversions used when values are read from a data source.
+    public static partial class DataBindingUtils
+    {
+        public static object GetObjectForComparison(object row) => row is System.Data.DataRowView v ? v.Row : row;
+        public static string StripMember(string name) => name == null ? null : name.Substring(name.LastIndexOf('.') + 1);
+        public static object DataBindConvert(object value, Type type, System.Globalization.CultureInfo culture, string format, IFormatProvider formatInfo, out bool success)
+        {
+            success = true;
+            try
+            {
+                if (value == null || value is DBNull || type.IsInstanceOfType(value)) return value is DBNull ? null : value;
+                if (type == typeof(TimeSpan)) return value is string s ? TimeSpan.Parse(s, formatInfo ?? culture) : TimeSpan.FromTicks(Convert.ToInt64(value));
+                if (type == typeof(Guid)) return new Guid(value.ToString());
+                return Convert.ChangeType(value, type, (IFormatProvider)culture ?? formatInfo);
+            }
+            catch (Exception) { success = false; return null; }
+        }
+    }
+}
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+    // A time zone known by its standard name (the local zone or one of the system's zones).
+    public partial class TimeZoneInfo
+    {
+        private readonly System.TimeZoneInfo zone;
+        private TimeZoneInfo(System.TimeZoneInfo zone) { this.zone = zone; }
+        public string StandardName => zone.StandardName;
+        public static TimeZoneInfo FromStandardName(string standardName, bool throwIfNotFound)
+        {
+            foreach (var z in System.TimeZoneInfo.GetSystemTimeZones())
+                if (z.StandardName == standardName || z.Id == standardName) return new TimeZoneInfo(z);
+            if (throwIfNotFound) throw new ArgumentException(standardName);
+            return null;
+        }
+        public DateTime ToLocalTime(DateTime dateTime, DateTimeKind kind)
+            => System.TimeZoneInfo.ConvertTime(DateTime.SpecifyKind(dateTime, kind), kind == DateTimeKind.Utc ? System.TimeZoneInfo.Utc : System.TimeZoneInfo.Local, zone);
+    }
 }
