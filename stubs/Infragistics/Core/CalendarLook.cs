@@ -52,6 +52,8 @@ namespace Infragistics.Win.UltraWinSchedule
             FireCalendarLookChangedHelper(null, PropertyIds.DaysOfYearLook);
         }
 
+        internal void ResolveWeekAppearance(UltraScheduleControlRoleBase role, int weekNumber, int yearNumber, ref AppearanceData appearance, ref AppearancePropFlags requestedProps) { }
+
         internal Hashtable YearLookHash => yearLookHash ?? (yearLookHash = new Hashtable());
 
         internal AppearanceBase GetAppearance(CalendarLookAppearanceIndex index)

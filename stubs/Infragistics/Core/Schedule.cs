@@ -40,27 +40,22 @@ namespace Infragistics.Win.UltraWinSchedule
     public partial class ActivitiesDataBindingBase : DataBindingsBase
     {
         public ActivitiesDataBindingBase() { }
-        internal virtual DataBoundItemsBase ItemList { get; set; }
         public virtual string DateTimeFormatString { get; set; }
         public virtual IFormatProvider DateTimeFormatInfo { get; set; }
         public virtual DateSerializationMode AllPropertiesMemberSerializationMode { get; set; }
         public virtual DateSerializationMode DateMembersSerializationMode { get; set; }
-        public virtual bool ShouldSerialize() { return default; }
-        public virtual void Reset() { }
-        protected virtual PropertyDescriptor ItemPropertyDescriptorCreator(Type type, string name) { return default; }
-        internal virtual IDataBoundItem DataBoundItemCreator(int listIndex, object listObject, out bool isValidItem) { isValidItem = default; return default; }
-        protected internal virtual void OnDataSourceRemoved() { }
-        public ActivitiesDataBindingBase(UltraCalendarInfo ownerCalendarInfo, int a1) { }
+        public ActivitiesDataBindingBase(UltraCalendarInfo ownerCalendarInfo, int propertyCount) : base(ownerCalendarInfo, propertyCount) { }
     }
     public partial class Activity : ActivityBase
     {
     }
     public partial class ActivityBase : SubObjectBase
     {
-        public static dynamic Ceiling(object constraintDateTime) { return default; }
+        public static DateTime Ceiling(DateTime value) => value;
+        public static TimeSpan Ceiling(TimeSpan value) => value;
         public static void SubtractOneSecond(ref TimeSpan value) { }
         public static TimeSpan Floor(TimeSpan value) { return default; }
-        public static dynamic OneSecond { get; set; }
+        public static TimeSpan OneSecond { get; } = TimeSpan.FromSeconds(1);
     }
     public partial class AllDayEventResizeInfo
     {
@@ -68,26 +63,26 @@ namespace Infragistics.Win.UltraWinSchedule
     public partial class Appointment : Activity, IEditableActivity, IDataBoundItem
     {
         public Appointment() { }
-        public dynamic StartDateTime { get; set; }
+        public DateTime StartDateTime { get; set; }
         public DateTime EndDateTime { get; set; }
         public bool AllDayEvent { get; set; }
         public Owner Owner { get; set; }
         public bool IsSameAppointment(Appointment appt) { return default; }
-        public dynamic apptDialog;
-        public dynamic RecurringAppointmentRoot { get; set; }
+        public AppointmentDialog apptDialog;
+        public Appointment RecurringAppointmentRoot { get; set; }
         public Appointment(DateTime startDate, DateTime endDate) { }
         public bool DoesDateRangeHaveActivity(DateTime startTime, DateTime endTime, bool includeHidden) { return default; }
         public bool IsAssociatedWithOwners(Owner[] filterByOwners) { return default; }
         public bool LockedResolved { get; set; }
         public bool Selected { get; set; }
-        public dynamic CalendarInfo { get; set; }
+        public UltraCalendarInfo CalendarInfo { get; set; }
         public bool VisibleResolved { get; set; }
         public string Subject { get; set; }
         public Appointment(object ownerCalendarInfo, int listIndex, object listObject) { }
         public void DirtyBoundPropertyValue(AppointmentsDataBindingPropertyId currentPropertyId) { }
         public bool IsMultiDay { get; set; }
         public bool IsBeingReparented { get; set; }
-        public dynamic reminderDialog;
+        public ReminderDialog reminderDialog;
         public void SetAppearancesCollection(object a0) { }
         public void ClearCalendarInfo() { }
         public bool HasReminder { get; set; }
@@ -107,6 +102,7 @@ namespace Infragistics.Win.UltraWinSchedule
     }
     public partial class AppointmentsCollection : SubObjectsCollectionBase
     {
+        internal void RemoveAllAppointmentsForOwnerInternal(Owner owner) { }
         public AppointmentsCollection() { }
         public void InitCalendarInfo(UltraCalendarInfo a0) { }
         public bool Contains(object appointment) { return default; }
@@ -119,7 +115,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public void RemoveHelper(object a0, bool a1) { }
         public IEnumerator GetEnumerator() { return default; }
         public void Clear() { }
-        public dynamic Version { get; set; }
+        public int Version { get; set; }
         public bool Remove(Appointment appointment) { return default; }
         public Appointment Add(Appointment appointment) { return default; }
         public AppointmentsCollection(UltraCalendarInfo a0) { }
@@ -133,23 +129,17 @@ namespace Infragistics.Win.UltraWinSchedule
         public AppointmentsSubsetCollection(UltraCalendarInfo owningCalendarInfo, DateTime firstDate, DateTime lastDate, bool a3) { }
         public Appointment this[int a0] { get => default; set { } }
     }
-    public partial class BarSettings
+    public partial class BarSettings : SubObjectBase
     {
-        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
-        public bool ShouldSerialize() { return default; }
-        public void Reset() { }
     }
-    public partial class BarSettingsMilestone
+    public partial class BarSettingsMilestone : SubObjectBase
     {
-        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
-        public bool ShouldSerialize() { return default; }
-        public void Reset() { }
     }
     public partial class CalendarInfoStreamer
     {
         public CalendarInfoStreamer() { }
         public CalendarInfoStreamer(UltraCalendarInfo a0) { }
-        public dynamic DeserializedYears { get; set; }
+        public Year[] DeserializedYears { get; set; }
     }
     public partial class CalendarInfoStreamerAllProps
     {
@@ -189,9 +179,10 @@ namespace Infragistics.Win.UltraWinSchedule
         public CalendarLookStreamer(UltraCalendarLook a0) { }
         public YearLook[] DeserializedYearLooks { get; set; }
     }
+    // The look style of a calendar look component.
     public partial class CalendarLookStyle
     {
-        public void ResolveWeekAppearance(UltraScheduleControlRoleBase scheduleControlRole, int weekNumber, int yearNumber, ref AppearanceData appearance, ref AppearancePropFlags requestedProps) { }
+        public static implicit operator CalendarLookStyle(UltraCalendarLook look) => look == null ? null : new CalendarLookStyle();
     }
     public partial class DateRecurrence
     {
@@ -229,26 +220,6 @@ namespace Infragistics.Win.UltraWinSchedule
         public TimeSpan Range { get; set; }
         public DateTimeRange(DateTime today, DateTime a1) { }
     }
-    public partial class Day : SubObjectBase
-    {
-        public dynamic Date { get; set; }
-        public AppointmentsSubsetCollection Appointments { get; set; }
-        public bool EnabledResolved { get; set; }
-        public Month Month { get; set; }
-        public void VerifyInitializeEventWasInvoked() { }
-    }
-    public partial class DayOfWeek : SubObjectBase
-    {
-        public DateTime WorkDayStartTime { get; set; }
-        public DateTime WorkDayEndTime { get; set; }
-        public bool IsWorkDay { get; set; }
-        public dynamic IsInWorkingHours(ref TimeSpan startTimeSpan, ref TimeSpan endTimeSpan, bool observeTime, bool a3, bool a4) { return default; }
-        public bool Visible { get; set; }
-        public bool Enabled { get; set; }
-        public DayOfWeekEnum DayOfTheWeek { get; set; }
-        public static implicit operator DayOfWeek(DayOfWeekEnum day) => new DayOfWeek { DayOfTheWeek = day };
-        public static explicit operator int(DayOfWeek day) => (int)day.DayOfTheWeek;
-    }
     public partial class DayOfWeekSettings : SubObjectBase
     {
         public bool ShouldSerializeWorkDayStartTime() { return default; }
@@ -273,31 +244,17 @@ namespace Infragistics.Win.UltraWinSchedule
         public bool Exists(int day) { return default; }
         public dynamic this[int a0] { get => default; set { } }
         public DaysOfMonthCollection(UltraCalendarInfo a0) { }
-        public bool ShouldSerialize() { return default; }
     }
     public partial class DaysOfMonthLookCollection : SubObjectsCollectionBase
     {
         public DaysOfMonthLookCollection() { }
         public DaysOfMonthLookCollection(UltraCalendarLook a0) { }
-        public bool ShouldSerialize() { return default; }
-        public void ResetExistingItems() { }
-    }
-    public partial class DaysOfWeekCollection : SubObjectsCollectionBase
-    {
-        public DaysOfWeekCollection() { }
-        public DayOfWeek this[DayOfWeekEnum day] { get => default; set { } }
-        public DayOfWeek this[global::System.DayOfWeek day] => this[(DayOfWeekEnum)day];
-        public void InitCalendarInfo(UltraCalendarInfo a0) { }
-        public bool Exists(int a0) { return default; }
-        public DaysOfWeekCollection(UltraCalendarInfo a0) { }
-        public bool ShouldSerialize() { return default; }
         public void ResetExistingItems() { }
     }
     public partial class DaysOfWeekLookCollection : SubObjectsCollectionBase
     {
         public DaysOfWeekLookCollection() { }
         public DaysOfWeekLookCollection(UltraCalendarLook a0) { }
-        public bool ShouldSerialize() { return default; }
         public void ResetExistingItems() { }
     }
     public partial class DaysOfYearCollection : SubObjectsCollectionBase
@@ -307,7 +264,6 @@ namespace Infragistics.Win.UltraWinSchedule
         public bool Exists(int month, int day) { return default; }
         public dynamic this[int a0, int a1] { get => default; set { } }
         public DaysOfYearCollection(UltraCalendarInfo a0) { }
-        public bool ShouldSerialize() { return default; }
         public bool Exists(int i) { return default; }
         public dynamic this[int a0] { get => default; set { } }
     }
@@ -315,7 +271,6 @@ namespace Infragistics.Win.UltraWinSchedule
     {
         public DaysOfYearLookCollection() { }
         public DaysOfYearLookCollection(UltraCalendarLook a0) { }
-        public bool ShouldSerialize() { return default; }
         public void ResetExistingItems() { }
     }
     public partial class Holiday : Activity
@@ -330,7 +285,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public HolidaysCollection() { }
         public void InitCalendarInfo(UltraCalendarInfo a0) { }
         public void Clear() { }
-        public dynamic Version { get; set; }
+        public int Version { get; set; }
         public HolidaysCollection(UltraCalendarInfo a0) { }
     }
     public partial class HolidaysSubsetCollection : SubObjectsCollectionBase
@@ -377,16 +332,6 @@ namespace Infragistics.Win.UltraWinSchedule
     public partial class LogicalDayOffsetTypeEditor : global::System.Drawing.Design.UITypeEditor
     {
     }
-    public partial class Month : SubObjectBase
-    {
-        public bool DoesDayHaveActivity(DateTime date, bool includeHidden) { return default; }
-        public IEnumerable Appointments { get; set; }
-        public IEnumerable Notes { get; set; }
-        public IEnumerable Holidays { get; set; }
-        public bool Enabled { get; set; }
-        public Year Year { get; set; }
-        public void VerifyInitializeEventWasInvoked() { }
-    }
     public partial class MonthsOfYearCollection : SubObjectsCollectionBase
     {
         public MonthsOfYearCollection() { }
@@ -394,21 +339,19 @@ namespace Infragistics.Win.UltraWinSchedule
         public bool Exists(int month) { return default; }
         public dynamic this[YearMonthEnum a0] { get => default; set { } }
         public MonthsOfYearCollection(UltraCalendarInfo a0) { }
-        public bool ShouldSerialize() { return default; }
         public void ResetExistingItems() { }
     }
     public partial class MonthsOfYearLookCollection : SubObjectsCollectionBase
     {
         public MonthsOfYearLookCollection() { }
         public MonthsOfYearLookCollection(UltraCalendarLook a0) { }
-        public bool ShouldSerialize() { return default; }
         public void ResetExistingItems() { }
     }
     public partial class MonthViewMultiBaseBorderStyleCache
     {
-        public dynamic borderStyleDay;
-        public dynamic borderStyleMonthHeader;
-        public dynamic borderStyleMonthPopup;
+        public UIElementBorderStyle borderStyleDay;
+        public UIElementBorderStyle borderStyleMonthHeader;
+        public UIElementBorderStyle borderStyleMonthPopup;
     }
     public partial class Note : Activity, IDataBoundItem
     {
@@ -418,7 +361,6 @@ namespace Infragistics.Win.UltraWinSchedule
         public Owner Owner { get; set; }
         public bool Visible { get; set; }
         public Note(object ownerCalendarInfo, int listIndex, object listObject) { }
-        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
         public dynamic OnThisObjectChanged { get; set; }
         public void DirtyBoundPropertyValue(NotesDataBindingPropertyId currentPropertyId) { }
         object IDataBoundItem.ListObject { get => default; set { } }
@@ -429,6 +371,7 @@ namespace Infragistics.Win.UltraWinSchedule
     }
     public partial class NotesCollection : SubObjectsCollectionBase
     {
+        internal void RemoveAllNotesForOwnerInternal(Owner owner) { }
         public NotesCollection() { }
         public void InitCalendarInfo(UltraCalendarInfo a0) { }
         public void DirtyAllNotes() { }
@@ -439,7 +382,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public void RemoveHelper(object a0, bool a1) { }
         public IEnumerator GetEnumerator() { return default; }
         public void Clear() { }
-        public dynamic Version { get; set; }
+        public int Version { get; set; }
         public NotesCollection(UltraCalendarInfo a0) { }
     }
     public partial class NotesSubsetCollection : SubObjectsCollectionBase
@@ -463,14 +406,13 @@ namespace Infragistics.Win.UltraWinSchedule
         public DayOfWeekSettings DayOfWeekSettings { get; set; }
         public bool Locked { get; set; }
         public Owner(object ownerCalendarInfo, int listIndex, object listObject) { }
-        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
         public dynamic OnThisObjectChanged { get; set; }
         public void DirtyBoundPropertyValue(OwnersDataBindingPropertyId currentPropertyId) { }
         public bool Visible { get; set; }
         public bool IsUnassigned { get; set; }
         public void SetKeyHelper(string a0, bool a1) { }
         public bool HasHeaderAppearance { get; set; }
-        public dynamic HeaderAppearance { get; set; }
+        public Appearance HeaderAppearance { get; set; }
         public bool IsInWorkingHours(DateTime date, TimeSpan timeOfDay, TimeSpan timeOfDay2, bool a3) { return default; }
         object IDataBoundItem.ListObject { get => default; set { } }
         int IDataBoundItem.ListIndex { get => default; set { } }
@@ -497,7 +439,6 @@ namespace Infragistics.Win.UltraWinSchedule
     {
         public OwnersCollection() { }
         public void InitCalendarInfo(UltraCalendarInfo a0) { }
-        public bool ShouldSerialize() { return default; }
         public void DirtyAllOwners() { }
         public void BumpVersion() { }
         public void ClearHelper(bool a0) { }
@@ -519,7 +460,7 @@ namespace Infragistics.Win.UltraWinSchedule
     public partial class Project : SubObjectBase
     {
         public DateTime StartDate { get; set; }
-        public dynamic Tasks { get; set; }
+        public ReadOnlyTasksCollection Tasks { get; set; }
         public UltraCalendarInfo CalendarInfo { get; set; }
         public void OnTasksCollectionChanged(object a0, object sortCriteriaChanged) { }
         public string Key { get; set; }
@@ -531,7 +472,6 @@ namespace Infragistics.Win.UltraWinSchedule
         public ProjectsCollection() { }
         public Project this[int a0] { get => default; set { } }
         public ProjectsCollection(UltraCalendarInfo a0) { }
-        public bool ShouldSerialize() { return default; }
         public void Reset(bool a0, bool isDisposing) { }
         public void InitCalendarInfo(UltraCalendarInfo a0) { }
         public Project UnassignedProject { get; set; }
@@ -539,14 +479,13 @@ namespace Infragistics.Win.UltraWinSchedule
     public partial class ProjectsDataBinding : DataBindingsBase
     {
         public ProjectsDataBinding() { }
-        public ProjectsDataBinding(UltraCalendarInfo a0) { }
+        public ProjectsDataBinding(UltraCalendarInfo calendarInfo) : base(calendarInfo, 0) { }
     }
     public partial class ResourcesCollection : SubObjectsCollectionBase
     {
         public ResourcesCollection() { }
         public ResourcesCollection(OwnersCollection a0) { }
         public void InitOwnersCollection(OwnersCollection owners) { }
-        public bool ShouldSerialize() { return default; }
         public void Reset(bool a0) { }
         public ResourcesCollection Clone() { return default; }
         public void InitializeFrom(ResourcesCollection resources) { }
@@ -559,7 +498,7 @@ namespace Infragistics.Win.UltraWinSchedule
     }
     public partial class SelectableTimeSlot
     {
-        public dynamic Type { get; set; }
+        public SelectableTimeSlotType Type { get; set; }
         public void OffsetTimeSlot(int a0) { }
     }
     public partial class SelectedAppointmentsCollection : SubObjectsCollectionBase
@@ -567,13 +506,6 @@ namespace Infragistics.Win.UltraWinSchedule
         public SelectedAppointmentsCollection() { }
         public Activity this[int a0] { get => default; set { } }
         public SelectedAppointmentsCollection(UltraCalendarInfo a0) { }
-    }
-    public partial class SelectedDateRanges : SubObjectsCollectionBase
-    {
-        public SelectedDateRanges() { }
-        public bool Exists(DateTime date, bool a1) { return default; }
-        public int SelectedDaysCount { get; set; }
-        public SelectedDateRanges(UltraCalendarInfo a0, bool a1) { }
     }
     public partial class SelectedHolidaysCollection : SubObjectsCollectionBase
     {
@@ -591,15 +523,15 @@ namespace Infragistics.Win.UltraWinSchedule
         public int EndDateTimeSlotIndexAsSelectedByUser { get; set; }
         public bool HasSelectionDate { get; set; }
         public DateTime SelectionDateEnd { get; set; }
-        public dynamic EndDateTimeAsSelectedByUser { get; set; }
-        public dynamic StartDateTime { get; set; }
-        public dynamic EndDateTime { get; set; }
+        public DateTime EndDateTimeAsSelectedByUser { get; set; }
+        public DateTime StartDateTime { get; set; }
+        public DateTime EndDateTime { get; set; }
         public SelectedTimeSlotRange(UltraDayView a0, object startDateTime, object a2) { }
         public void OffsetStartAndEndDates(int a0) { }
         public SelectedTimeSlotRange Clone() { return default; }
-        public dynamic StartDateTimeAsSelectedByUser { get; set; }
+        public DateTime StartDateTimeAsSelectedByUser { get; set; }
         public DateTime SelectionDateStart { get; set; }
-        public dynamic StartDateTimeSlotIndexAsSelectedByUser { get; set; }
+        public int StartDateTimeSlotIndexAsSelectedByUser { get; set; }
         public int StartDateTimeSlotIndex { get; set; }
     }
     public partial class TaskDependenciesCollection : SubObjectsCollectionBase, global::System.Collections.Generic.IEnumerable<TaskDependency>
@@ -608,8 +540,6 @@ namespace Infragistics.Win.UltraWinSchedule
         public TaskDependenciesCollection() { }
         public void InitPredecessors(global::System.Collections.Generic.Dictionary<Guid, Task> table) { }
         public TaskDependenciesCollection(Task a0) { }
-        public bool ShouldSerialize() { return default; }
-        public void Reset() { }
         public void Remove(object predecessor) { }
         public TaskDependenciesCollection Clone(Task a0) { return default; }
         public void InitializeFrom(Task destination, TaskDependenciesCollection dependencies) { }
@@ -639,7 +569,7 @@ namespace Infragistics.Win.UltraWinSchedule
     public partial class TimelineViewMetrics
     {
         public bool HasVerticalScrollBar(out bool verticalScrollBarEnabled) { verticalScrollBarEnabled = default; return default; }
-        public dynamic ClientArea { get; set; }
+        public Rectangle ClientArea { get; set; }
     }
     public partial class TimelineViewScrollManager
     {
@@ -654,8 +584,8 @@ namespace Infragistics.Win.UltraWinSchedule
     }
     public partial class TimeSlot : SubObjectBase
     {
-        public dynamic StartTime { get; set; }
-        public dynamic EndTime { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
         public int Index { get; set; }
     }
     public partial class TimeSlotsCollection : SubObjectsCollectionBase
@@ -690,41 +620,22 @@ namespace Infragistics.Win.UltraWinSchedule
         public bool Exists(int week) { return default; }
         public dynamic this[int a0] { get => default; set { } }
         public WeeksOfYearCollection(UltraCalendarInfo a0) { }
-        public bool ShouldSerialize() { return default; }
         public void ResetExistingItems() { }
     }
     public partial class WeeksOfYearLookCollection : SubObjectsCollectionBase
     {
         public WeeksOfYearLookCollection() { }
         public WeeksOfYearLookCollection(UltraCalendarLook a0) { }
-        public bool ShouldSerialize() { return default; }
         public void ResetExistingItems() { }
-    }
-    public partial class Year : SubObjectBase
-    {
-        public Year() { }
-        public int YearNumber { get; set; }
-        public dynamic GetMonth(int month) { return default; }
-        public void VerifyInitializeEventWasInvoked() { }
-        public Year(UltraCalendarInfo a0, int year) { }
-        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
-        public YearWeek GetWeek(int week) { return default; }
-        public bool WeekExists(int week) { return default; }
-        public bool MonthExists(int month) { return default; }
-        public bool Enabled { get; set; }
-        public bool ShouldSerialize() { return default; }
-        public void Reset(bool a0) { }
     }
     public partial class YearLook : SubObjectBase
     {
         public int Year { get; set; }
         public void InitCalendarLook(UltraCalendarLook calendarLook) { }
-        public bool ShouldSerialize() { return default; }
-        public void Reset() { }
     }
-    public partial class YearMonth
+    public abstract partial class YearMonth : SubObjectBase
     {
-        public bool Enabled { get; set; }
+        public bool Enabled { get; set; } = true;
     }
     public partial class YearWeek : Week
     {

@@ -20,13 +20,13 @@ namespace Infragistics.Win.UltraWinSchedule
     }
     public partial class AllDayEventUIElement : UIElement
     {
-        public static dynamic FONT_NAME { get; set; }
-        public static dynamic FONT_SIZE { get; set; }
+        public static string FONT_NAME { get; set; }
+        public static float FONT_SIZE { get; set; }
     }
     public partial class AppointmentDialog : Form
     {
         public AppointmentDialog() { }
-        public static dynamic TimeFormatString { get; set; }
+        public static string TimeFormatString { get; set; }
         public AppointmentDialog(UltraCalendarInfo a0, Appointment appointment, bool a2) { }
         public bool UseAppStyling { get; set; }
         public string StyleSetName { get; set; }
@@ -36,7 +36,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public AppointmentSelectedUIElement() { }
         public AppointmentSelectedUIElement(global::Infragistics.Win.UltraWinSchedule.MonthViewSingle.WeekUIElement a0, Appointment app) { }
         public void Initialize(Appointment app) { }
-        public static dynamic GetRect(MultiDayAppointmentUIElement uiElement, bool a1) { return default; }
+        public static Rectangle GetRect(MultiDayAppointmentUIElement uiElement, bool a1) { return default; }
     }
     public partial class ControlWithActivityBase : UltraScheduleControlBase
     {
@@ -61,7 +61,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public object AppointmentEditorComponent { get; set; }
         public dynamic EditorInfoProvider { get; set; }
         public void VerifyCurrentTimeIndicatorVisibility() { }
-        public static dynamic MAX_ALL_DAY_EVENT_ROWS { get; set; }
+        public const int MAX_ALL_DAY_EVENT_ROWS = 4;
         public Owner ActiveOwner { get; set; }
         public static dynamic Outlook2003Colors { get; set; }
         public static dynamic VisualStudio2005ColorTable { get; set; }
@@ -71,7 +71,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public EmbeddableEditorBase AppointmentEditorResolved { get; set; }
         public Graphics GetCachedGraphics() { return default; }
         public void ResolveHourElementAppearance(ref AppearanceData hourAppData, ref AppearancePropFlags hourFlags) { }
-        public dynamic MeasureStringF(Graphics g, string a1, Font hourFont) { return default; }
+        public SizeF MeasureStringF(Graphics g, string a1, Font hourFont) { return default; }
         public Size MeasureString(object g, object a1, object minuteFont) { return default; }
         public void ReleaseCachedGraphics(Graphics g) { }
         public void ResetTimeSlotScrollbarMetrics() { }
@@ -184,7 +184,7 @@ namespace Infragistics.Win.UltraWinSchedule
     {
         public MoreActivityIndicatorUIElement() { }
         public MoreActivityIndicatorUIElement(global::Infragistics.Win.UltraWinSchedule.MonthViewSingle.WeekUIElement a0, object date) { }
-        public dynamic Date { get; set; }
+        public DateTime Date { get; set; }
     }
     public partial class MultiDayAppointmentUIElement : UIElement
     {
@@ -282,15 +282,15 @@ namespace Infragistics.Win.UltraWinSchedule
         public void AdjustActivityDateRange(ref DateTime firstDay, ref DateTime lastDay) { }
         public int HorizontalActivityPadding { get; set; }
         public int VerticalActivityPadding { get; set; }
-        public dynamic WeekendDisplayStyleResolved { get; set; }
+        public WeekendDisplayStyleEnum WeekendDisplayStyleResolved { get; set; }
         public bool HideMoreActivityIndicator { get; set; }
         public Appointment clickToAddAppointment;
         public int GetNumberOfVisibleHeaders() { return default; }
-        public dynamic InternalGetWeekendDisplayStyle() { return default; }
+        public WeekendDisplayStyleEnum InternalGetWeekendDisplayStyle() { return default; }
         public dynamic WeekDisplayMode { get; set; }
         public bool IsWeekendDay(DateTime date) { return default; }
         public DateTime GetNextVisibleDay(DateTime date) { return default; }
-        public dynamic RemoveTime(object date) { return default; }
+        public DateTime RemoveTime(DateTime date) => date.Date;
         public UIElementBorderStyle BorderStyleDayResolved { get; set; }
         public int GetVisibleDayOfWeekCount() { return default; }
         public void SelectItem(object selectableItem, bool extendSelection, bool addSelection) { }
@@ -307,12 +307,12 @@ namespace Infragistics.Win.UltraWinSchedule
         public object HotTrackingElement { get; set; }
         public bool UseAlternateSelectedDateRanges { get; set; }
         public MonthViewMultiBaseBorderStyleCache BorderStyleCache { get; set; }
-        public dynamic BorderStyleDay { get; set; }
+        public UIElementBorderStyle BorderStyleDay { get; set; }
         public static dynamic GetResolvedBorderStyleHelper(global::Infragistics.Win.AppStyling.UIRole uiRole, global::Infragistics.Win.AppStyling.ResolutionOrderInfo resInfo, object borderStyleDay, object none) { return default; }
         public void MetricsChanged() { }
         public void AdjustSizeIfPossible() { }
         public void NotifyPropChange(object borderStyleMonthHeader) { }
-        public CalendarLookStyle CalendarLook { get; set; }
+        public UltraCalendarLook CalendarLook { get; set; }
         public ViewStyle ViewStyleResolved { get; set; }
         public dynamic PrintDocument { get; set; }
         public object ComponentRole { get; set; }
@@ -321,11 +321,11 @@ namespace Infragistics.Win.UltraWinSchedule
         public void DirtyCalendarElements() { }
         public dynamic VisibleMonths { get; set; }
         public UltraCalendarInfo CalendarInfo { get; set; }
-        public dynamic CalendarResizeMode { get; set; }
+        public ResizeMode CalendarResizeMode { get; set; }
         public dynamic MonthSizeInfo { get; set; }
         public static bool GetLogicalDayExtent(object calendarInfo, object primaryInterval, DateTime result, out DateTime logicalDayStart, out DateTime logicalDayEnd, out TimeSpan logicalDayOffset, out TimeSpan logicalDayDuration) { logicalDayStart = default; logicalDayEnd = default; logicalDayOffset = default; logicalDayDuration = default; return default; }
-        public dynamic SubObjectPropChangeHandler { get; set; }
-        public dynamic Appearances { get; set; }
+        protected void SubObjectPropChangeHandler(PropChangeInfo propChange) { }
+        public AppearancesCollection Appearances { get; set; }
         public void HideDayToolTip() { }
         public bool IsPrint { get; set; }
     }

@@ -20,19 +20,19 @@ namespace Infragistics.Win.UltraWinSchedule
     public enum CalendarInfoEventIds { TaskDataInitialized, ProjectDataInitialized, TaskDataError, ProjectDataError, TaskConstraintViolation, CalendarInfoChanged, InitializeDay, InitializeWeek, InitializeMonth, InitializeYear, AfterActiveDayChanged, BeforeActiveDayChanged, BeforeDisplayAppointmentDialog, AfterCloseAppointmentDialog, BeforeDisplayAppointmentRecurrenceDialog, AfterCloseAppointmentRecurrenceDialog, BeforeDisplayReminderDialog, AfterCloseReminderDialog, BeforeInvokeAppointmentAction, AfterInvokeAppointmentAction, BeforeSelectedNotesChange, AfterSelectedNotesChange, BeforeSelectedHolidaysChange, AfterSelectedHolidaysChange, BeforeSelectedAppointmentsChange, AfterSelectedAppointmentsChange, BeforeAppointmentAdded, AfterAppointmentAdded, BeforeAppointmentRemoved, AfterAppointmentRemoved, BeforeNoteAdded, AfterNoteAdded, BeforeNoteRemoved, AfterNoteRemoved, BeforeHolidayAdded, AfterHolidayAdded, BeforeHolidayRemoved, AfterHolidayRemoved, BeforeSelectedDateRangeChange, BeforeAlternateSelectedDateRangeChange, AfterSelectedDateRangeChange, ValidateAppointment, BeforeRecurringAppointmentDeleted, AfterRecurringAppointmentDeleted, AfterAlternateSelectedDateRangeChange, ValidateAppointmentRecurrence, AppointmentDataInitialized, OwnerDataInitialized, AppointmentDataError, OwnerDataError, NoteDataInitialized, NoteDataError }
     public enum CalendarLookAppearanceIndex { ActiveDay, AllDayEvent, AlternateMonth, AlternateMonthDay, AlternateMonthHeader, Appointment, Day, DayHeader, AlternateMonthDayHeader, DayHeaderHotTracking, WeekHeaderHotTracking, DayOfWeekHeader, DayWithActivity, Holiday, Month, MonthHeader, Note, SelectedAppointment, SelectedDay, SelectedHoliday, SelectedNote, Today, TrailingDay, Week, WeekHeader, MonthDay, TodayHeader, OwnerHeader }
     public enum CalendarLookCategories { All }
-    [global::System.Flags] public enum ClosestDayToReturn { After = 0, CurrentDay = 1, BeforeOrAfter = 2, OnOrAfter = 4, OnOrBefore = 8, Before = 16, BeforeOnOrAfter = 32 }
+    [global::System.Flags] public enum ClosestDayToReturn { CurrentDay = 1, Before = 2, After = 4, BeforeOrAfter = 6, OnOrBefore = 3, OnOrAfter = 5, BeforeOnOrAfter = 7 }
     public enum ControlWithActivityBaseEventIds { AppointmentsDragging }
     public enum DateDeserializationMode { Default }
     public enum DateSerializationMode { SerializeDatesAsUniversalTime, SerializeDatesAsLocalTime }
     public enum DayDisplayStyle { DayNumber }
     public enum DayOfWeekCaptionStyle { FirstLetter }
     public enum DayOfWeekDisplayStyle { AllMonths }
-    public enum DayOfWeekEnum {  }
+    public enum DayOfWeekEnum { Sunday, Monday, Tuesday, Wednesday, Thursday, Friday, Saturday }
     public enum DayViewColumnScrolling { ColumnsAcrossGroups, ColumnsAndGroupsSeparately, GroupScrollButtonsOnly, None, GroupScrollbarOnly, ColumnsWithinGroupsOnly, Default }
     public enum DayViewEventIds { BeforePerformAction, AfterPerformAction, BeforeScroll, AfterScroll, BeforeAppointmentEdited, BeforeTimeSlotSelectionChanged, AfterTimeSlotSelectionChanged, BeforeAppointmentsDeleted, AfterAppointmentsDeleted }
     public enum DayViewGroupingStyle { OwnerWithinDate, ByCalendar, DateWithinOwner, None, GroupByDate, NoGrouping, TimeBased }
     public enum DayViewScrollType { Column, Group }
-    public enum FirstDayOfWeek { Default }
+    public enum FirstDayOfWeek { Sunday, Monday, Tuesday, Wednesday, Thursday, Friday, Saturday, Default }
     public enum GridSettingsPropertyIds { ColumnSettings, AllowColumnMoving, AllowChangeIndentation, CellAppearance, ColumnHeaderAppearance, RowAppearance, RowSelectorAppearance, RowSelectorHeaderAppearance, RowSelectorHeaderStyle, SelectionOverlayColor, SelectionOverlayBorderColor, SelectionOverlayBorderThickness }
     public enum MonthHeaderCaptionStyle { LongDescription }
     public enum MonthOrientation { AcrossThenDown }
@@ -42,7 +42,7 @@ namespace Infragistics.Win.UltraWinSchedule
     public enum RecurrenceEditType { Unspecified, Series, UserSelect, Occurrence }
     public enum RecurrenceEditTypeDialogResult { Cancel, Occurrence }
     public enum RecurrenceEditTypeDialogType { Open, Delete }
-    public enum ResizeMode { ResizeToAutoSize, UseMonthDimensions }
+    public enum ResizeMode { ResizeToAutoSize, UseMonthDimensions, ResizeView }
     public enum RowSelectorHeaderStyle { Default, ColumnChooserButton }
     public enum SaveSettingsFormat { Binary, Xml, BinaryFile, XmlFile }
     public enum ScheduleControlBaseApplicationStylingRole { MoreItemsIndicator_Up, MoreItemsIndicator_Down, ScheduleDayBase, ScheduleMonthHeader, ScheduleWeek }
@@ -91,9 +91,9 @@ namespace Infragistics.Win.UltraWinSchedule
     public enum UltraDayViewAction { SameTimeSlotsNextDayForSelectedAppointments, SameTimeSlotsPreviousDayForSelectedAppointments, SameTimeSlotNextDay, SameTimeSlotPreviousDay, PreviousTimeSlot, PreviousTimeSlotForFirstSelectedAppointment, NextTimeSlot, NextTimeSlotForLastSelectedAppointment, FirstWorkingHourTimeSlot, LastWorkingHourTimeSlot, PageUp, PageDown, NextVisibleDay, PreviousVisibleDay, DeleteSelectedAppointments, EndCurrentEditSaveChanges, EndCurrentEditDiscardChanges, EnterEditMode, NextColumn, PreviousColumn, SameTimeSlotNextColumn, SameTimeSlotPreviousColumn, CreateAppointmentAndEnterEditMode }
     [global::System.Flags] public enum UltraDayViewState { AppointmentInEdit = 0, VisibleDaySelected = 1, Grouping = 2, ActiveOwnerLocked = 4, AppointmentsSelected = 8, NextDayIsInMinMaxRange = 16, PreviousDayIsInMinMaxRange = 32, TimeSlotSelected = 64, None = 128, DraggingAppointments = 256, ResizingAppointment = 512, AutoAppointmentCreate = 1024, SelectingTimeSlots = 2048 }
     [global::System.Flags] public enum UltraTimelineViewState { None = 0, MultipleOwners = 1, NonVisibleOwners = 2, ActiveOwner = 4, ActiveOwnerLocked = 8, DateTimeRangeSelected = 16, ActivitySelected = 32, SingleAppointmentSelected = 64, OnlyAppointmentsSelected = 128, AppointmentEditing = 256, AutoAppointmentCreate = 512, AutoAppointmentDialog = 1024, AppointmentResizing = 2048, TabKeyNavigatesPrevious = 4096, TabKeyNavigatesNext = 8192 }
-    public enum ViewStyle { Office2007, Standard, Default, Office2003, VisualStudio2005 }
+    public enum ViewStyle { Default, Standard, Office2003, VisualStudio2005, Office2007, MonthView }
     public enum WeekendDisplayStyleEnum { Compressed }
-    public enum YearMonthEnum {  }
+    public enum YearMonthEnum { January = 1, February, March, April, May, June, July, August, September, October, November, December }
     public delegate void AfterActiveDayChangedEventHandler(object sender, AfterActiveDayChangedEventArgs e);
     public delegate void AfterActiveOwnerChangedEventHandler(object sender, AfterActiveOwnerChangedEventArgs e);
     public delegate void AfterAppointmentEditedEventHandler(object sender, EventArgs e);

@@ -82,8 +82,8 @@ namespace Infragistics.Win.UltraWinSchedule
         public bool Cancel { get; set; }
         public bool AllowOwnerChange { get; set; }
         public bool AllowCopy { get; set; }
-        public dynamic CopyCursor { get; set; }
-        public dynamic MoveCursor { get; set; }
+        public Cursor CopyCursor { get; set; }
+        public Cursor MoveCursor { get; set; }
     }
     public partial class BeforeActiveDayChangedEventArgs : EventArgs
     {
@@ -122,7 +122,7 @@ namespace Infragistics.Win.UltraWinSchedule
     }
     public partial class BeforeExitEditModeEventArgs : EventArgs
     {
-        public dynamic ApplyChanges { get; set; }
+        public bool ApplyChanges { get; set; }
         public bool Cancel { get; set; }
     }
     public partial class BeforeHolidayToolTipDisplayedEventArgs : EventArgs
@@ -252,7 +252,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public bool PromptUser { get; set; }
         public string MessageBoxText { get; set; }
         public TaskConstraintViolationAction Action { get; set; }
-        public dynamic MessageBoxTitle { get; set; }
+        public string MessageBoxTitle { get; set; }
         public TaskConstraintViolationEventArgs(Task a0, TaskConstraint value, object dependencyConflict, object @override, object a4) { }
     }
     public partial class TasksCollectionChangedEventArgs : EventArgs

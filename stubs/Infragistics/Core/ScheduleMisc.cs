@@ -29,12 +29,12 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
     }
     public partial class TimeSlotDescriptorUIElement : UIElement
     {
-        public static dynamic SMALL_FONT_BOLD { get; set; }
-        public static dynamic SMALL_FONT_ITALIC { get; set; }
-        public static dynamic SMALL_FONT_STRIKEOUT { get; set; }
-        public static dynamic SMALL_FONT_UNDERLINE { get; set; }
-        public static dynamic SMALL_FONT_NAME { get; set; }
-        public static dynamic SMALL_FONT_SIZE { get; set; }
+        public static DefaultableBoolean SMALL_FONT_BOLD { get; set; }
+        public static DefaultableBoolean SMALL_FONT_ITALIC { get; set; }
+        public static DefaultableBoolean SMALL_FONT_STRIKEOUT { get; set; }
+        public static DefaultableBoolean SMALL_FONT_UNDERLINE { get; set; }
+        public static string SMALL_FONT_NAME { get; set; }
+        public static float SMALL_FONT_SIZE { get; set; }
     }
     public partial class TimeSlotUIElement : UIElement
     {

@@ -12,7 +12,7 @@ using Infragistics.Win.UltraWinSchedule;
 namespace Infragistics.Win
 {
     [global::System.Flags] public enum AppearancePropFlags { BackColor = 0, AllRenderAndCursor = 1, FontData = 2, Image = 4, ImageAlpha = 8, ImageBackground = 16, ImageBackgroundStyle = 32, ImageVAlign = 64 }
-    public enum ColorRenderMode {  }
+    public enum ColorRenderMode { Default, BlackAndWhite }
     public enum DefaultableBoolean { Default, True, False }
     public enum UIElementBorderStyle { Default, None, Solid, RaisedSoft, Raised, Dashed, Dotted }
     public partial class ActionStateMapping
@@ -23,21 +23,41 @@ namespace Infragistics.Win
     public partial class ActionStateMappingsCollection : SubObjectsCollectionBase
     {
     }
+    // How an element looks: colours and font settings; unset values stay empty.
     public partial class Appearance : AppearanceBase
     {
-        public void MergeData(ref AppearanceData appearance, ref AppearancePropFlags requestedProps) { }
+        public Appearance() { }
     }
-    public partial class AppearanceBase : SubObjectBase
+    public abstract partial class AppearanceBase : SubObjectBase
     {
-        public object Clone() { return default; }
-        public bool ShouldSerialize() { return default; }
+        private FontData fontData;
+        public Color BackColor { get; set; }
+        public Color ForeColor { get; set; }
+        public FontData FontData => fontData ?? (fontData = new FontData());
+        public virtual object Clone() => MemberwiseClone();
+        public override bool ShouldSerialize() => !BackColor.IsEmpty || !ForeColor.IsEmpty || fontData != null;
+        public override void Reset() { BackColor = Color.Empty; ForeColor = Color.Empty; fontData = null; }
+        public void MergeData(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+        {
+            if (appearance.BackColor.IsEmpty && !BackColor.IsEmpty) appearance.BackColor = BackColor;
+        }
+    }
+    // Font settings of an appearance.
+    public partial class FontData
+    {
+        public string Name { get; set; }
+        public float SizeInPoints { get; set; }
+        public DefaultableBoolean Bold { get; set; }
+        public DefaultableBoolean Italic { get; set; }
+        public DefaultableBoolean Underline { get; set; }
+        public DefaultableBoolean Strikeout { get; set; }
     }
     public partial class AppearanceData
     {
         public bool HasPropertyBeenSet(object backColor) { return default; }
         public Color BackColor { get; set; }
         public Font CreateFont(Font font) { return default; }
-        public dynamic FontData { get; set; }
+        public FontData FontData { get; set; }
         public object Image { get; set; }
     }
     // Holds an appearance, made when first asked for.
@@ -56,7 +76,7 @@ namespace Infragistics.Win
         public AppearancesCollection() { }
         public AppearancesCollection(object a0) { }
     }
-    public partial class AppearancesManager
+    public partial class AppearancesManager : SubObjectBase
     {
         public AppearancesManager() { }
         public AppearanceBase GetAppearance(object index) { return default; }
@@ -64,12 +84,8 @@ namespace Infragistics.Win
         public bool HasAppearance(object index) { return default; }
         public bool ShouldSerializeAppearance(object index) { return default; }
         public void ResetAppearance(object index) { }
-        public void Dispose() { }
-        public bool ShouldSerialize() { return default; }
-        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
         public void Initialize(object a0, Enum[] appearanceManagerPropIds) { }
         public AppearancesCollection Appearances { get; set; }
-        public void Reset() { }
         public AppearancesManager(Enum[] appearanceManagerPropIds) { }
     }
     public partial class ClientAreaUIElement : UIElement
@@ -100,22 +116,21 @@ namespace Infragistics.Win
     }
     public partial class DataBindingsBase : SubObjectBase
     {
+        // The control whose BindingContext the bound list is read through.
+        public Control BindingContextControl { get; set; }
         public DataBindingsBase() { }
         internal virtual DataBoundItemsBase ItemList { get; set; }
         protected virtual PropertyDescriptor ItemPropertyDescriptorCreator(Type type, string name) { return default; }
         internal virtual IDataBoundItem DataBoundItemCreator(int listIndex, object listObject, out bool isValidItem) { isValidItem = default; return default; }
         protected internal virtual void OnDataSourceRemoved() { }
         protected virtual void FullSynchronization(IList itemList, IList boundList) { }
-        public virtual bool ShouldSerialize() { return default; }
-        public virtual void Reset() { }
         internal virtual void ClearKeys() { }
-        public DataBindingsBase(UltraCalendarInfo calendarInfo, int a1) { }
-        public dynamic OwnerCalendarInfo { get; set; }
+        public DataBindingsBase(UltraCalendarInfo calendarInfo, int propertyCount) { OwnerCalendarInfo = calendarInfo; }
+        public UltraCalendarInfo OwnerCalendarInfo { get; set; }
         public string[] PropertyNames { get; set; }
-        public dynamic DataBindingUtils { get; set; }
         public void InitializePropertyDescriptors() { }
-        public dynamic BindingList { get; set; }
-        public dynamic PropertyDescriptors { get; set; }
+        public IBindingList BindingList { get; set; }
+        public PropertyDescriptorCollection PropertyDescriptors { get; set; }
         public bool ShowErrorMessageBox { get; set; }
         public static object ConvertDateTimeHelper(object rawValue, DateSerializationMode dateSerializationMode, DateDeserializationMode dateDeserializationMode, string formatString, IFormatProvider formatInfo) { return default; }
         public void WireDataSource(bool a0) { }
@@ -124,10 +139,9 @@ namespace Infragistics.Win
         public bool IsSynchronizingWithDataSource { get; set; }
         public bool IsInOnBindingListChanged { get; set; }
         public void SyncCallback() { }
-        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
         public static void SetValueOnPropertyDescriptor(PropertyDescriptor memberDescriptor, object row, object a2, TasksDataBindingPropertyIds a3) { }
         public void SetDataBinding(object a0, object a1) { }
-        public dynamic BindingContext { get; set; }
+        public BindingContext BindingContext { get; set; }
     }
     public partial class DataBoundItemsBase
     {
@@ -362,7 +376,7 @@ namespace Infragistics.Win
     public partial class UIElementDrawParams
     {
         public Pen GetPen(object dayHeaderUIElement_BorderLeft, Color controlLightLight) { return default; }
-        public dynamic Graphics { get; set; }
+        public Graphics Graphics { get; set; }
     }
     public partial class UIElementsCollection : IEnumerable
     {
@@ -382,7 +396,6 @@ namespace Infragistics.Win
     }
     public partial class ValueList : SubObjectBase, IValueList
     {
-        public dynamic ValueListItems { get; set; }
     }
     public partial class ValueListEditor : global::System.Drawing.Design.UITypeEditor
     {
@@ -513,16 +526,14 @@ namespace Infragistics.Win.UltraWinScrollBar
     {
         public int Value { get; set; }
         public int SmallChange { get; set; }
-        public dynamic MaximumDragValue { get; set; }
-        public dynamic Minimum { get; set; }
+        public int MaximumDragValue { get; set; }
+        public int Minimum { get; set; }
     }
     public partial class ScrollBarLook : SubObjectBase
     {
         public ScrollBarLook() { }
         public ScrollBarLook(AppearancesCollection appearances) { }
         public void InitializeAppearances(AppearancesCollection appearances) { }
-        public bool ShouldSerialize() { return default; }
-        public void Reset() { }
     }
     public partial class ScrollBarUIElement : UIElement
     {
