@@ -9,8 +9,6 @@ namespace Infragistics.Win
 
     public partial class Appearance
     {
-        public Color BackColor { get; set; }
-        public Color ForeColor { get; set; }
         public Color ForeColorDisabled { get; set; }
         public Color BorderColor { get; set; }
         /// <summary>An Image, or a key (string) or index (int) into the owner's image list.</summary>
