@@ -14,11 +14,12 @@ namespace Infragistics.Win.UltraWinSchedule
     public partial class _TabNavigationCache
     {
         public bool HasVisibleActivity { get; set; }
-        public dynamic Activities { get; set; }
+        public ActivitiesArrayList Activities { get; set; }
     }
     public partial class ActivitiesArrayList
     {
         public ActivitiesArrayList() { }
+        public int IndexOfActivity(object activity) => -1;
         public bool CanReuse(UltraCalendarInfo ci, DayUIElement[] dayElements, Owner owner) { return default; }
         public ActivitiesArrayList(int allocSize, UltraCalendarInfo ci, DateTime startDate, DateTime endDate) { }
         public DayUIElement[] DayUIElements { get; set; }
@@ -92,7 +93,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public static void AppendICalendarFooter(global::System.Text.StringBuilder sb) { }
         public bool IsVariance { get; set; }
         public bool IsRemoved { get; set; }
-        public dynamic Recurrence { get; set; }
+        public object Recurrence { get; set; }
         UltraTimelineView IEditableActivity.EditModeControl { get => default; set { } }
         object IDataBoundItem.ListObject { get => default; set { } }
         int IDataBoundItem.ListIndex { get => default; set { } }
@@ -242,7 +243,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public DaysOfMonthCollection() { }
         public void InitCalendarInfo(UltraCalendarInfo a0) { }
         public bool Exists(int day) { return default; }
-        public dynamic this[int a0] { get => default; set { } }
+        public DayOfMonth this[int day] => null;
         public DaysOfMonthCollection(UltraCalendarInfo a0) { }
     }
     public partial class DaysOfMonthLookCollection : SubObjectsCollectionBase
@@ -262,10 +263,10 @@ namespace Infragistics.Win.UltraWinSchedule
         public DaysOfYearCollection() { }
         public void InitCalendarInfo(UltraCalendarInfo a0) { }
         public bool Exists(int month, int day) { return default; }
-        public dynamic this[int a0, int a1] { get => default; set { } }
+        public DayOfYear this[int month, int day] => null;
         public DaysOfYearCollection(UltraCalendarInfo a0) { }
         public bool Exists(int i) { return default; }
-        public dynamic this[int a0] { get => default; set { } }
+        public DayOfYear this[int index] => null;
     }
     public partial class DaysOfYearLookCollection : SubObjectsCollectionBase
     {
@@ -337,7 +338,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public MonthsOfYearCollection() { }
         public void InitCalendarInfo(UltraCalendarInfo a0) { }
         public bool Exists(int month) { return default; }
-        public dynamic this[YearMonthEnum a0] { get => default; set { } }
+        public MonthOfYear this[YearMonthEnum month] => null;
         public MonthsOfYearCollection(UltraCalendarInfo a0) { }
         public void ResetExistingItems() { }
     }
@@ -361,7 +362,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public Owner Owner { get; set; }
         public bool Visible { get; set; }
         public Note(object ownerCalendarInfo, int listIndex, object listObject) { }
-        public dynamic OnThisObjectChanged { get; set; }
+        internal void OnThisObjectChanged(PropChangeInfo propChange) { }
         public void DirtyBoundPropertyValue(NotesDataBindingPropertyId currentPropertyId) { }
         object IDataBoundItem.ListObject { get => default; set { } }
         int IDataBoundItem.ListIndex { get => default; set { } }
@@ -406,7 +407,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public DayOfWeekSettings DayOfWeekSettings { get; set; }
         public bool Locked { get; set; }
         public Owner(object ownerCalendarInfo, int listIndex, object listObject) { }
-        public dynamic OnThisObjectChanged { get; set; }
+        internal void OnThisObjectChanged(PropChangeInfo propChange) { }
         public void DirtyBoundPropertyValue(OwnersDataBindingPropertyId currentPropertyId) { }
         public bool Visible { get; set; }
         public bool IsUnassigned { get; set; }
@@ -544,7 +545,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public TaskDependenciesCollection Clone(Task a0) { return default; }
         public void InitializeFrom(Task destination, TaskDependenciesCollection dependencies) { }
         public void Clear(bool a0) { }
-        public dynamic this[Task a0] { get => default; set { } }
+        public object this[Task a0] { get => default; set { } }
         public void InitOwningTask(Task a0) { }
     }
     public partial class TaskDependency : SubObjectBase
@@ -554,13 +555,13 @@ namespace Infragistics.Win.UltraWinSchedule
         public static string GetDisplayString(TaskDependencyType dependencyType, bool a1) { return default; }
         public partial class DependentTaskInfo
         {
-            public dynamic Dependent { get; set; }
+            public Task Dependent { get; set; }
         }
         public partial class DependentList : IEnumerable
         {
             public DependentList() { }
             public int Count { get; set; }
-            public dynamic Latest { get; set; }
+            public TimeSpan Latest { get; set; }
             public DependentList(Task a0) { }
             public void UpdateRange() { }
             IEnumerator IEnumerable.GetEnumerator() { return default; }
@@ -580,7 +581,7 @@ namespace Infragistics.Win.UltraWinSchedule
     }
     public partial class TimeRange
     {
-        public static bool IsTimeSpanInRange(dynamic timeOfDay, dynamic timeOfDay1, TimeSpan startTime, TimeSpan endTime) { return default; }
+        public static bool IsTimeSpanInRange(TimeSpan start, TimeSpan end, TimeSpan rangeStart, TimeSpan rangeEnd) => start >= rangeStart && end <= rangeEnd;
     }
     public partial class TimeSlot : SubObjectBase
     {
@@ -618,7 +619,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public WeeksOfYearCollection() { }
         public void InitCalendarInfo(UltraCalendarInfo a0) { }
         public bool Exists(int week) { return default; }
-        public dynamic this[int a0] { get => default; set { } }
+        public WeekOfYear this[int week] => null;
         public WeeksOfYearCollection(UltraCalendarInfo a0) { }
         public void ResetExistingItems() { }
     }
@@ -642,4 +643,14 @@ namespace Infragistics.Win.UltraWinSchedule
         internal YearWeek(UltraCalendarInfo calendarInfo, Year year, int week) : base(calendarInfo, year, week) { }
         public bool Enabled { get; set; }
     }
+    // Settings for a day of a month, a day of a year, a month or a week of every year; the
+    // collections hold none (Exists is false), so every date keeps its default settings.
+    public abstract partial class DateSettingsBase : SubObjectBase
+    {
+        public bool Enabled { get; set; } = true;
+    }
+    public partial class DayOfMonth : DateSettingsBase { }
+    public partial class DayOfYear : DateSettingsBase { }
+    public partial class MonthOfYear : DateSettingsBase { }
+    public partial class WeekOfYear : DateSettingsBase { }
 }

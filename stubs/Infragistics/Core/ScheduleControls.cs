@@ -52,7 +52,6 @@ namespace Infragistics.Win.UltraWinSchedule
         public bool UseFlatModeResolved { get; set; }
         public bool IsAppointmentGroupingInEffect { get; set; }
         public bool DisplayAppointmentInAllDayEventArea(Appointment appointment) { return default; }
-        public static dynamic DayViewAccessibleObject { get; set; }
         public void FireEvent(object beforePerformAction, object beforeArgs) { }
         public bool PerformKeyActionHelper(UltraDayViewAction actionCode, bool shift, bool control) { return default; }
         public UIElement ControlUIElement { get; set; }
@@ -63,11 +62,9 @@ namespace Infragistics.Win.UltraWinSchedule
         public void VerifyCurrentTimeIndicatorVisibility() { }
         public const int MAX_ALL_DAY_EVENT_ROWS = 4;
         public Owner ActiveOwner { get; set; }
-        public static dynamic Outlook2003Colors { get; set; }
-        public static dynamic VisualStudio2005ColorTable { get; set; }
         public static int DEFAULT_ALL_DAY_EVENT_AREA_HEIGHT { get; set; }
         public bool ShowClickToAddIndicatorResolved { get; set; }
-        public dynamic AppointmentEditor { get; set; }
+        public object AppointmentEditor { get; set; }
         public EmbeddableEditorBase AppointmentEditorResolved { get; set; }
         public Graphics GetCachedGraphics() { return default; }
         public void ResolveHourElementAppearance(ref AppearanceData hourAppData, ref AppearancePropFlags hourFlags) { }
@@ -105,19 +102,17 @@ namespace Infragistics.Win.UltraWinSchedule
         public bool PerformActionHelper(UltraTimelineViewAction a0, bool shift, bool control, object uIM_MSG_UI_ACTION) { return default; }
         public TimelineViewScrollManager ScrollManager { get; set; }
         public bool DisplayToolTipHelper(UIElement element, ref ToolTipInfo toolTipInfo) { return default; }
-        public dynamic VisibleOwners { get; set; }
+        public VisibleOwnersCollection VisibleOwners { get; set; }
         public object EmbeddableEditorOwner { get; set; }
         public Size DefaultControlSize { get; set; }
         public void ConfigureTimeSlotScrollBar() { }
         public void ResolveAllDayEventAppearance(object eventReference, ref AppearanceData appearance, ref AppearancePropFlags flags) { }
         public void ResolveOwnerHeaderAppearance(object a0, ref AppearanceData appData, ref AppearancePropFlags requestedValues) { }
         public void ResolveDayHeaderFontProperties(ref string fontName, ref float fontSize) { }
-        public dynamic MoreActivityIndicator { get; set; }
         public bool HideMoreActivityIndicator { get; set; }
-        public dynamic TextFlowDirection { get; set; }
         public void DirtyCachedHeights() { }
         public global::Infragistics.Win.UltraWinSchedule.DayView.DayAreaUIElement DayAreaNearestPoint(Point pt) { return default; }
-        public dynamic TimeSlotNearestPoint(Point pt, bool a1) { return default; }
+        public UIElement TimeSlotNearestPoint(Point point, bool selectableOnly) { return default; }
         public object EVENT_BEFOREAPPOINTMENTEDITED { get; set; }
         public object EVENT_AFTERAPPOINTMENTEDITED { get; set; }
         public object EVENT_BEFOREAPPOINTMENTSMOVED { get; set; }
@@ -173,7 +168,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public InViewColumn InViewColumn { get; set; }
         public void VerifyChildElements(bool a0) { }
         public DateTime Date { get; set; }
-        public dynamic MultiDayActivityArea { get; set; }
+        public Rectangle MultiDayActivityArea { get; set; }
         public void DecreaseMultiDayActivityAreaHeight(int a0) { }
         public Rectangle GetNextSingleDayActivityArea(int a0) { return default; }
         public DayUIElement(global::Infragistics.Win.UltraWinSchedule.MonthViewSingle.WeekUIElement a0, int visiblePosition, DateTime date) { }
@@ -267,7 +262,7 @@ namespace Infragistics.Win.UltraWinSchedule
     public partial class UltraDayViewKeyActionMapping
     {
         public UltraDayViewKeyActionMapping() { }
-        public UltraDayViewKeyActionMapping(Keys right, object sameTimeSlotsNextDayForSelectedAppointments, object a2, object a3, int a4, int a5) { }
+        public UltraDayViewKeyActionMapping(Keys keyCode, UltraDayViewAction action, UltraDayViewState disallowedState, UltraDayViewState requiredState, SpecialKeys disallowedSpecialKeys, SpecialKeys requiredSpecialKeys) { }
     }
     public partial class UltraDayViewRole : UltraScheduleControlRoleBase
     {
@@ -287,7 +282,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public Appointment clickToAddAppointment;
         public int GetNumberOfVisibleHeaders() { return default; }
         public WeekendDisplayStyleEnum InternalGetWeekendDisplayStyle() { return default; }
-        public dynamic WeekDisplayMode { get; set; }
+        public int WeekDisplayMode { get; set; }
         public bool IsWeekendDay(DateTime date) { return default; }
         public DateTime GetNextVisibleDay(DateTime date) { return default; }
         public DateTime RemoveTime(DateTime date) => date.Date;
@@ -306,9 +301,9 @@ namespace Infragistics.Win.UltraWinSchedule
         public UltraScheduleControlRoleBase ScheduleControlRole { get; set; }
         public object HotTrackingElement { get; set; }
         public bool UseAlternateSelectedDateRanges { get; set; }
-        public MonthViewMultiBaseBorderStyleCache BorderStyleCache { get; set; }
+        public MonthViewMultiBaseBorderStyleCache BorderStyleCache { get; } = new MonthViewMultiBaseBorderStyleCache();
         public UIElementBorderStyle BorderStyleDay { get; set; }
-        public static dynamic GetResolvedBorderStyleHelper(global::Infragistics.Win.AppStyling.UIRole uiRole, global::Infragistics.Win.AppStyling.ResolutionOrderInfo resInfo, object borderStyleDay, object none) { return default; }
+        public static UIElementBorderStyle GetResolvedBorderStyleHelper(global::Infragistics.Win.AppStyling.UIRole uiRole, global::Infragistics.Win.AppStyling.ResolutionOrderInfo resInfo, UIElementBorderStyle value, UIElementBorderStyle defaultValue) => value == UIElementBorderStyle.Default ? defaultValue : value;
         public void MetricsChanged() { }
         public void AdjustSizeIfPossible() { }
         public void NotifyPropChange(object borderStyleMonthHeader) { }
@@ -316,13 +311,12 @@ namespace Infragistics.Win.UltraWinSchedule
         public ViewStyle ViewStyleResolved { get; set; }
         public dynamic PrintDocument { get; set; }
         public object ComponentRole { get; set; }
-        public dynamic MonthViewMultiBaseApplicationStylingRole { get; set; }
         public void InvalidateCalendarControlUIElement() { }
         public void DirtyCalendarElements() { }
-        public dynamic VisibleMonths { get; set; }
+        public VisibleMonthsCollection VisibleMonths { get; } = new VisibleMonthsCollection();
         public UltraCalendarInfo CalendarInfo { get; set; }
         public ResizeMode CalendarResizeMode { get; set; }
-        public dynamic MonthSizeInfo { get; set; }
+        public MonthSizeInfo MonthSizeInfo { get; } = new MonthSizeInfo();
         public static bool GetLogicalDayExtent(object calendarInfo, object primaryInterval, DateTime result, out DateTime logicalDayStart, out DateTime logicalDayEnd, out TimeSpan logicalDayOffset, out TimeSpan logicalDayDuration) { logicalDayStart = default; logicalDayEnd = default; logicalDayOffset = default; logicalDayDuration = default; return default; }
         protected void SubObjectPropChangeHandler(PropChangeInfo propChange) { }
         public AppearancesCollection Appearances { get; set; }
@@ -343,5 +337,14 @@ namespace Infragistics.Win.UltraWinSchedule
     }
     public partial class WeekNumberUIElement : UIElement
     {
+    }
+    // The months a month view shows.
+    public partial class VisibleMonthsCollection : SubObjectsCollectionBase { }
+    // Sizes of the months of a month view; none measured yet.
+    public partial class MonthSizeInfo
+    {
+        public int MaxMonthColumns { get; set; }
+        public int MaxMonthRows { get; set; }
+        public Size MonthHeaderPadding { get; set; }
     }
 }

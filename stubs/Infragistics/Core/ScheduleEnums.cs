@@ -12,15 +12,15 @@ using Infragistics.Win.UltraWinSchedule;
 namespace Infragistics.Win.UltraWinSchedule
 {
     public enum UltraTimelineViewAction { None }
-    [global::System.Flags] public enum ActivityDisplayStyleEnum { Appointments = 0, Holidays = 1, Notes = 2, None = 4 }
+    [Flags] public enum ActivityDisplayStyleEnum { Appointments = 1, Holidays = 2, Notes = 4, None = 0 }
     public enum AppointmentDragPhase { Moving }
     public enum AppointmentsDataBindingPropertyId { StartDateTimeMember, EndDateTimeMember, SubjectMember, DescriptionMember, AllDayEventMember, ReminderEnabledMember, ReminderIntervalMember, ReminderUnitsMember, OwnerKeyMember, DataKeyMember, RecurrenceMember, RecurrenceIdMember, OriginalStartDateTimeMember, AllPropertiesMember }
-    [global::System.Flags] public enum BarDragActions { Default = 0, All = 1, Deadline = 2, EndDateTime = 4, PercentComplete = 8, StartDateTime = 16, None = 32 }
-    [global::System.Flags] public enum CalendarInfoCategories { General = 0, AppearancesCollection = 1, DaysOfWeek = 2, DaysOfMonth = 4, DaysOfYear = 8, MonthsOfYear = 16, WeeksOfYear = 32, None = 64, Appointments = 128, Years = 256, Holidays = 512, Notes = 1024, Owners = 2048, Tasks = 4096, Projects = 8192 }
+    [Flags] public enum BarDragActions { Default = 1, All = 2, Deadline = 4, EndDateTime = 8, PercentComplete = 16, StartDateTime = 32, None = 0 }
+    [Flags] public enum CalendarInfoCategories { General = 1, AppearancesCollection = 2, DaysOfWeek = 4, DaysOfMonth = 8, DaysOfYear = 16, MonthsOfYear = 32, WeeksOfYear = 64, None = 0, Appointments = 128, Years = 256, Holidays = 512, Notes = 1024, Owners = 2048, Tasks = 4096, Projects = 8192 }
     public enum CalendarInfoEventIds { TaskDataInitialized, ProjectDataInitialized, TaskDataError, ProjectDataError, TaskConstraintViolation, CalendarInfoChanged, InitializeDay, InitializeWeek, InitializeMonth, InitializeYear, AfterActiveDayChanged, BeforeActiveDayChanged, BeforeDisplayAppointmentDialog, AfterCloseAppointmentDialog, BeforeDisplayAppointmentRecurrenceDialog, AfterCloseAppointmentRecurrenceDialog, BeforeDisplayReminderDialog, AfterCloseReminderDialog, BeforeInvokeAppointmentAction, AfterInvokeAppointmentAction, BeforeSelectedNotesChange, AfterSelectedNotesChange, BeforeSelectedHolidaysChange, AfterSelectedHolidaysChange, BeforeSelectedAppointmentsChange, AfterSelectedAppointmentsChange, BeforeAppointmentAdded, AfterAppointmentAdded, BeforeAppointmentRemoved, AfterAppointmentRemoved, BeforeNoteAdded, AfterNoteAdded, BeforeNoteRemoved, AfterNoteRemoved, BeforeHolidayAdded, AfterHolidayAdded, BeforeHolidayRemoved, AfterHolidayRemoved, BeforeSelectedDateRangeChange, BeforeAlternateSelectedDateRangeChange, AfterSelectedDateRangeChange, ValidateAppointment, BeforeRecurringAppointmentDeleted, AfterRecurringAppointmentDeleted, AfterAlternateSelectedDateRangeChange, ValidateAppointmentRecurrence, AppointmentDataInitialized, OwnerDataInitialized, AppointmentDataError, OwnerDataError, NoteDataInitialized, NoteDataError }
     public enum CalendarLookAppearanceIndex { ActiveDay, AllDayEvent, AlternateMonth, AlternateMonthDay, AlternateMonthHeader, Appointment, Day, DayHeader, AlternateMonthDayHeader, DayHeaderHotTracking, WeekHeaderHotTracking, DayOfWeekHeader, DayWithActivity, Holiday, Month, MonthHeader, Note, SelectedAppointment, SelectedDay, SelectedHoliday, SelectedNote, Today, TrailingDay, Week, WeekHeader, MonthDay, TodayHeader, OwnerHeader }
     public enum CalendarLookCategories { All }
-    [global::System.Flags] public enum ClosestDayToReturn { CurrentDay = 1, Before = 2, After = 4, BeforeOrAfter = 6, OnOrBefore = 3, OnOrAfter = 5, BeforeOnOrAfter = 7 }
+    [Flags] public enum ClosestDayToReturn { CurrentDay = 1, Before = 2, After = 4, BeforeOrAfter = 6, OnOrBefore = 3, OnOrAfter = 5, BeforeOnOrAfter = 7 }
     public enum ControlWithActivityBaseEventIds { AppointmentsDragging }
     public enum DateDeserializationMode { Default }
     public enum DateSerializationMode { SerializeDatesAsUniversalTime, SerializeDatesAsLocalTime }
@@ -66,7 +66,7 @@ namespace Infragistics.Win.UltraWinSchedule
     public enum TasksCollectionChangeType { SortCriteriaChanged, Add, Remove, Expanded, Collapsed, Clear, ProjectRemoved, ProjectAdded, TaskMovedTo, TaskMovedFrom }
     public enum TasksDataBindingPropertyIds { AllPropertiesMember, StartDateTimeMember, ConstraintMember, ConstraintDateTimeMember, DeadlineMember, MilestoneMember, NotesMember, PercentCompleteMember, NameMember, IdMember, ParentTaskIdMember, ProjectKeyMember, DurationMember, None }
     public enum TaskSettingsPropertyIds { AllowAddNew, AllowDelete, AllowEditDeadline, AllowEditDuration, AllowEditPercentComplete, AllowEditStartDateTime, Enabled, ReadOnly }
-    [global::System.Flags] public enum TaskUIActions { All = 0, None = 1, DragDeadline = 2, DragDuration = 4, DragProgress = 8, DragMove = 16 }
+    [Flags] public enum TaskUIActions { All = 1, None = 0, DragDeadline = 2, DragDuration = 4, DragProgress = 8, DragMove = 16 }
     public enum TimeIntervalUnits { Minutes, Hours }
     public enum TimelineSettingsPropertyIds { AllowedDragActions, BarSettings, BarSettingsMilestone, BarSettingsSummary }
     public enum TimelineViewActivityScrollButtonVisibility { Hide, Show }
@@ -75,7 +75,7 @@ namespace Infragistics.Win.UltraWinSchedule
     public enum TimelineViewAppointmentVisibility { Default, HideAllDayEvents, Show }
     public enum TimelineViewColumnAutoSizing { PrimaryIntervalOnly, None }
     public enum TimelineViewColumnScrollBarVisibility { Show, Hide }
-    [global::System.Flags] public enum TimelineViewColumnSizing { Header = 0 }
+    [Flags] public enum TimelineViewColumnSizing { Header = 1 }
     public enum TimelineViewEventIds { AppointmentEditModeExited, AppointmentExitingEditMode, AppointmentEditModeEntered, AppointmentEnteringEditMode, PrimaryIntervalChanged }
     public enum TimelineViewHolidayVisibility { ShowForUnassignedOwner }
     public enum TimelineViewOwnerGroupingStyle { Separate, Default, Merged }
@@ -89,8 +89,8 @@ namespace Infragistics.Win.UltraWinSchedule
     public enum ToolTipTrigger {  }
     public enum UIAction { MouseDoubleClick, UIM_MSG_UI_ACTION }
     public enum UltraDayViewAction { SameTimeSlotsNextDayForSelectedAppointments, SameTimeSlotsPreviousDayForSelectedAppointments, SameTimeSlotNextDay, SameTimeSlotPreviousDay, PreviousTimeSlot, PreviousTimeSlotForFirstSelectedAppointment, NextTimeSlot, NextTimeSlotForLastSelectedAppointment, FirstWorkingHourTimeSlot, LastWorkingHourTimeSlot, PageUp, PageDown, NextVisibleDay, PreviousVisibleDay, DeleteSelectedAppointments, EndCurrentEditSaveChanges, EndCurrentEditDiscardChanges, EnterEditMode, NextColumn, PreviousColumn, SameTimeSlotNextColumn, SameTimeSlotPreviousColumn, CreateAppointmentAndEnterEditMode }
-    [global::System.Flags] public enum UltraDayViewState { AppointmentInEdit = 0, VisibleDaySelected = 1, Grouping = 2, ActiveOwnerLocked = 4, AppointmentsSelected = 8, NextDayIsInMinMaxRange = 16, PreviousDayIsInMinMaxRange = 32, TimeSlotSelected = 64, None = 128, DraggingAppointments = 256, ResizingAppointment = 512, AutoAppointmentCreate = 1024, SelectingTimeSlots = 2048 }
-    [global::System.Flags] public enum UltraTimelineViewState { None = 0, MultipleOwners = 1, NonVisibleOwners = 2, ActiveOwner = 4, ActiveOwnerLocked = 8, DateTimeRangeSelected = 16, ActivitySelected = 32, SingleAppointmentSelected = 64, OnlyAppointmentsSelected = 128, AppointmentEditing = 256, AutoAppointmentCreate = 512, AutoAppointmentDialog = 1024, AppointmentResizing = 2048, TabKeyNavigatesPrevious = 4096, TabKeyNavigatesNext = 8192 }
+    [Flags] public enum UltraDayViewState { AppointmentInEdit = 1, VisibleDaySelected = 2, Grouping = 4, ActiveOwnerLocked = 8, AppointmentsSelected = 16, NextDayIsInMinMaxRange = 32, PreviousDayIsInMinMaxRange = 64, TimeSlotSelected = 128, None = 0, DraggingAppointments = 256, ResizingAppointment = 512, AutoAppointmentCreate = 1024, SelectingTimeSlots = 2048 }
+    [Flags] public enum UltraTimelineViewState { None = 0, MultipleOwners = 1, NonVisibleOwners = 2, ActiveOwner = 4, ActiveOwnerLocked = 8, DateTimeRangeSelected = 16, ActivitySelected = 32, SingleAppointmentSelected = 64, OnlyAppointmentsSelected = 128, AppointmentEditing = 256, AutoAppointmentCreate = 512, AutoAppointmentDialog = 1024, AppointmentResizing = 2048, TabKeyNavigatesPrevious = 4096, TabKeyNavigatesNext = 8192 }
     public enum ViewStyle { Default, Standard, Office2003, VisualStudio2005, Office2007, MonthView }
     public enum WeekendDisplayStyleEnum { Compressed }
     public enum YearMonthEnum { January = 1, February, March, April, May, June, July, August, September, October, November, December }

@@ -11,7 +11,7 @@ using Infragistics.Win.UltraWinSchedule;
 
 namespace Infragistics.Win
 {
-    [global::System.Flags] public enum AppearancePropFlags { BackColor = 0, AllRenderAndCursor = 1, FontData = 2, Image = 4, ImageAlpha = 8, ImageBackground = 16, ImageBackgroundStyle = 32, ImageVAlign = 64 }
+    [Flags] public enum AppearancePropFlags { BackColor = 1, AllRenderAndCursor = 2, FontData = 4, Image = 8, ImageAlpha = 16, ImageBackground = 32, ImageBackgroundStyle = 64, ImageVAlign = 128 }
     public enum ColorRenderMode { Default, BlackAndWhite }
     public enum DefaultableBoolean { Default, True, False }
     public enum UIElementBorderStyle { Default, None, Solid, RaisedSoft, Raised, Dashed, Dotted }
@@ -111,7 +111,6 @@ namespace Infragistics.Win
         protected virtual void PositionChildElements() { }
         protected virtual bool OnBeforeDisplayToolTip(IUltraControl ultraControl, UIElement element, ref ToolTipInfo toolTipInfo, ToolTipTrigger trigger) { return default; }
         public ControlUIElementBase(UltraTimelineView timeLineView, UltraTimelineView timeLineView1) { }
-        public dynamic TimelineControlAppearanceManagerBase { get; set; }
         public void ProcessKeyDown(KeyEventArgs e) { }
     }
     public partial class DataBindingsBase : SubObjectBase
@@ -272,7 +271,6 @@ namespace Infragistics.Win
         public virtual void LoadDefaultMappings() { }
         protected virtual KeyActionMappingsBase.ActionStateMappingsCollection CreateActionStateMappingsCollection() { return default; }
         public KeyActionMappingsBase(int a0) { }
-        public dynamic SpecialKeys { get; set; }
         public void Add(UltraDayViewKeyActionMapping mapping) { }
         public void VerifyMappingsAreLoaded() { }
         public object GetItem(int index) { return default; }
@@ -304,7 +302,7 @@ namespace Infragistics.Win
     public partial class TextOrientationInfo
     {
         public TextOrientationInfo() { }
-        public TextOrientationInfo(int a0, object horizontal) { }
+        public TextOrientationInfo(int degrees, TextFlowDirection flowDirection) { }
     }
     public partial class TextUIElement : UIElement
     {
@@ -349,16 +347,12 @@ namespace Infragistics.Win
         public static object ExtractExistingElement(UIElementsCollection oldElements, Type a1, bool a2) { return default; }
         public void VerifyChildElements() { }
         public void VerifyChildElements(bool recursive) { }
-        public dynamic DrawCache { get; set; }
         public void Invalidate(bool a0) { }
         public UIElement GetDescendant(Type type, params object[] contexts) { return default; }
         public UIElement ElementFromPoint(Point location) { return default; }
         public object GetContext(Type a0) { return default; }
         public object PrimaryContext { get; set; }
         public void DirtyChildElements(bool a0) { }
-        public dynamic DayOfWeekHeaderAreaUIElement { get; set; }
-        public dynamic Office2007MoreItemsIndicatorUIElement { get; set; }
-        public dynamic MoreActivityIndicator { get; set; }
         public static object ExtractExistingElement(UIElementsCollection oldElements, Type type, bool remove, object context) { return default; }
         public Rectangle ClipRect { get; set; }
         public ISelectableItem SelectableItem { get; set; }
@@ -410,17 +404,14 @@ namespace Infragistics.Win.AppointmentRecurrenceDialog
 namespace Infragistics.Win.AppStyling
 {
     public enum ViewStyle { Default, Office2003, VisualStudio2005, Office2007 }
-    public partial class ResolutionOrder
-    {
-        public static dynamic SkinOverAll { get; set; }
-    }
+    public enum ResolutionOrder { SkinOverAll }
     public partial class ResolutionOrderInfo
     {
         public ResolutionOrderInfo() { }
         public bool UseStyleBefore { get; set; }
         public bool UseControlInfo { get; set; }
         public bool UseStyleAfter { get; set; }
-        public ResolutionOrderInfo(object skinOverAll) { }
+        public ResolutionOrderInfo(ResolutionOrder order) { }
     }
     public partial class UIRole
     {
@@ -479,7 +470,7 @@ namespace Infragistics.Win.UltraDataGridView
         protected virtual void InitializeFrom(UltraColumnBase source) { }
         public UltraTextEditorColumnBase(IContainer container) { }
         public object Editor { get; set; }
-        public dynamic Events { get; set; }
+        protected EventHandlerList Events { get; } = new EventHandlerList();
         public partial class ColumnOwner : UltraColumnBase.ColumnOwner
         {
             public ColumnOwner() { }
@@ -619,5 +610,72 @@ namespace Infragistics.Win.UltraWinSchedule
         }
         public DateTime ToLocalTime(DateTime dateTime, DateTimeKind kind)
             => System.TimeZoneInfo.ConvertTime(DateTime.SpecifyKind(dateTime, kind), kind == DateTimeKind.Utc ? System.TimeZoneInfo.Utc : System.TimeZoneInfo.Local, zone);
+    }
+}
+
+namespace Infragistics.Win
+{
+    [Flags] public enum SpecialKeys { None = 0, Shift = 1, Ctrl = 2, Alt = 4, All = 7 }
+    public enum TextFlowDirection { Horizontal, Vertical }
+
+    // Pens cached for drawing.
+    public static partial class DrawCache
+    {
+        public enum PenType { DayHeaderUIElement_BorderLeft, DayHeaderUIElement_BorderRight }
+    }
+
+    public static partial class TimelineControlAppearanceManagerBase
+    {
+        public const AppearancePropFlags ControlElementProperties = AppearancePropFlags.BackColor;
+    }
+
+    public static partial class VisualStudio2005ColorTable
+    {
+        public static Office2007Colors Colors { get; } = new Office2007Colors();
+        public sealed class Office2007Colors
+        {
+            public Color DockManagerTabAreaGradientLight => SystemColors.ControlLightLight;
+            public Color DockManagerTabAreaGradientDark => SystemColors.ControlDark;
+        }
+    }
+}
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+    public enum MonthViewMultiBaseApplicationStylingRole { MonthViewMultiMonthPopup }
+
+    internal static partial class Outlook2003Colors
+    {
+        internal static Color WorkingHourTimeSlotBackColor => Color.FromArgb(255, 255, 213);
+        internal static Color NonWorkingHourTimeSlotBackColor => Color.FromArgb(255, 244, 188);
+    }
+
+    internal static partial class MoreActivityIndicator
+    {
+        internal static readonly Size imageSize = new Size(16, 16);
+        internal static Image GetMoreActivityIndicator(UltraScheduleControlRoleBase role, bool down) => null;
+    }
+
+    internal static partial class Office2007MoreItemsIndicatorUIElement
+    {
+        internal static readonly Size elementSize = new Size(16, 16);
+        internal static readonly Size defaultPadding = new Size(2, 2);
+    }
+
+    internal static partial class DayOfWeekHeaderAreaUIElement
+    {
+        internal static void GetVisibleHeaderInfo(int weekDisplayMode, ref int numDays, out int indexOfFirstVisible, out int indexOfLastVisible)
+        {
+            indexOfFirstVisible = 0;
+            indexOfLastVisible = numDays - 1;
+        }
+    }
+
+    partial class UltraDayView
+    {
+        internal static class DayViewAccessibleObject
+        {
+            internal static void GetDescendantUIElements(UIElement element, Type type, ref System.Collections.ArrayList found, bool recursive) { }
+        }
     }
 }
