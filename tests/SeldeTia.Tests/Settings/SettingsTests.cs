@@ -16,7 +16,7 @@ namespace SeldeTia.Tests.Settings
         {
             string[] plugins = SettingsManager.PluginPaths;
 
-            Assert.Equal(new[] { "SeldeTia.Tests.dll", "Missing.plugin.dll" }, Array.ConvertAll(plugins, Path.GetFileName));
+            Assert.Equal(new[] { "SeldeTia.Tests.dll", "Missing.plugin.dll", "SeldeTia.Plugins.DefaultItem.plugin.dll" }, Array.ConvertAll(plugins, Path.GetFileName));
             Assert.True(Path.IsPathRooted(plugins[0]));
             Assert.Single(SettingsManager.ToolPaths);
         }
