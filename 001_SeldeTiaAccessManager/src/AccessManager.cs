@@ -204,7 +204,7 @@ namespace SeldeTia.AccessManager
 			GenericAction genericAction = new GenericAction(Action);
 			AccessLevel	AccessLevel;
 			if( CallerID < 0 )
-				AccessLevel = AccessLevel.ReadAccess;
+				AccessLevel = AccessLevel.None;
 			else
 				AccessLevel	= GetAccessLevel(CallerID);
 
@@ -225,7 +225,7 @@ namespace SeldeTia.AccessManager
 		{
 			// initial condition, no caller, always allow access
 			if (callerId < 0) 
-				return AccessLevel.ReadAccess;
+				return AccessLevel.None;
 			// major programming error or access manager is corrupt
 			if (_CallerInfo == null)
 				throw new AccessLevelException();
@@ -448,86 +448,86 @@ namespace SeldeTia.AccessManager
 			// except for AccessManager, users and caregroups 
 
 			AccessTable.Add(new ObjectAction(ObjTypes.none,OpCodes.none),
-				AccessLevel.ReadAccess);
+				AccessLevel.None);
 			AccessTable.Add(new ObjectAction(ObjTypes.journal, OpCodes.none),
-				AccessLevel.ReadAccess);
+				AccessLevel.None);
 
 			AccessTable.Add(new ObjectAction(ObjTypes.journal,OpCodes.create),
-				AccessLevel.ReadAccess);
+				AccessLevel.None);
 			AccessTable.Add(new ObjectAction(ObjTypes.journal,OpCodes.open), 
-				AccessLevel.ReadAccess);
+				AccessLevel.None);
 			AccessTable.Add(new ObjectAction(ObjTypes.journal,OpCodes.close),
-				AccessLevel.ReadAccess); 
+				AccessLevel.None); 
 			AccessTable.Add(new ObjectAction(ObjTypes.journal,OpCodes.read), 
-				AccessLevel.DefaultAccess);
+				AccessLevel.Read);
 			AccessTable.Add(new ObjectAction(ObjTypes.journal,OpCodes.copy),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.journal,OpCodes.update),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.journal,OpCodes.admin),
-				AccessLevel.FullAccess);
+				AccessLevel.Admin);
 			AccessTable.Add(new ObjectAction(ObjTypes.journal,OpCodes.delete),
-				AccessLevel.AdminAccess);
+				AccessLevel.Owner);
 			AccessTable.Add(new ObjectAction(ObjTypes.journal,OpCodes.special),
-				AccessLevel.AdminAccess);
+				AccessLevel.Owner);
 
 			AccessTable.Add(new ObjectAction(ObjTypes.tool,OpCodes.open),
-				AccessLevel.DefaultAccess);
+				AccessLevel.Read);
 			AccessTable.Add(new ObjectAction(ObjTypes.tool,OpCodes.close),
-				AccessLevel.ReadAccess);
+				AccessLevel.None);
 
 			AccessTable.Add(new ObjectAction(ObjTypes.item,OpCodes.read),
-				AccessLevel.DefaultAccess);
+				AccessLevel.Read);
 			AccessTable.Add(new ObjectAction(ObjTypes.item,OpCodes.create),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.item,OpCodes.update),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.item,OpCodes.delete),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.item,OpCodes.copy),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 
 			AccessTable.Add(new ObjectAction(ObjTypes.day,OpCodes.close),
-				AccessLevel.ReadAccess);
+				AccessLevel.None);
 			AccessTable.Add(new ObjectAction(ObjTypes.day,OpCodes.read),
-				AccessLevel.DefaultAccess);
+				AccessLevel.Read);
 			AccessTable.Add(new ObjectAction(ObjTypes.day,OpCodes.create),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.day,OpCodes.update),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.day,OpCodes.copy),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.day,OpCodes.delete),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 
 			AccessTable.Add(new ObjectAction(ObjTypes.topic,OpCodes.read),
-				AccessLevel.DefaultAccess);
+				AccessLevel.Read);
 			AccessTable.Add(new ObjectAction(ObjTypes.topic,OpCodes.create),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.topic,OpCodes.update),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.topic,OpCodes.delete),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.topic,OpCodes.copy),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 
 			AccessTable.Add(new ObjectAction(ObjTypes.infotype,OpCodes.read),
-				AccessLevel.DefaultAccess);
+				AccessLevel.Read);
 			AccessTable.Add(new ObjectAction(ObjTypes.infotype,OpCodes.create),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.infotype,OpCodes.update),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.infotype,OpCodes.delete),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.infotype,OpCodes.copy),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 
 			AccessTable.Add(new ObjectAction(ObjTypes.ftsindex,OpCodes.create),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.ftsindex,OpCodes.update),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			AccessTable.Add(new ObjectAction(ObjTypes.ftsindex,OpCodes.delete),
-				AccessLevel.ContentAccess);
+				AccessLevel.Write);
 			// end of static constructor GenericAction() 
 		}
 
@@ -542,7 +542,7 @@ namespace SeldeTia.AccessManager
 			}
 			else
 			{
-				_acclevel = AccessLevel.AdminAccess;
+				_acclevel = AccessLevel.Owner;
 			}
 		}
 
@@ -565,7 +565,7 @@ namespace SeldeTia.AccessManager
 			}
 			else
 			{
-				_acclevel = AccessLevel.AdminAccess;
+				_acclevel = AccessLevel.Owner;
 			}
 		}
 
@@ -595,7 +595,7 @@ namespace SeldeTia.AccessManager
 		internal CallerInfo()
 		{
 			_CallerID = -1;
-			_AccessLevel = AccessLevel.ReadAccess;
+			_AccessLevel = AccessLevel.None;
 		}
 		internal CallerInfo(int id, AccessLevel access)
 		{

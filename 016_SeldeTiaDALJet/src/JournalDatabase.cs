@@ -29,7 +29,7 @@ namespace SeldeTia.DAL.Jet
 		// Members
 		private OleDbConnection oleDbConnection;
 		private string journalPath = string.Empty;
-		private readonly string DateTimeFormat = "yyyy-MM-dd HH:mm:ss";
+		private readonly string DateTimeFormat = "yyyy-MM-dd HH':'mm':'ss";
 		private const string lastGoodBackupFileName = "iwrGoodBackup.txt";
 		private const string backupNameExtension = "_backup";
 		private ItemReader itemReader = new ItemReader();
@@ -516,7 +516,7 @@ namespace SeldeTia.DAL.Jet
 		private string BuildWhereClauseFromFilterRange(ItemInfoFilter iiFilterFrom, ItemInfoFilter iiFilterTo)
 		{
 			DateTime from;
-			if (iiFilterFrom.IsWildCard(MetaItemInfo.ItemDimension.DateTimeStamp))
+			if (iiFilterFrom.IsWildCard(MetaItemInfo.ItemDimension.DateAssigned))
 			{
 				from = GetFirstDate();
 			}
@@ -526,7 +526,7 @@ namespace SeldeTia.DAL.Jet
 			}
 
 			DateTime to;
-			if (iiFilterTo == null || iiFilterTo.IsWildCard(MetaItemInfo.ItemDimension.DateTimeStamp))
+			if (iiFilterTo == null || iiFilterTo.IsWildCard(MetaItemInfo.ItemDimension.DateAssigned))
 			{
 				to = GetLastDate();
 			}
@@ -588,7 +588,7 @@ namespace SeldeTia.DAL.Jet
 			myCommand.Parameters.AddWithValue("ItemTypeID", this.GetItemTypeID(jitem.ItemType));
 			myCommand.Parameters.AddWithValue("Content", OleDbType.LongVarBinary);
 			myCommand.Parameters["Content"].Direction = ParameterDirection.Input;
-			myCommand.Parameters["Content"].Value = (jitem.Content == null) ? DBNull.Value : (object)jitem.Content;
+			myCommand.Parameters["Content"].Value = (jitem.Content == null) ? DBNull.Value : (object)Convert.ToBase64String(jitem.Content);
 			myCommand.Parameters.AddWithValue("ID", GetItemID(jitem.GetItemInfoCopy()));
 			
 			this.ExecuteNonQuery(myCommand);
@@ -628,7 +628,7 @@ namespace SeldeTia.DAL.Jet
 			cmd.Parameters.AddWithValue("ItemTypeID", this.GetItemTypeID(jitem.ItemType));
             cmd.Parameters.AddWithValue("Content", OleDbType.LongVarBinary);
 			cmd.Parameters["Content"].Direction = ParameterDirection.Input;
-			cmd.Parameters["Content"].Value = (jitem.Content == null) ? DBNull.Value : (object)jitem.Content;
+			cmd.Parameters["Content"].Value = (jitem.Content == null) ? DBNull.Value : (object)Convert.ToBase64String(jitem.Content);
             cmd.Parameters.AddWithValue("DocID", Guid.NewGuid());
 
 			this.ExecuteNonQuery(cmd);
@@ -875,7 +875,7 @@ namespace SeldeTia.DAL.Jet
 			string checkEntry = BackupStatus.Failed.ToString();
 			if (System.IO.File.Exists(backupPath)) 
 			{
-				checkEntry = BackupStatus.Success.ToString();
+				checkEntry = BackupStatus.Succeeded.ToString();
 				System.IO.Directory.CreateDirectory(this.LastGoodBackupPath);
 				using (StreamWriter tw = System.IO.File.CreateText(this.LastGoodBackupFile))
 				{
@@ -1453,7 +1453,7 @@ namespace SeldeTia.DAL.Jet
 			// add the necessary parameters, set, then where
 			DateTime dateLastModified = DateTime.UtcNow;
             com.Parameters.AddWithValue("DateLastModified", dateLastModified.ToString(this.DateTimeFormat));
-			if (!changeTemplate.IsWildCard(MetaItemInfo.ItemDimension.DateTimeStamp))
+			if (!changeTemplate.IsWildCard(MetaItemInfo.ItemDimension.DateAssigned))
 			{
 				com.Parameters.AddWithValue("DateAssigned", changeTemplate.DateTimeStamp.ToString(this.DateTimeFormat));
 			}
