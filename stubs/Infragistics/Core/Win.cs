@@ -1,5 +1,6 @@
-// Stand-in (compile-level) for parts of a commercial WinForms schedule library that folder 009 uses;
-// written from 009's calls: members 009 calls, harmless defaults.
+// Stand-in for the base layer of a commercial WinForms control library that folder 009 uses
+// (UI elements, appearances, editors, data bindings, key mappings), written from 009's calls:
+// compile-level shells with harmless defaults; appearances, FontData, ToolTip and DataBindingUtils work.
 using System;
 using System.Collections;
 using System.ComponentModel;
