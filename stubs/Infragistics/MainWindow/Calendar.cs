@@ -23,7 +23,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
         public UltraMonthViewMulti()
         {
-            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+            SetStyle(ControlStyles.ResizeRedraw, true);
             BackColor = SystemColors.Window;
             // Day looks change without notice; the grid repaints when what it shows has changed.
             refresh.Interval = 500;
@@ -87,7 +87,7 @@ namespace Infragistics.Win.UltraWinSchedule
         private void ForEachDay(Action<DateTime, Rectangle, Rectangle> action)
         {
             int months = Math.Max(1, monthDimensions.Width) * VisibleRows;
-            DayOfWeek firstDay = CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
+            System.DayOfWeek firstDay = CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
             for (int m = 0; m < months; m++)
             {
                 Rectangle block = MonthBounds(m);
@@ -228,11 +228,12 @@ namespace Infragistics.Win.UltraWinSchedule
     }
 
     /// <summary>A date box: Value is a boxed DateTime or DBNull.Value; the drop-down picks a date.</summary>
-    public class UltraCalendarCombo : Control, ISupportInitialize
+    public partial class UltraCalendarCombo : ISupportInitialize
     {
         private readonly TextBox box = new TextBox();
         private readonly Button dropButton = new Button();
         private ToolStripDropDown dropDown;
+        private ToolStripControlHost dropHost;
         private UltraMonthViewMulti view;
         private FlowLayoutPanel buttonPanel;
         private object value = DBNull.Value;
@@ -275,7 +276,6 @@ namespace Infragistics.Win.UltraWinSchedule
         public bool DropDownAlignRight { get; set; }
         public Size MonthDimensions { get; set; } = new Size(1, 1);
         public int NonAutoSizeHeight { get; set; }
-        public bool SpinButtonsVisible { get; set; }
         public bool WeekNumbersVisible { get; set; }
         public string Format { get { return format; } set { format = value; ShowValue(); } }
         public string NullDateLabel { get { return nullDateLabel; } set { nullDateLabel = value ?? ""; ShowValue(); } }
@@ -329,17 +329,22 @@ namespace Infragistics.Win.UltraWinSchedule
                 panel.Controls.Add(buttonPanel);
                 dropDown = new ToolStripDropDown();
                 dropDown.Padding = Padding.Empty;
-                ToolStripControlHost host = new ToolStripControlHost(panel);
-                host.Margin = Padding.Empty;
-                dropDown.Items.Add(host);
-                dropDown.Closed += (s, e) => AfterCloseUp?.Invoke(this, EventArgs.Empty);
+                dropDown.AutoSize = false;
+                dropHost = new ToolStripControlHost(panel);
+                dropHost.AutoSize = false;
+                dropHost.ControlAlign = ContentAlignment.TopLeft;
+                dropHost.Margin = Padding.Empty;
+                dropDown.Items.Add(dropHost);
+                dropDown.Closed += OnDropDownClosed;
             }
             view.CalendarInfo = CalendarInfo;
             view.CalendarLook = CalendarLook;
             view.MonthDimensions = MonthDimensions;
             view.WeekNumbersVisible = WeekNumbersVisible;
+            view.Font = Font;
             view.ShowMonth(value is DateTime date ? date : DateTime.Today);
-            buttonPanel.Controls.Clear();
+            while (buttonPanel.Controls.Count > 0)
+                buttonPanel.Controls[0].Dispose();
             foreach (DateButton dateButton in DateButtons.buttons)
             {
                 Button button = new Button();
@@ -350,14 +355,34 @@ namespace Infragistics.Win.UltraWinSchedule
             }
             buttonPanel.Visible = DateButtons.buttons.Count > 0;
             Size size = view.FullSize;
-            ((ToolStripControlHost)dropDown.Items[0]).Size = new Size(size.Width, size.Height + (buttonPanel.Visible ? buttonPanel.Height : 0));
+            size.Height += buttonPanel.Visible ? buttonPanel.Height : 0;
+            dropHost.Control.Size = size;
+            dropHost.Size = size;
+            dropDown.Size = size;
             dropDown.Show(this, new Point(DropDownAlignRight ? Width - dropDown.Width : 0, Height));
+        }
+
+        private void OnDropDownClosed(object sender, ToolStripDropDownClosedEventArgs e)
+        {
+            AfterCloseUp?.Invoke(this, EventArgs.Empty);
         }
 
         private void Pick(DateTime date)
         {
             Value = date;
             dropDown.Close();
+        }
+
+        /// <summary>The drop-down goes with the combo's window (a hosted combo is not always disposed).</summary>
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+            if (dropDown != null)
+            {
+                dropDown.Closed -= OnDropDownClosed;
+                dropDown.Dispose();
+                dropDown = null;
+            }
+            base.OnHandleDestroyed(e);
         }
     }
 }

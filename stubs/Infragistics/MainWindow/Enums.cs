@@ -7,6 +7,7 @@ namespace Infragistics.Win
     public enum ToolTipImage { Default, None }
     public enum UIElementButtonStyle { Default, VisualStudio2005Button, WindowsXPCommandButton }
     public enum SoundEvents { Default, Exit }
+    public enum SaveSettingsFormat { Binary, Xml }
 }
 
 namespace Infragistics.Win.UltraWinToolbars

@@ -174,10 +174,12 @@ namespace Infragistics.Win.UltraWinTabControl
             return tab;
         }
 
+        /// <summary>Drops the tab; its page and what it still hosts are disposed.</summary>
         public void Remove(UltraTab tab)
         {
             tabs.Remove(tab);
             owner.tabs.TabPages.Remove(tab.page);
+            tab.page.Dispose();
         }
 
         public IEnumerator GetEnumerator() { return tabs.GetEnumerator(); }

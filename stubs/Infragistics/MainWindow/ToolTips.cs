@@ -1,5 +1,5 @@
-// Stand-in for the Infragistics tool tips (UltraWinToolTip.UltraToolTipManager/UltraToolTipInfo and
-// Infragistics.Win.ToolTip) and for UltraControlBase.PlaySound. Own code written from the callers:
+// Stand-in for the Infragistics tool tips (UltraWinToolTip.UltraToolTipManager/UltraToolTipInfo) and
+// for UltraControlBase.PlaySound. Own code written from the callers:
 // WinForms ToolTips with a title; the light HTML of formatted texts is reduced to plain lines.
 using System;
 using System.ComponentModel;
@@ -9,24 +9,6 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
-    /// <summary>A tip shown on demand at the mouse position over its control.</summary>
-    public class ToolTip
-    {
-        private readonly Control control;
-        private readonly System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
-
-        public ToolTip(Control control) { this.control = control; }
-
-        public string ToolTipText { get; set; }
-        public int AutoPopDelay { get { return tip.AutoPopDelay; } set { tip.AutoPopDelay = value; } }
-        public int InitialDelay { get { return tip.InitialDelay; } set { tip.InitialDelay = value; } }
-
-        public void Show()
-        {
-            tip.Show(ToolTipText, control, control.PointToClient(Control.MousePosition + new System.Drawing.Size(0, 20)), AutoPopDelay);
-        }
-    }
-
     public partial class UltraControlBase
     {
         public static void PlaySound(SoundEvents soundEvent)

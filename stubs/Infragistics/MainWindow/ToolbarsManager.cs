@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinToolbars
         private const string LayoutHeader = "SeldeTia.ToolbarsLayout.1";
         internal readonly List<UltraToolbarsDockArea> dockAreas = new List<UltraToolbarsDockArea>();
         private readonly List<ToolStrip> strips = new List<ToolStrip>();
-        private readonly List<ContextMenuStrip> popups = new List<ContextMenuStrip>();
+        private readonly Dictionary<string, ContextMenuStrip> popups = new Dictionary<string, ContextMenuStrip>();
 
         public UltraToolbarsManager()
         {
@@ -80,11 +80,11 @@ namespace Infragistics.Win.UltraWinToolbars
             if (menu == null)
                 return;
             OnBeforeToolDropdown(menu);
-            ContextMenuStrip strip = new ContextMenuStrip();
-            strip.Tag = menu;
+            ContextMenuStrip strip;
+            if (!popups.TryGetValue(key, out strip))
+                popups.Add(key, strip = new ContextMenuStrip());
+            DisposeItems(strip.Items);
             FillMenu(strip.Items, menu, 0);
-            strip.Closed += (s, e) => popups.Remove(strip);
-            popups.Add(strip);
             strip.Show(Control.MousePosition);
         }
 
@@ -132,7 +132,10 @@ namespace Infragistics.Win.UltraWinToolbars
             if (area == null)
                 return;
             foreach (ToolStrip old in strips)
-                area.Controls.Remove(old);
+            {
+                DisposeItems(old.Items);
+                old.Dispose();
+            }
             strips.Clear();
             int height = 0;
             // Docked controls added last are placed first, so the last row goes in first.
@@ -187,7 +190,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 menuItem.DropDownOpening += (s, e) =>
                 {
                     OnBeforeToolDropdown(tool);
-                    menuItem.DropDownItems.Clear();
+                    DisposeItems(menuItem.DropDownItems);
                     FillMenu(menuItem.DropDownItems, tool, depth);
                 };
                 return menuItem;
@@ -222,7 +225,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     face.DropDownItems.Add(new ToolStripMenuItem());
                     face.DropDownOpening += (s, e) =>
                     {
-                        face.DropDownItems.Clear();
+                        DisposeItems(face.DropDownItems);
                         popup.control.Visible = true;
                         face.DropDownItems.Add(new ToolStripControlHost(popup.control));
                     };
@@ -332,9 +335,9 @@ namespace Infragistics.Win.UltraWinToolbars
 
         internal void ClosePopup(string key)
         {
-            foreach (ContextMenuStrip popup in popups.ToArray())
-                if (((ToolBase)popup.Tag).Key == key)
-                    popup.Close();
+            ContextMenuStrip popup;
+            if (popups.TryGetValue(key, out popup))
+                popup.Close();
             foreach (ToolStripItem item in AllItems())
                 if (item is ToolStripDropDownItem menu && item.Tag is ToolBase tool && tool.Key == key && menu.DropDown.Visible)
                     menu.HideDropDown();
@@ -343,9 +346,37 @@ namespace Infragistics.Win.UltraWinToolbars
         private IEnumerable<ToolStripItem> AllItems()
         {
             List<ToolStripItem> all = new List<ToolStripItem>();
-            foreach (ToolStrip strip in strips.Concat(popups))
+            foreach (ToolStrip strip in strips.Concat(popups.Values))
                 Collect(strip.Items, all);
             return all;
+        }
+
+        /// <summary>Disposes menu items and their drop-downs, but not the controls hosted in them.</summary>
+        private static void DisposeItems(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items.Cast<ToolStripItem>().ToArray())
+            {
+                items.Remove(item);
+                if (item is ToolStripControlHost host)
+                {
+                    host.Control.Parent = null;
+                    continue;
+                }
+                if (item is ToolStripDropDownItem menu && menu.HasDropDownItems)
+                    DisposeItems(menu.DropDownItems);
+                item.Dispose();
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                foreach (ContextMenuStrip popup in popups.Values)
+                {
+                    DisposeItems(popup.Items);
+                    popup.Dispose();
+                }
+            base.Dispose(disposing);
         }
 
         private static void Collect(ToolStripItemCollection items, List<ToolStripItem> all)
