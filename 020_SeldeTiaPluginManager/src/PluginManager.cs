@@ -362,10 +362,12 @@ namespace SeldeTia.PluginManager
 	public class AssemblyInfo
 	{
 		private object[] _AssemblyAttributes;
+		private Assembly _Assembly;
 
 		public AssemblyInfo(Assembly PluginAssembly)
 		{
 			_AssemblyAttributes = PluginAssembly.GetCustomAttributes(false);
+			_Assembly = PluginAssembly;
 		}
 
 		public string Description
@@ -418,7 +420,8 @@ namespace SeldeTia.PluginManager
 					if(attribute is AssemblyVersionAttribute == true)
 						return ((AssemblyVersionAttribute) attribute).Version;
 				}
-				return "";
+				// The compiler keeps AssemblyVersion in the assembly's name, not as an attribute.
+				return _Assembly.GetName().Version.ToString();
 			}
 		}
 	}

@@ -13,6 +13,7 @@ namespace SeldeTia.Tests.Settings
             Guid probe = typeof(ProbePlugin).GUID;
 
             Assert.Equal(typeof(ProbePlugin).FullName, Plugins.TypeFromItemType(probe).FullName);
+            Assert.Equal(typeof(ProbePlugin).Assembly.GetName().Version.ToString(), Plugins.ItemTypeInfoFromItemType(probe)._Version);
             ProbePlugin plugin = Assert.IsType<ProbePlugin>(Plugins.GetReusablePlugin(new ItemInfo { ItemType = probe }));
             Assert.True(plugin.Initialized);
 
