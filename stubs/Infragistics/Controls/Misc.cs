@@ -4,6 +4,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.Misc
@@ -22,6 +23,31 @@ namespace Infragistics.Win.Misc
 
         public Color ImageTransparentColor { get; set; }
         public DefaultableBoolean UseFlatMode { get; set; }
+
+        // Mono's field behind Form.DialogResult: set directly, it raises no closing events.
+        static readonly FieldInfo formResult = typeof(Form).GetField("dialog_result", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        /// <summary>As on .NET, a button with a DialogResult closes its modal form only after the Click
+        /// handlers, which see the form's DialogResult set and may put it back to None to keep the form
+        /// open. (Mono's Button closes the form before them.)</summary>
+        protected override void OnClick(EventArgs e)
+        {
+            Form form = FindForm();
+            DialogResult result = DialogResult;
+            if (result == DialogResult.None || form == null || !form.Modal || formResult == null)
+            {
+                base.OnClick(e);
+                return;
+            }
+            DialogResult = DialogResult.None;
+            formResult.SetValue(form, result);
+            try { base.OnClick(e); }
+            finally { DialogResult = result; }
+            DialogResult chosen = form.DialogResult;
+            formResult.SetValue(form, DialogResult.None);
+            if (chosen != DialogResult.None && !form.IsDisposed)
+                form.DialogResult = chosen;
+        }
 
         protected override void OnHandleCreated(EventArgs e)
         {
