@@ -8,8 +8,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SeldeTia.Collections;
-using SeldeTia.Containers;
 using SeldeTia.Utilities;
 using SeldeTia;
 

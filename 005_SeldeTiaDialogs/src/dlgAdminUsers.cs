@@ -648,7 +648,7 @@ namespace SeldeTia.Dialogs
             // Relies on AccessLevel values being ordered by rank, as every comparison in this
             // dialog does: teacher and above may edit access levels and add users, everyone else
             // may do neither.
-            if (_Controller.ActiveUser.AccessLevel >= AccessLevel.teacher)
+            if (_Controller.ActiveUser.AccessLevel >= AccessLevel.Admin)
             {
                 ugcColumn = e.Layout.Bands[0].Columns["AccessLevel"];
                 ugcColumn.CellActivation = Infragistics.Win.UltraWinGrid.Activation.AllowEdit;
@@ -681,7 +681,7 @@ namespace SeldeTia.Dialogs
 
                     // Below teacher, only the user's own row stays visible; other rows are hidden,
                     // not removed, so they stay in the dataset and are saved unchanged.
-                    if (_Controller.ActiveUser.AccessLevel < AccessLevel.teacher)
+                    if (_Controller.ActiveUser.AccessLevel < AccessLevel.Admin)
                     {
                         if (e.Row.Cells["UserName"].Text != _Controller.ActiveUser.UserName)
                         {
@@ -759,7 +759,7 @@ namespace SeldeTia.Dialogs
 
             // Below teacher, every row except the user's own is refused, and the own row is also
             // refused if it is ranked above the active user.
-            if (_Controller.ActiveUser.AccessLevel < AccessLevel.teacher)
+            if (_Controller.ActiveUser.AccessLevel < AccessLevel.Admin)
             {
                 if (userName != _Controller.ActiveUser.UserName)
                 {
@@ -777,7 +777,7 @@ namespace SeldeTia.Dialogs
                     return;
                 }
             }
-            else if (userAccessLevel == AccessLevel.owner)
+            else if (userAccessLevel == AccessLevel.Owner)
             {
                 // Teachers and owners may delete other rows, but not the last owner; with two
                 // owners, HasSingleOwner is false, so one may go and one remains.
@@ -799,11 +799,11 @@ namespace SeldeTia.Dialogs
 
                 // Granting owner is allowed only to an owner; for anyone else the edit is
                 // cancelled and a message shown.
-                if (newAccessLevel == AccessLevel.owner)
+                if (newAccessLevel == AccessLevel.Owner)
                 {
                     // grant owner rights
 
-                    if (_Controller.ActiveUser.AccessLevel == AccessLevel.owner)
+                    if (_Controller.ActiveUser.AccessLevel == AccessLevel.Owner)
                     {
                         // owner can grant owner rights
                     }
@@ -836,7 +836,7 @@ namespace SeldeTia.Dialogs
                         // Example: with one owner, changing that row from owner to teacher is
                         // cancelled; with two owners the check above is skipped and the change
                         // goes through.
-                        if (lastAccessLevel == AccessLevel.owner)
+                        if (lastAccessLevel == AccessLevel.Owner)
                         {
                             e.Cancel = true;
                             MessageBox.Show("There must always remain at least one user with access level owner");
@@ -933,7 +933,7 @@ namespace SeldeTia.Dialogs
                 rowUser = rowUser.ParentRow;
             }
 
-            AccessLevel accessLevelOfRow = AccessLevel.browser; // Browser is the lowest access level, perfect as a start value
+            AccessLevel accessLevelOfRow = AccessLevel.None; // None is the lowest access level, perfect as a start value
             string accessLevel = rowUser.Cells["AccessLevel"].Value as string;
             if (accessLevel != null)
             {
@@ -942,15 +942,15 @@ namespace SeldeTia.Dialogs
 
             // Example: a teacher on an owner row finds owner above teacher, so the button is
             // disabled; on a browser row it is enabled.
-            if (_Controller.ActiveUser.AccessLevel == AccessLevel.owner)
+            if (_Controller.ActiveUser.AccessLevel == AccessLevel.Owner)
             {
                 // owner can change anyone's password
                 ultraButtonChangePassword.Enabled = true;
             }
-            else if (_Controller.ActiveUser.AccessLevel == AccessLevel.teacher)
+            else if (_Controller.ActiveUser.AccessLevel == AccessLevel.Admin)
             {
                 // teacher can change passwords up to teacher level
-                if (accessLevelOfRow > AccessLevel.teacher)
+                if (accessLevelOfRow > AccessLevel.Admin)
                 {
                     ultraButtonChangePassword.Enabled = false;
                 }
@@ -994,8 +994,8 @@ namespace SeldeTia.Dialogs
             dlgChangePassword DialogChangePassword = new dlgChangePassword(_Controller);
             if (DialogChangePassword.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                PDSASymmetric encrypter = new PDSASymmetric(PDSASymmetric.PDSAEncryptionType.rijndael);
-                // Only the Rijndael cipher text is stored in the row; UpdateData commits it to the
+                PDSASymmetric encrypter = new PDSASymmetric(PDSASymmetric.PDSAEncryptionType.TripleDES);
+                // Only the cipher text (as the logon dialog makes it) is stored in the row; UpdateData commits it to the
                 // dataset, and the save on close writes it.
                 row.Cells["PassWord"].Value = encrypter.Encrypt(DialogChangePassword.NewPassword);
                 ultraGrid1.UpdateData();
@@ -1072,7 +1072,7 @@ namespace SeldeTia.Dialogs
                     if (SingleRowAccessLevel != null)
                     {
                         saccessLevel = (AccessLevel)System.Enum.Parse(typeof(AccessLevel), SingleRowAccessLevel, true);
-                        if (saccessLevel == AccessLevel.owner)
+                        if (saccessLevel == AccessLevel.Owner)
                         {
                             nOwnerCount++;
                         }
@@ -1099,11 +1099,11 @@ namespace SeldeTia.Dialogs
         {
             System.Text.StringBuilder sb = new StringBuilder();
             string whereClause = "";
-            if (accessLevel == AccessLevel.owner)
+            if (accessLevel == AccessLevel.Owner)
             {
                 whereClause = string.Empty;
             }
-            else if (accessLevel == AccessLevel.teacher)
+            else if (accessLevel == AccessLevel.Admin)
             {
                 whereClause = "WHERE (User.AccessLevel<>'owner')";
             }

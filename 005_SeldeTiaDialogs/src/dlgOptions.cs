@@ -404,7 +404,7 @@ namespace SeldeTia.Dialogs
 			this.ultraCheckEditorAutoSave.CheckState = AppSettings.SettingsManager.UserSettings.AutoSaveCheck;
 			this.ultraComboEditorAutoSave.Value = AppSettings.SettingsManager.UserSettings.AutoSaveInterval;
 			this.ultraCheckEditorEmail.CheckState = AppSettings.SettingsManager.UserSettings.UserEmailValidationCheck;
-			this.ultraOptionSetEmailValidation.Value = AppSettings.SettingsManager.UserSettings.EmailValidationTypeIndex;
+			this.ultraOptionSetEmailValidation.CheckedIndex = AppSettings.SettingsManager.UserSettings.EmailValidationTypeIndex;
 			this.ultraCheckEditorDatabaseCompression.CheckState = AppSettings.SettingsManager.UserSettings.DatabaseCompressionCheck;
 			this.ultraCheckEditorResetUI.CheckState = AppSettings.SettingsManager.UserSettings.ResetUICheck;
 

@@ -92,8 +92,8 @@ namespace SeldeTia.Dialogs
 			dateRangeSelector1.FromDate  = DateTime.Now.Date;
 			dateRangeSelector1.ToDate    = DateTime.Now.Date;
 
-			topicFilter1.Label         = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.Topics) + ":";
-			infoTypeFilter1.Label      = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.InfoTypes) + ":";
+			topicFilter1.Label         = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.Topic) + ":";
+			infoTypeFilter1.Label      = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.InfoType) + ":";
 
 			// The designer sets each filter to AllSelected false and attaches an error message, so
 			// each filter is switched to all here and its designer error is cleared.

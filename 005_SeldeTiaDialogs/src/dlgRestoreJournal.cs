@@ -14,7 +14,6 @@ using System.Text;
 
 using Infragistics.Win.UltraWinGrid;
 
-using BLL;
 using SeldeTia.SharedTypes;
 
 
