@@ -6,6 +6,7 @@ using System.Linq;
 using dtSearch.Engine;
 using SeldeTia.Exceptions;
 using SeldeTia.SharedTypes;
+using SeldeTia.DAL;
 using Microsoft.ApplicationBlocks.ExceptionManagement;
 
 namespace SeldeTia.BLL
@@ -283,7 +284,6 @@ namespace SeldeTia.BLL
 
             foreach (ItemInfo iinfo in iinfos)
             {
-                iinfo.DateTimeStamp = iinfo.DateTimeStamp.ToUniversalTime();
                 Guid docID = iinfo.DocID;
 
                 if (docID != Guid.Empty)

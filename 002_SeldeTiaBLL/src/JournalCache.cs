@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SeldeTia.SharedTypes;
+using SeldeTia.DAL;
 using Microsoft.ApplicationBlocks.ExceptionManagement;
 using SeldeTia.PluginManager;
 
@@ -545,6 +546,7 @@ namespace SeldeTia.BLL
             if (TDRow != null)
             {
                 deleteditems = (from itemRow in DataSetItems.Item
+                                      where itemRow.RowState != System.Data.DataRowState.Deleted && itemRow.TopicDescriptionRow == TDRow
                                       select new ItemInfo(itemRow.DateAssigned.ToLocalTime(), itemRow.TopicDescriptionRow.Name,
                                           itemRow.InfoTypeDescriptionRow.Name, itemRow.ItemTypeDescriptionRow.ItemTypeID,
                                           itemRow.DateCreated, itemRow.DateLastModified, itemRow.DocID)).ToArray();
@@ -572,6 +574,7 @@ namespace SeldeTia.BLL
             if (infoTypeDRow != null)
             {
                 deleteditems = (from itemRow in DataSetItems.Item
+                                      where itemRow.RowState != System.Data.DataRowState.Deleted && itemRow.InfoTypeDescriptionRow == infoTypeDRow
                                       select new ItemInfo(itemRow.DateAssigned.ToLocalTime(), itemRow.TopicDescriptionRow.Name,
                                           itemRow.InfoTypeDescriptionRow.Name, itemRow.ItemTypeDescriptionRow.ItemTypeID,
                                           itemRow.DateCreated, itemRow.DateLastModified, itemRow.DocID)).ToArray();
@@ -708,7 +711,7 @@ namespace SeldeTia.BLL
                 return;
             if (changeTemplate.Date != new DateTime())
             {
-                itemRow.DateAssigned = changeTemplate.Date + itemRow.DateAssigned.TimeOfDay;
+                itemRow.DateAssigned = (changeTemplate.Date + itemRow.DateAssigned.ToLocalTime().TimeOfDay).ToUniversalTime();
             }
             if (changeTemplate.Time != new TimeSpan(-1))
             {
@@ -717,15 +720,15 @@ namespace SeldeTia.BLL
             }
             if (!string.IsNullOrEmpty(changeTemplate.Topic))
             {
-                itemRow.TopicDescriptionRow.Name = string.Copy(changeTemplate.Topic);
+                itemRow.TopicDescriptionRow = GetTopicRow(changeTemplate.Topic);
             }
             if (!string.IsNullOrEmpty(changeTemplate.InfoType))
             {
-                itemRow.InfoTypeDescriptionRow.Name = string.Copy(changeTemplate.InfoType);
+                itemRow.InfoTypeDescriptionRow = GetInfoTypeRow(changeTemplate.InfoType);
             }
             if (changeTemplate.ItemType != Guid.Empty)
             {
-                itemRow.ItemTypeDescriptionRow.ItemTypeID = changeTemplate.ItemType;
+                itemRow.ItemTypeDescriptionRow = GetItemTypeRow(changeTemplate.ItemType);
             }
         }
 

@@ -51,9 +51,10 @@ namespace SeldeTia.AppSettings
 			get { return Path.Combine(Application.StartupPath, Path.Combine("Docs", "UserManual.pdf")); }
 		}
 
+		/// <summary>The schema of the item-collection XML, shipped beside the program's libraries.</summary>
 		public static string ItemCollectionSchemaFile
 		{
-			get { return Path.Combine(Application.StartupPath, "JournalItemCollection.xsd"); }
+			get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "JournalItemCollection.xsd"); }
 		}
 
 		public static string ItemCollectionSchemaUrl
