@@ -162,8 +162,8 @@ namespace SeldeTia.Tools
 		    Controller.ItemClosed += OnItemClosed;
 			// These names replace the designer's list items, and their order becomes the initial
 			// grouping: date, then info type, then time.
-			String[] levels = new[] {MetaItemInfo.PrettyNameFromDimension (MetaItemInfo.ItemDimension.Date),
-				MetaItemInfo.PrettyNameFromDimension (MetaItemInfo.ItemDimension.IType),
+			String[] levels = new[] {MetaItemInfo.PrettyNameFromDimension (MetaItemInfo.ItemDimension.DateOnly),
+				MetaItemInfo.PrettyNameFromDimension (MetaItemInfo.ItemDimension.InfoType),
 				MetaItemInfo.PrettyNameFromDimension (MetaItemInfo.ItemDimension.Time)};
 			listBoxSortSequence.Items.Clear ();
 			listBoxSortSequence.Items.AddRange (levels);
@@ -567,7 +567,7 @@ namespace SeldeTia.Tools
 			{
 				// Only the info-type level is sorted ascending, and the other levels keep the
 				// order in which DisplaySearchResults added their nodes.
-				if (MetaItemInfo.ItemDimension.IType == sequence[i])
+				if (MetaItemInfo.ItemDimension.InfoType == sequence[i])
 				{
 					itemInfoTree1.TreeControl.NodeLevelOverrides[i].Sort = Infragistics.Win.UltraWinTree.SortType.Ascending;
 				}

@@ -208,9 +208,9 @@ namespace SeldeTia.Tools
             prettyNames[0] = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.Year);
             prettyNames[1] = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.Month);
             prettyNames[2] = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.Day);
-            prettyNames[3] = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.Bucket);
-            prettyNames[4] = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.Category);
-            prettyNames[5] = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.Type);
+            prettyNames[3] = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.Topic);
+            prettyNames[4] = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.InfoType);
+            prettyNames[5] = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.ItemType);
             _initializing = true;
             // Each combo lists the six names rotated so that its own default comes first, e.g.
             // combo 3 shows Day, Bucket, Category, Type, Year, Month. Tag stores the current value

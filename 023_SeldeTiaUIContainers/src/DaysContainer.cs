@@ -274,7 +274,7 @@ namespace SeldeTia.UIContainers
 
 			
 			// Create an item filter for day (or tab), used in the call to ModifyItemCollection()
-			ItemInfoFilter iinfoFilter = Controller.MetaItemInfo.BuildFilter(clicked_iinfo, MetaItemInfo.ItemDimension.DAY);
+			ItemInfoFilter iinfoFilter = Controller.MetaItemInfo.BuildFilter(clicked_iinfo, MetaItemInfo.ItemDimension.DateOnly);
 
 			// Create the 'item collection' using a filter for the journal item collection
 			// owned by this user control.  Have added some new JournalItemCollection
@@ -377,7 +377,7 @@ namespace SeldeTia.UIContainers
 					if (clicked_iinfo != null)
 					{
 						// Create an item filter for day (or tab), used in the call to ModifyItemCollection()
-						ItemInfoFilter iinfoFilter = Controller.MetaItemInfo.BuildFilter(clicked_iinfo, MetaItemInfo.ItemDimension.DAY);
+						ItemInfoFilter iinfoFilter = Controller.MetaItemInfo.BuildFilter(clicked_iinfo, MetaItemInfo.ItemDimension.DateOnly);
 
 						// Create a new item info with the date that the user selected
 						ItemInfoFilter filter = new ItemInfoFilter();
@@ -420,7 +420,7 @@ namespace SeldeTia.UIContainers
 					_PopupMenu.ClosePopup();
 				}
 
-				ItemInfoFilter iinfoFilter = Controller.MetaItemInfo.BuildFilter(GetItemInfo(RightClickedTab), MetaItemInfo.ItemDimension.DAY);
+				ItemInfoFilter iinfoFilter = Controller.MetaItemInfo.BuildFilter(GetItemInfo(RightClickedTab), MetaItemInfo.ItemDimension.DateOnly);
 				Controller.NavigateTo(iinfoFilter);
 				RightClickedTab = null;
 			}

@@ -256,10 +256,10 @@ namespace SeldeTia.UIContainers
       ItemInfo sel = this.GetItemInfo(ultrat);
       if (sel != null)
       {
-        // The filter selects by the item's ItemType dimension, so navigation targets that item's
-        // type.
+        // The filter selects by the item's Time dimension (the level of these tabs), so navigation
+        // targets that item.
         ItemInfoFilter filter 
-          = Controller.MetaItemInfo.BuildFilter(sel, MetaItemInfo.ItemDimension.ItemType);
+          = Controller.MetaItemInfo.BuildFilter(sel, MetaItemInfo.ItemDimension.Time);
         Controller.NavigateTo(filter);
       }
 
@@ -327,7 +327,7 @@ namespace SeldeTia.UIContainers
           this.popupMenu.ClosePopup();
         }
         
-        ItemInfoFilter filter = Controller.MetaItemInfo.BuildFilter(this.GetItemInfo(this.RightClickedTab), MetaItemInfo.ItemDimension.ItemType);
+        ItemInfoFilter filter = Controller.MetaItemInfo.BuildFilter(this.GetItemInfo(this.RightClickedTab), MetaItemInfo.ItemDimension.Time);
         Controller.NavigateTo(filter);
         this.RightClickedTab = null;
       }

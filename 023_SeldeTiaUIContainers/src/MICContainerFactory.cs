@@ -16,7 +16,7 @@ namespace SeldeTia.UIContainers
     {
         public static MultipleItemCollectionContainer GetMICContainer(IController controller, MetaItemInfo MetaItemInfo, MetaItemInfo.ItemDimension dim)
         {                        
-            if (dim == MetaItemInfo.ItemDimension.Day)
+            if (dim == MetaItemInfo.ItemDimension.DateOnly)
             {
                 // day view	                
                 return new MultipleDaysContainer(controller, MetaItemInfo, dim);

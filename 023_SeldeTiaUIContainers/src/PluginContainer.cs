@@ -85,12 +85,12 @@ namespace SeldeTia.UIContainers
             IPluginItem pi = null;
             switch (loadType)
             {
-                case ItemLoadType.Stored:
+                case ItemLoadType.NoLoad:
                     {
                         SetPluginInfo(jitem);
                         break;
                     }
-                case ItemLoadType.Loaded:
+                case ItemLoadType.Load:
                     {
                         pi = LoadPlugin(jitem);
                         pi.NeedToSaveItemToJournal = isItemModified;
@@ -98,7 +98,7 @@ namespace SeldeTia.UIContainers
                         SetPluginInfo(jitem, pi);
                         break;
                     }
-                case ItemLoadType.Displayed:
+                case ItemLoadType.LoadAndDisplay:
                     {
                         pi = LoadPlugin(jitem);
                         pi.NeedToSaveItemToJournal = isItemModified;

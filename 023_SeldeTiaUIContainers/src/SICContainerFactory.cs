@@ -15,7 +15,7 @@ namespace SeldeTia.UIContainers
     {
         public static SingleItemCollectionContainer GetSICContainer(ItemInfo iinfo, MetaItemInfo MetaItemInfo, MetaItemInfo.ItemDimension dim, ISICUIContainer uiContainer)
         {
-            if (dim == MetaItemInfo.ItemDimension.Day)
+            if (dim == MetaItemInfo.ItemDimension.DateOnly)
             {
                 // day view	                
                 return new SingleDayContainer(iinfo, MetaItemInfo, dim, uiContainer);

@@ -265,7 +265,7 @@ namespace SeldeTia.UIContainers
 			UltraTab RightTab = this.TabControl.TabFromPoint( point );
 
 			//select the tab in Explorer Control
-			ItemInfo info = TabbedItemCollectionContainer.GetItemInfo(RightTab);
+			ItemInfo info = GetItemInfo(RightTab);
 			if(info != null)
 			{
 				ItemInfoFilter filter = Controller.MetaItemInfo.BuildFilter( info, MetaItemInfo.ItemDimension.Topic);
@@ -285,7 +285,7 @@ namespace SeldeTia.UIContainers
 		}			
 		private void ultraToolbarsManager1_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
 		{
-			ItemInfo info = TabbedItemCollectionContainer.GetItemInfo(RightClickedTab);
+			ItemInfo info = GetItemInfo(RightClickedTab);
 			ItemInfoFilter filter = this.Controller.MetaItemInfo.BuildFilter( info, MetaItemInfo.ItemDimension.Topic);
 
 			JournalItemCollection ItemCol;
@@ -346,7 +346,7 @@ namespace SeldeTia.UIContainers
 				if( popupMenu != null )
 					popupMenu.ClosePopup() ;
 
-				ItemInfoFilter filter = this.Controller.MetaItemInfo.BuildFilter( TabbedItemCollectionContainer.GetItemInfo(RightClickedTab), MetaItemInfo.ItemDimension.Topic );
+				ItemInfoFilter filter = this.Controller.MetaItemInfo.BuildFilter( GetItemInfo(RightClickedTab), MetaItemInfo.ItemDimension.Topic );
 				this.Controller.NavigateTo( filter );
 				RightClickedTab = null;
 			}

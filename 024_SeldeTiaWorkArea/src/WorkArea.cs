@@ -179,7 +179,7 @@ namespace SeldeTia.WorkArea
 				return;
 			}
 
-			AddItem(jitem, ItemLoadType.Undefined, false);
+			AddItem(jitem, ItemLoadType.NoLoad, false);
 		}
 
 		public void AddItem(JournalItem jitem, ItemLoadType loadType, bool isModified)
@@ -213,7 +213,7 @@ namespace SeldeTia.WorkArea
 			}
 
 
-			return MICContainer.CloseItem((ItemInfoBase)iinfo);
+			return MICContainer.CloseItem(iinfo);
 		}
 
 		public ItemInfo[] CloseItemCollection(ItemInfoFilter iiFilter)
@@ -252,7 +252,7 @@ namespace SeldeTia.WorkArea
 			}
 
 
-			return MICContainer.SetActiveItem((ItemInfoBase)iinfo);
+			return MICContainer.SetActiveItem(iinfo);
 		}
 
 		public JournalItem GetJournalItem(ItemInfo iinfo)
@@ -411,7 +411,7 @@ namespace SeldeTia.WorkArea
 			oldItem.Modify(changeTemplate);
 			
 			this.BeginUpdate();
-			this.AddItem(oldItem, ItemLoadType.Modified, true);
+			this.AddItem(oldItem, ItemLoadType.LoadAndDisplay, true);
 			this.EndUpdate();
 
 			return true;
@@ -466,7 +466,7 @@ namespace SeldeTia.WorkArea
 			}
 
 
-			if(this.MICContainer.Dimension != MetaItemInfo.ItemDimension.SortedCollection)
+			if(this.MICContainer.Dimension != MetaItemInfo.ItemDimension.DateOnly)
 			{
 				return false;
 			}
