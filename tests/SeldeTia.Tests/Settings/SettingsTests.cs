@@ -18,7 +18,7 @@ namespace SeldeTia.Tests.Settings
 
             Assert.Equal(new[] { "SeldeTia.Tests.dll", "Missing.plugin.dll", "SeldeTia.Plugins.DefaultItem.plugin.dll" }, Array.ConvertAll(plugins, Path.GetFileName));
             Assert.True(Path.IsPathRooted(plugins[0]));
-            Assert.Single(SettingsManager.ToolPaths);
+            Assert.Equal(4, SettingsManager.ToolPaths.Length); // the test assembly and the three tools
         }
 
         [Fact]

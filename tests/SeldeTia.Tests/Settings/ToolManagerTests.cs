@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
@@ -6,10 +7,11 @@ using System.Windows.Forms;
 using SeldeTia.SharedTypes;
 using SeldeTia.ToolManager;
 using Xunit;
-using Tools = SeldeTia.ToolManager.ToolManager;
 
 namespace SeldeTia.Tests.Settings
 {
+    using Tools = SeldeTia.ToolManager.ToolManager;
+
     /// <summary>A tool that the test config's toolPaths lists (through this assembly).</summary>
     public class ProbeTool : UserControl, ITool
     {
@@ -69,9 +71,9 @@ namespace SeldeTia.Tests.Settings
                 Tools.ToolAdded -= handler;
             }
 
-            ProbeTool tool = Assert.IsType<ProbeTool>(Assert.Single(container.Added));
+            ProbeTool tool = Assert.Single(container.Added.OfType<ProbeTool>());
             Assert.Same(controller, tool.Controller);
-            Assert.Equal(new[] { "Probe Tool|group:Probe Tool" }, announced);
+            Assert.Contains("Probe Tool|group:Probe Tool", announced);
         }
     }
 }
