@@ -189,10 +189,10 @@ namespace SeldeTia
 			// -> create the workArea
 			// -> create the commandProcessor
 			this.controller = new Controller.Controller();
-			this.controller.MetaItemInfo = new MetaItemInfo(MetaItemInfo.ItemDimension.day,
-                MetaItemInfo.ItemDimension.section, MetaItemInfo.ItemDimension.subSection, MetaItemInfo.ItemDimension.in30minIncrements);
+			this.controller.MetaItemInfo = new MetaItemInfo(new MetaItemInfo.ItemDimension[] { MetaItemInfo.ItemDimension.DateOnly,
+                MetaItemInfo.ItemDimension.Topic, MetaItemInfo.ItemDimension.InfoType, MetaItemInfo.ItemDimension.Time });
 			this.workArea = new WorkArea.WorkArea(new MultipleDaysContainer(this.controller, 
-                this.controller.MetaItemInfo, MetaItemInfo.ItemDimension.day));
+                this.controller.MetaItemInfo, MetaItemInfo.ItemDimension.DateOnly));
 			this.MainPanel.Controls.Add(this.workArea.Control);
 
 			this.commandProcessor = new CommandProcessor(this, this.MainToolbarsManager, 
@@ -342,23 +342,23 @@ namespace SeldeTia
 
 			switch (e.NavigationOption)
 			{
-				case NavigationOption.navigateAndIgnore:
+				case NavigationOption.Ignore:
                     newNavigationOption = MainToolbarsManager.Tools["NavigateIgnore"] as StateButtonTool;
 					break;
 
-				case NavigationOption.navigateAndAsk:
+				case NavigationOption.Ask:
                     newNavigationOption = MainToolbarsManager.Tools["NavigateAsk"] as StateButtonTool;
 					break;
 
-				case NavigationOption.createAndNavigateDefault:
+				case NavigationOption.CreateDefault:
                     newNavigationOption = MainToolbarsManager.Tools["NavigateCreateDefault"] as StateButtonTool;
 					break;
 
-				case NavigationOption.createAndNavigateSelected:
+				case NavigationOption.CreateSelect:
                     newNavigationOption = MainToolbarsManager.Tools["NavigateCreateSelect"] as StateButtonTool;
 					break;
 
-				case NavigationOption.navigateToClosest:
+				case NavigationOption.Closest:
                     newNavigationOption = MainToolbarsManager.Tools["NavigateClosest"] as StateButtonTool;
 					break;
 			}
@@ -383,11 +383,11 @@ namespace SeldeTia
 
 			switch (e.BrowseOption)
 			{
-				case BrowseOption.browseWithTabs:
+				case BrowseOption.Create:
                     newBrowseOption = MainToolbarsManager.Tools["BrowseCreateTabs"] as StateButtonTool;
 					break;
 
-				case BrowseOption.browseOnAdditionalTabs:
+				case BrowseOption.Reuse:
                     newBrowseOption = MainToolbarsManager.Tools["BrowseReuseTabs"] as StateButtonTool;
 					break;
 			}
