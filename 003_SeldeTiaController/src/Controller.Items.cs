@@ -19,7 +19,7 @@ namespace SeldeTia.Controller
 	public partial class Controller
 	{
 		/// <summary>How an item opened by the controller goes into the work area: loaded and shown.</summary>
-		private const ItemLoadType DisplayLoad = ItemLoadType.Displayed;
+		private const ItemLoadType DisplayLoad = ItemLoadType.LoadAndDisplay;
 
 		#region Queries
 
