@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Microsoft.ApplicationBlocks.ExceptionManagement;
-
 using SeldeTia.Dialogs;
 using SeldeTia.Exceptions;
 using SeldeTia.ItemCollection;
@@ -59,6 +57,7 @@ namespace SeldeTia.Controller
 		/// </summary>
 		public void CreateItem()
 		{
+			this.CheckUserLoggedOn();
 			this.CreateItemFromUser(this.selectedDay != default(DateTime) ? this.selectedDay
 				: (this.workArea.HasActiveDate ? this.workArea.ActiveDate : DateTime.MinValue));
 		}
