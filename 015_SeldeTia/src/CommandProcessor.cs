@@ -282,6 +282,13 @@ namespace SeldeTia
                         }
                         break;
 
+                    case "StatusBar":
+                        if (sbtTool != null)
+                        {
+                            this.mainForm.MainStatusBar.Visible = sbtTool.Checked;
+                        }
+                        break;
+
                     default:
                         // check if a (docking) tool is the caller (must have same key)
                         if (this.toolsContainer.ExistsTool(tool.Key))

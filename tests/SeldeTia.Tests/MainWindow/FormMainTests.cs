@@ -94,6 +94,19 @@ namespace SeldeTia.Tests.MainWindow
         }
 
         [Fact]
+        public void TheStatusBarButtonHidesAndShowsTheStatusBar()
+        {
+            form.Show();
+            StateButtonTool button = (StateButtonTool)((PopupMenuTool)form.MainToolbarsManager.Tools["mnuView"]).Tools["StatusBar"];
+            button.Checked = false;
+            Commands.ExecuteTool(button);
+            Assert.False(form.MainStatusBar.Visible);
+            button.Checked = true;
+            Commands.ExecuteTool(button);
+            Assert.True(form.MainStatusBar.Visible);
+        }
+
+        [Fact]
         public void SaveDayAllAndCloseJournal_KeepTheItem_AndTheMruListReopensTheJournal()
         {
             NewJournalWithItem();
