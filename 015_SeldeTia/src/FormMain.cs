@@ -718,6 +718,8 @@ namespace SeldeTia
             this.CheckErrorLog();
             this.SetWindowTitle();
             this.CheckValidLicense();
+            if (this.license == null)
+                return;
             this.OpenCommandLineJournal();
             this.UpdateUIElements();
         }
@@ -742,19 +744,19 @@ namespace SeldeTia
             }
             catch (LicenseException)
             {
-                dlgEnterLicense dlg = new dlgEnterLicense();
+                dlgEnterLicense dlg = new dlgEnterLicense(this.GetType(), this);
                 if (System.Windows.Forms.DialogResult.OK == dlg.ShowDialog())
                 {
                     try
                     {
-                        if (string.IsNullOrEmpty(dlg.Text))
+                        if (string.IsNullOrEmpty(dlg.LicenseString))
                         {
                             Application.Exit();
                         }
                         else
                         {
                             EvaluationLicenseProvider.WriteLicenseStringToFile(
-                                EvaluationLicenseProvider.GetLicenseFilePath(this.GetType()), dlg.Text);
+                                EvaluationLicenseProvider.GetLicenseFilePath(this.GetType()), dlg.LicenseString);
 
                             this.license = LicenseManager.Validate(this.GetType(), this);
                         }
