@@ -6,6 +6,7 @@ using System.Collections.Specialized;
 using System.Configuration;
 using System.IO;
 using System.Windows.Forms;
+using SeldeTia.AppSettings;
 
 namespace SeldeTia.Exceptions
 {
@@ -50,6 +51,9 @@ namespace SeldeTia.Exceptions
 
         void IExceptionPublisher.Publish(Exception exception, NameValueCollection additionalInfo, NameValueCollection configSettings)
         {
+            if (!SettingsManager.LogErrors)
+                return;
+
             if (configSettings != null)
             {
                 if (!String.IsNullOrEmpty(configSettings["fileName"]))

@@ -3,6 +3,7 @@ using System.Collections.Specialized;
 using System.IO;
 using dtSearch.Engine;
 using Microsoft.ApplicationBlocks.ExceptionManagement;
+using SeldeTia.AppSettings;
 using SeldeTia.Exceptions;
 using Xunit;
 
@@ -48,6 +49,25 @@ namespace SeldeTia.Tests.Exceptions
             }
             finally
             {
+                File.Delete(log);
+            }
+        }
+
+        [Fact]
+        public void WithLoggingTurnedOff_APublishedExceptionLeavesTheLogAsItWas()
+        {
+            string log = Path.GetTempFileName();
+            try
+            {
+                ExceptionPublisher.LogFile = log;
+                File.WriteAllText(log, "an earlier error");
+                SettingsManager.UserSettings.ReportErrors = false;
+                ((IExceptionPublisher)new ExceptionPublisher()).Publish(new InvalidOperationException("a later failure"), null, null);
+                Assert.Equal("an earlier error", File.ReadAllText(log));
+            }
+            finally
+            {
+                SettingsManager.UserSettings.ReportErrors = true;
                 File.Delete(log);
             }
         }
