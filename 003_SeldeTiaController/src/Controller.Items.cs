@@ -459,6 +459,12 @@ namespace SeldeTia.Controller
 
 			for (int i = 0; i < olds.Count; i++)
 			{
+				// the work area re-adds a moved item unchanged: its unsaved content is stored first
+				IPluginItem plugin = this.workArea.GetPluginItem(olds[i]);
+				if (plugin != null && plugin.NeedToSaveItemToJournal)
+				{
+					this.SaveItemContent(olds[i]);
+				}
 				this.activeJournal.ModifyItemInfo(olds[i], news[i]);
 				if (this.workArea.ExistsItem(olds[i]))
 				{

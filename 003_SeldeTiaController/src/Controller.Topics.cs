@@ -157,7 +157,9 @@ namespace SeldeTia.Controller
 		private JournalItemCollection NameCollection(bool isTopic, string name)
 		{
 			ItemInfoFilter filter = NameFilter(isTopic, name);
-			JournalItem[] jitems = name.Length == 0 ? new JournalItem[0] : this.activeJournal.GetJournalItems(filter);
+			// an open item with its unsaved changes, as the day's and the item's collections have them
+			JournalItem[] jitems = name.Length == 0 ? new JournalItem[0]
+				: Array.ConvertAll(this.activeJournal.GetJournalItems(filter), j => this.workArea.GetJournalItem(j.GetItemInfoCopy()) ?? j);
 			return new JournalItemCollection(jitems, this.activeJournal.JournalPath, filter, string.Empty);
 		}
 

@@ -282,8 +282,8 @@ namespace SeldeTia.Tools
 			// hack to get around problems with events not being delivered when closing journal, but tool closing
 			if (Controller.IsClosing) return;
 			// Runs the whole search again with the current box text instead of patching the tree,
-			// so the saved day's new content is reflected.
-			DoSearch (); // researches everything, including closed items
+			// so the saved day's new content is reflected; without a term there is nothing to redo.
+			if (!string.IsNullOrEmpty (SearchTerm)) DoSearch (); // researches everything, including closed items
 		}
 
 		private void OnDayCreated(object sender, DayEventArgs e)

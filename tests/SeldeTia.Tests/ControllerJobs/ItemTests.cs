@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using SeldeTia.Exceptions;
 using SeldeTia.SharedTypes;
@@ -98,6 +99,55 @@ namespace SeldeTia.Tests.ControllerJobs
             }
         }
 
+        static TXTextControl.TextControl Editor(ProgramUnderTest p)
+        {
+            return DialogAnswers.All<TXTextControl.TextControl>((Control)p.WorkArea.GetActivePluginItem()).Single();
+        }
+
+        [Fact]
+        public void MovingAnEditedItem_KeepsItsTypedText()
+        {
+            using (var p = new ProgramUnderTest())
+            {
+                p.NewJournal();
+                p.CreateItem(Day1, "Work", "Notes");
+                Editor(p).Text = "typed before the rename";
+                p.Dialogs.Name("Job").Press("Yes");
+                p.Do("RenameTopic");
+                p.Do("CloseDayAll");
+                Assert.Equal("typed before the rename", Encoding.UTF8.GetString(p.Controller.ActiveJournal.GetJournalItems(new ItemInfoFilter()).Single().Content));
+
+                p.Controller.NavigateTo(Day1);
+                Editor(p).Text = "typed before the move";
+                p.Dialogs.Answer(f =>
+                {
+                    ((SeldeTia.Dialogs.dlgModifyItem)f).itemSelectorModified.ComboEditorTopic.Text = "Home";
+                    DialogAnswers.Press(f, "OK");
+                });
+                p.Do("RenameItem");
+                p.Do("CloseDayAll");
+                JournalItem moved = p.Controller.ActiveJournal.GetJournalItems(new ItemInfoFilter()).Single();
+                Assert.Equal("Home", moved.Topic);
+                Assert.Equal("typed before the move", Encoding.UTF8.GetString(moved.Content));
+            }
+        }
+
+        [Fact]
+        public void SaveDayAll_WithAnEmptySearchBox_ShowsNoDialog()
+        {
+            using (var p = new ProgramUnderTest())
+            {
+                p.NewJournal();
+                p.CreateItem(Day1, "Work", "Notes");
+                Editor(p).Text = "Changed";
+                p.Dialogs.Shown.Clear();
+
+                p.Do("SaveDayAll");
+
+                Assert.Empty(p.Dialogs.Shown);
+            }
+        }
+
         [Fact]
         public void NavigateToAMissingDay_FollowsTheNavigationOption()
         {
@@ -178,6 +228,25 @@ namespace SeldeTia.Tests.ControllerJobs
                 Assert.Equal(new[] { "Home", "Work" }, items.Select(i => i.Topic));
                 Assert.Equal(new[] { "Ideas", "Notes" }, items.Select(i => i.InfoType));
                 Assert.All(items, i => Assert.Equal(Day1.AddHours(12), i.DateTimeStamp));
+            }
+        }
+
+        [Fact]
+        public void ExportTopicAndInfoType_HoldTheUnsavedText()
+        {
+            using (var p = new ProgramUnderTest())
+            {
+                p.NewJournal();
+                p.CreateItem(Day1, "Work", "Notes");
+                Editor(p).Text = "not saved yet";
+                foreach (string action in new[] { "ExportTopic", "ExportInfoType" })
+                {
+                    string file = Path.Combine(p.Folder, action + ".iwj");
+                    p.Dialogs.FileName(file);
+                    p.Do(action);
+                    var exported = new SeldeTia.ItemCollection.JournalItemCollection(file).Items.Single();
+                    Assert.Equal("not saved yet", Encoding.UTF8.GetString(exported.Content));
+                }
             }
         }
 
