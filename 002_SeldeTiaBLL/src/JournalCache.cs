@@ -426,6 +426,7 @@ namespace SeldeTia.BLL
             if (row.FirstOrDefault() != null)
             {
                 reqItem = new JournalItem(iinfo);
+                reqItem.DocID = row.FirstOrDefault().DocID;
                 reqItem.Content = (row.FirstOrDefault()[DataSetItems.Item.ContentColumn] == DBNull.Value) 
                     ? null 
                     : Convert.FromBase64String(row.FirstOrDefault().Content);

@@ -125,7 +125,7 @@ namespace SeldeTia.Tools
 		public int NumberOfItems
 		{
 			// Rises only when the tree accepts an item in AddItemInfo and falls by one on each
-			// DeleteItemInfo call; OnJournalClosed sets it back to zero.
+			// DeleteItemInfo call; RefreshJournalContent and OnJournalClosed set it back to zero.
 			get{return _numberOfItems;}
 		}
 
@@ -789,6 +789,7 @@ namespace SeldeTia.Tools
 			// are indexed by these levels.
 			MetaItemInfo smi = new MetaItemInfo(def);
 			itemInfoTree1.Init(smi);
+			_numberOfItems = 0;
 
 			//sort the day and month levels descending, all other levels ascending
 			for (int i = 0; i < itemInfoTree1.NumberOfTreeLevels; i++)

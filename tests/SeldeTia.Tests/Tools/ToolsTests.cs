@@ -130,6 +130,18 @@ namespace SeldeTia.Tests.Tools
         }
 
         [Fact]
+        public void RearrangingJournalContent_KeepsTheItemCount()
+        {
+            Control tool = Tool("Journal Content");
+            Open();
+            var rearrange = (ToolStripSplitButton)Find<ToolStrip>(tool).Items.Cast<ToolStripItem>().Single(i => ((ToolBase)i.Tag).Key == "RearrangeContent");
+            rearrange.PerformButtonClick();
+            rearrange.PerformButtonClick();
+
+            Assert.Equal("2 items in this journal:", tool.Controls.Find("labelFoundItems", true)[0].Text);
+        }
+
+        [Fact]
         public void TheCalendarMarksTheDaysWithItems()
         {
             UltraCalendarLook look = Find<UltraMonthViewMulti>(Tool("Calendar")).CalendarLook;
@@ -156,6 +168,26 @@ namespace SeldeTia.Tests.Tools
             ((ITool)tool).ItemDoubleClicked(found.ItemInfo, found);
             Assert.True(garden.GetItemInfoCopy().Matches(workArea.ActiveItemInfo));
             Assert.True(Find<TXTextControl.TextControl>((Control)workArea.GetActivePluginItem()).ReadOnly); // showing its search hits
+        }
+
+        [Fact]
+        public void AWordTypedIntoAnItemOpenedFromJournalContent_IsFoundAfterSaving()
+        {
+            Control search = Shown("Full-Text Search"), content = Tool("Journal Content");
+            Open();
+            search.Controls.Find("ultraTextEditorSearchTerm", true)[0].Text = "frost"; // the first search builds the index
+            ((Button)search.Controls.Find("ultraButtonSearchGo", true)[0]).PerformClick();
+            UltraTreeNode leaf = Find<UltraTree>(content).Nodes[0];
+            while (leaf.Nodes.Count > 0) leaf = leaf.Nodes[0];
+            ItemTreeNodeInfo opened = (ItemTreeNodeInfo)leaf.Tag;
+            ((ITool)content).ItemDoubleClicked(opened.ItemInfo, opened);
+
+            Find<TXTextControl.TextControl>((Control)workArea.GetActivePluginItem()).Text = "Tulips planted.";
+            controller.SaveItemCollection(new ItemInfoFilter()); // as SaveDayAll and the autosave do
+            search.Controls.Find("ultraTextEditorSearchTerm", true)[0].Text = "tulips";
+            ((Button)search.Controls.Find("ultraButtonSearchGo", true)[0]).PerformClick();
+
+            Assert.Equal("Found 1 hit(s) in 1 item(s):", search.Controls.Find("labelFoundHits", true)[0].Text);
         }
 
         [Fact]
