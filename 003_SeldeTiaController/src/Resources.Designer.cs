@@ -421,7 +421,7 @@ namespace SeldeTia.Controller {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Select Topics for Deletion?.
+        ///   Looks up a localized string similar to Select Infotypes for Deletion?.
         /// </summary>
         internal static string SELECT_INFOTYPE_TITLE {
             get {
@@ -430,7 +430,7 @@ namespace SeldeTia.Controller {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Select Existing Topic for Renaming?.
+        ///   Looks up a localized string similar to Select Existing Infotype for Renaming?.
         /// </summary>
         internal static string SELECT_RENAME_INFOTYPE_TITLE {
             get {

@@ -481,6 +481,7 @@ namespace SeldeTia.ItemCollection
 					}
 					else
 					{
+						printDialog1.Document = ultraPrintDocument1;
 						DialogResult result = printDialog1.ShowDialog();
 
 						if (result == DialogResult.OK)
