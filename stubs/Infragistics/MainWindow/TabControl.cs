@@ -45,7 +45,13 @@ namespace Infragistics.Win.UltraWinTabControl
             set
             {
                 if (value != null && !value.closed)
+                {
                     tabs.SelectedTab = value.page;
+                    // Mono shows a page only when the selected index changes, so a tab already
+                    // marked selected (after a page before it came or went) may not be on screen
+                    foreach (TabPage page in tabs.TabPages)
+                        ((Control)page).Visible = page == value.page;
+                }
             }
         }
 
@@ -170,7 +176,10 @@ namespace Infragistics.Win.UltraWinTabControl
                 if (!tabs[i].closed)
                     pageIndex++;
             tabs.Insert(index, tab);
+            TabPage selected = owner.tabs.SelectedTab;
             owner.tabs.TabPages.Insert(pageIndex, tab.page);
+            if (selected != null)
+                owner.tabs.SelectedTab = selected;   // Mono keeps the selected index, not the page
             return tab;
         }
 

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
 using SeldeTia.AppSettings;
+using SeldeTia.SharedTypes;
 using SeldeTia.UIContainers;
 using Xunit;
 
@@ -70,6 +71,17 @@ namespace SeldeTia.Tests.MainWindow
             Assert.True(form.MainPanel.Contains(plugin));
             Assert.Equal("callazo.4.life Standard Edition: " + Controller.JournalName + " - Owner (Access: owner)", form.Text);
             Assert.Contains(Path.GetFileNameWithoutExtension(journal), form.Text);
+        }
+
+        [Fact]
+        public void AnItemCreatedInATopicBeforeTheShownOne_IsTheOneOnScreen()
+        {
+            form.Show();
+            NewJournalWithItem();
+            Run("CreateItem", Answers.Click("ButtonOK", "ComboEditorTopic", "Home"));
+
+            IPluginItem shown = Assert.Single(Controller.OpenPluginItems, p => ((Control)p).Visible);
+            Assert.Equal("Home", shown.ItemInfo.Topic);
         }
 
         [Fact]
