@@ -14,7 +14,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
     public class UltraToolbarsManager : Component, ISupportInitialize
     {
-        private const string LayoutHeader = "SeldeTia.ToolbarsLayout.1";
+        private const string LayoutHeader = "SeldeTia.ToolbarsLayout.2";
         internal readonly List<UltraToolbarsDockArea> dockAreas = new List<UltraToolbarsDockArea>();
         private readonly List<ToolStrip> strips = new List<ToolStrip>();
         private readonly Dictionary<string, ContextMenuStrip> popups = new Dictionary<string, ContextMenuStrip>();
@@ -88,7 +88,7 @@ namespace Infragistics.Win.UltraWinToolbars
             strip.Show(Control.MousePosition);
         }
 
-        /// <summary>Writes the toolbar layout (rows and columns) in a format of its own.</summary>
+        /// <summary>Writes the toolbar layout (rows and columns) and the list tools' items in a format of its own.</summary>
         public void SaveAsBinary(Stream stream, bool saveUserCustomizations)
         {
             BinaryWriter writer = new BinaryWriter(stream);
@@ -100,10 +100,22 @@ namespace Infragistics.Win.UltraWinToolbars
                 writer.Write(toolbar.DockedRow);
                 writer.Write(toolbar.DockedColumn);
             }
+            List<ListTool> lists = Tools.OfType<ListTool>().ToList();
+            writer.Write(lists.Count);
+            foreach (ListTool list in lists)
+            {
+                writer.Write(list.Key);
+                writer.Write(list.ListToolItems.Count);
+                foreach (ListToolItem item in list.ListToolItems)
+                {
+                    writer.Write(item.Key);
+                    writer.Write(item.Text);
+                }
+            }
             writer.Flush();
         }
 
-        /// <summary>Restores a layout written by SaveAsBinary; toolbars it does not know are skipped.</summary>
+        /// <summary>Restores a layout written by SaveAsBinary; toolbars and list tools it does not know are skipped.</summary>
         public void LoadFromBinary(Stream stream)
         {
             BinaryReader reader = new BinaryReader(stream);
@@ -118,6 +130,19 @@ namespace Infragistics.Win.UltraWinToolbars
                 {
                     toolbar.DockedRow = row;
                     toolbar.DockedColumn = column;
+                }
+            }
+            count = reader.ReadInt32();
+            for (int i = 0; i < count; i++)
+            {
+                ListTool list = Tools[reader.ReadString()] as ListTool;
+                List<ListToolItem> items = new List<ListToolItem>();
+                for (int n = reader.ReadInt32(); n > 0; n--)
+                    items.Add(new ListToolItem(reader.ReadString(), reader.ReadString()));
+                if (list != null)
+                {
+                    list.ListToolItems.items.Clear();
+                    list.ListToolItems.items.AddRange(items);
                 }
             }
             if (strips.Count > 0)

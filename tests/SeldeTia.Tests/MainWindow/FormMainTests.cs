@@ -135,6 +135,22 @@ namespace SeldeTia.Tests.MainWindow
         }
 
         [Fact]
+        public void TheMruListIsSavedWithTheToolbarLayout_AndTheNextStartListsTheJournal()
+        {
+            Run("NewJournal", Answers.File(journal), Logon);
+            typeof(FormMain).GetMethod("SaveToolbarLayout", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+            try
+            {
+                using (FormMain next = NewForm())
+                    Assert.True(((ListTool)next.MainToolbarsManager.Tools["MRUList"]).ListToolItems.Exists(journal));
+            }
+            finally
+            {
+                File.Delete(SettingsManager.ToolbarLayoutFile);
+            }
+        }
+
+        [Fact]
         public void LockProgramHidesTheWindow_AndOnlyASuccessfulReLogonFromTheTrayIconShowsItAgain()
         {
             form.Show();
