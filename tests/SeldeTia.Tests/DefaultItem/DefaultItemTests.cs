@@ -61,8 +61,17 @@ namespace SeldeTia.Tests.DefaultItem
         {
             TextControl editor;
             IPluginItem plugin = LoadedPlugin("Rain at noon, sun-shine later", out editor);
+            Form form = new Form();
+            form.Controls.Add((Control)plugin);
+            form.Show();
 
             plugin.HighlightSearchHits(new[] { 1, 4 }, new FullTextParsingInfo(Path.GetTempPath()));
+            Application.DoEvents();
+            using (Bitmap shown = new Bitmap(editor.Width, editor.Height))
+            {
+                Graphics.FromImage(shown).CopyFromScreen(editor.PointToScreen(Point.Empty), Point.Empty, shown.Size);
+                Assert.Equal(Color.Yellow.ToArgb(), shown.GetPixel(editor.GetPositionFromCharIndex(1).X, editor.GetPositionFromCharIndex(1).Y + 1).ToArgb());
+            }
             Assert.True(plugin.NavigateToSearchHit(1));
             Assert.Equal("sun", editor.Selection.Text);
             Assert.Equal(Color.Yellow, editor.Selection.TextBackColor);
@@ -72,6 +81,8 @@ namespace SeldeTia.Tests.DefaultItem
             Assert.False(editor.ReadOnly);
             Assert.False(plugin.NavigateToSearchHit(0));
             Assert.False(plugin.NeedToSaveItemToJournal);
+            form.Controls.Clear();
+            form.Dispose();
             Plugins.ReleaseReusablePlugin(plugin);
         }
     }
