@@ -21,7 +21,7 @@ namespace SeldeTia.Controller
 	{
 		private const string ItemCollectionFileFilter = "Item collections (*.iwj)|*.iwj|All files (*.*)|*.*";
 
-		/// <summary>The page settings of PageSetup, used by PrintPreview.</summary>
+		/// <summary>The page settings of PageSetup, used by PrintItem and PrintPreview.</summary>
 		private PrintDocument printDocument = new PrintDocument();
 
 		#region Print
@@ -36,7 +36,7 @@ namespace SeldeTia.Controller
 			IPluginItem plugin = this.workArea.GetPluginItem(iinfo);
 			if (plugin != null)
 			{
-				plugin.Print();
+				plugin.Print(this.printDocument);
 			}
 			else
 			{

@@ -7,6 +7,7 @@
  * item as needing a save and a sync. The context menu opens the plugin's About box and EULA.
  */
 using System;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -162,11 +163,13 @@ namespace SeldeTia.Plugins.DefaultItem
 
         public void Print(PrintDocument printDoc)
         {
+            this.SetTextControlPrintableArea(printDoc);
             this.textControl.Print(printDoc);
         }
 
         public void PrintPreview(PrintDocument printDoc)
         {
+            this.SetTextControlPrintableArea(printDoc);
             this.textControl.PrintPreview(printDoc);
         }
 
@@ -202,6 +205,17 @@ namespace SeldeTia.Plugins.DefaultItem
                 this.textControl.ClearUndo();
             }
             finally { this.loading = false; }
+        }
+
+        /// <summary>
+        /// The editor lays its pages out on its own page size and margins; these take the document's
+        /// paper, orientation and margins (what Page Setup chose).
+        /// </summary>
+        private void SetTextControlPrintableArea(PrintDocument printDoc)
+        {
+            PageSettings page = printDoc.DefaultPageSettings;
+            this.textControl.PageSize = page.Landscape ? new Size(page.PaperSize.Height, page.PaperSize.Width) : new Size(page.PaperSize.Width, page.PaperSize.Height);
+            this.textControl.PageMargins = new PageMargins(page.Margins.Left, page.Margins.Top, page.Margins.Right, page.Margins.Bottom);
         }
 
         private void textControl_TextChanged(object sender, EventArgs e)

@@ -192,13 +192,25 @@ namespace TXTextControl
                 this.tc = tc;
                 this.document = document;
                 document.BeginPrint += Begin;
+                document.QueryPageSettings += Upright;
                 document.PrintPage += PrintPage;
             }
 
             public void Detach()
             {
                 document.BeginPrint -= Begin;
+                document.QueryPageSettings -= Upright;
                 document.PrintPage -= PrintPage;
+            }
+
+            /// <summary>Mono's preview draws every page on the paper's portrait size; a landscape page
+            /// is previewed on paper of the turned size instead.</summary>
+            private void Upright(object sender, QueryPageSettingsEventArgs e)
+            {
+                if (!e.PageSettings.Landscape || !document.PrintController.IsPreview) return;
+                PaperSize paper = e.PageSettings.PaperSize;
+                e.PageSettings.PaperSize = new PaperSize(paper.PaperName, paper.Height, paper.Width);
+                e.PageSettings.Landscape = false;
             }
 
             private void Begin(object sender, PrintEventArgs e)

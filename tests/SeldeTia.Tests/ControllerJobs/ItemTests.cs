@@ -1,6 +1,9 @@
 using System;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using SeldeTia.Exceptions;
@@ -274,6 +277,30 @@ namespace SeldeTia.Tests.ControllerJobs
                 tool.Controls.Find("ultraTextEditorSearchTerm", true)[0].Text = "frost";
                 ((Button)tool.Controls.Find("ultraButtonSearchGo", true)[0]).PerformClick();
                 Assert.Equal("Found 1 hit(s) in 1 item(s):", tool.Controls.Find("labelFoundHits", true)[0].Text);
+            }
+        }
+
+        [Fact]
+        public void PrintItem_LaysTheItemOutOnThePageSetupsLandscapePageAndMargins()
+        {
+            using (var p = new ProgramUnderTest())
+            {
+                p.NewJournal();
+                p.CreateItem(Day1, "Garden", "Notes");
+                DialogAnswers.All<TXTextControl.TextControl>((Control)p.WorkArea.GetActivePluginItem()).Single().Text = string.Concat(Enumerable.Repeat("Roses cut back before the frost. ", 12));
+                // what Page Setup keeps in the controller's document (printing under Mono needs a CUPS printer)
+                PrintDocument document = (PrintDocument)typeof(SeldeTia.Controller.Controller).GetField("printDocument", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(p.Controller);
+                document.DefaultPageSettings.Landscape = true;
+                document.DefaultPageSettings.Margins = new Margins(300, 100, 100, 100);
+                document.PrintController = new PreviewPrintController();
+
+                p.Do("PrintItem");
+
+                Bitmap page = (Bitmap)((PreviewPrintController)document.PrintController).GetPreviewPageInfo().Single().Image;
+                float dpi = page.Width / (document.DefaultPageSettings.PaperSize.Height / 100f);
+                int[] inked = Enumerable.Range(0, page.Width).Where(x => Enumerable.Range(0, page.Height).Any(y => page.GetPixel(x, y).GetBrightness() < 0.5)).ToArray();
+                Assert.InRange(inked.First() / dpi, 2.8, 3.2);   // the left margin
+                Assert.True(inked.Last() / dpi > 8.5);           // across the landscape page
             }
         }
     }
