@@ -472,6 +472,14 @@ namespace SeldeTia.Controller
 				}
 			}
 			this.activeJournal.UpdateDatabase();
+			if (this.activeJournal.FullTextSearchIndexExists())
+			{
+				// the index keeps each item's day, topic and info type: a moved item is indexed at its new place
+				foreach (ItemInfo changed in news)
+				{
+					this.activeJournal.UpdateFullTextSearchIndex(this.activeJournal.GetJournalItem(changed));
+				}
+			}
 
 			for (int i = 0; i < olds.Count; i++)
 			{

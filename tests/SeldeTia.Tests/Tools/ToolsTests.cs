@@ -191,6 +191,25 @@ namespace SeldeTia.Tests.Tools
         }
 
         [Fact]
+        public void AMovedItemIsFoundAtItsNewPlace_AndOpensFromTheHit()
+        {
+            Control tool = Shown("Full-Text Search");
+            Open();
+            tool.Controls.Find("ultraTextEditorSearchTerm", true)[0].Text = "frost"; // the first search builds the index
+            ((Button)tool.Controls.Find("ultraButtonSearchGo", true)[0]).PerformClick();
+            controller.ModifyItem(garden, new ItemInfoFilter { Topic = "Trips", InfoType = "Idea" }); // as Item > Rename does
+            ((Button)tool.Controls.Find("ultraButtonSearchGo", true)[0]).PerformClick();
+
+            UltraTreeNode leaf = Find<UltraTree>(tool).Nodes[0];
+            while (leaf.Nodes.Count > 0) leaf = leaf.Nodes[0];
+            ItemTreeNodeInfo found = (ItemTreeNodeInfo)leaf.Tag;
+            Assert.Equal(new[] { "Trips", "Idea" }, new[] { found.ItemInfo.Topic, found.ItemInfo.InfoType });
+            controller.CloseItem(workArea.ActiveItemInfo);
+            ((ITool)tool).ItemDoubleClicked(found.ItemInfo, found);
+            Assert.Equal("Trips", workArea.ActiveItemInfo.Topic);
+        }
+
+        [Fact]
         public void AdvancedSearchRunsTheDialogsJobToItsEnd_AndShowsItsResults()
         {
             Control tool = Shown("Full-Text Search");
