@@ -1,6 +1,7 @@
 // Stand-in for the Infragistics status bar (UltraWinStatusBar: UltraStatusBar, UltraStatusPanel,
 // MarqueeInfo, ProgressBarInfo). Own code written from the callers: a StatusStrip whose panels are
-// found by key; a marquee panel scrolls its text while started, a progress panel shows a bar.
+// found by key; a marquee panel scrolls its text while started, a progress panel shows a bar. The bar
+// keeps the height its caller sets, panels shown or not.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -11,6 +12,7 @@ namespace Infragistics.Win.UltraWinStatusBar
     {
         public UltraStatusBar()
         {
+            AutoSize = false;
             Panels = new StatusPanelsCollection(this);
         }
 

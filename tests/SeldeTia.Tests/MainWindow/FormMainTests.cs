@@ -110,6 +110,10 @@ namespace SeldeTia.Tests.MainWindow
         {
             form.Show();
             StateButtonTool button = (StateButtonTool)((PopupMenuTool)form.MainToolbarsManager.Tools["mnuView"]).Tools["StatusBar"];
+            int atRest = form.MainStatusBar.Height; // the designer's height (scaled with the form), its two panels hidden until indexing
+            form.MainStatusBar.Panels["Marquee"].Visible = true;
+            Assert.Equal(atRest, form.MainStatusBar.Height);
+            Assert.InRange(atRest, 20, 30);
             button.Checked = false;
             Commands.ExecuteTool(button);
             Assert.False(form.MainStatusBar.Visible);
