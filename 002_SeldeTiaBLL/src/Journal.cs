@@ -223,6 +223,12 @@ namespace SeldeTia.BLL
 			ftsEngine.AddItem(jitem);
 		}
 
+		/// <summary>Indexes the items again, in one job.</summary>
+		public void UpdateFullTextSearchIndex(JournalItem[] jitems)
+		{
+			ftsEngine.AddItems(jitems);
+		}
+
 		/// <summary>Removes the items from the index, if there is one.</summary>
 		public void RemoveFromFullTextSearchIndex(ItemInfo[] iinfos)
 		{

@@ -474,11 +474,8 @@ namespace SeldeTia.Controller
 			this.activeJournal.UpdateDatabase();
 			if (this.activeJournal.FullTextSearchIndexExists())
 			{
-				// the index keeps each item's day, topic and info type: a moved item is indexed at its new place
-				foreach (ItemInfo changed in news)
-				{
-					this.activeJournal.UpdateFullTextSearchIndex(this.activeJournal.GetJournalItem(changed));
-				}
+				// the index keeps each item's day, topic and info type: the moved items are indexed at their new places
+				this.activeJournal.UpdateFullTextSearchIndex(news.ConvertAll(this.activeJournal.GetJournalItem).ToArray());
 			}
 
 			for (int i = 0; i < olds.Count; i++)
