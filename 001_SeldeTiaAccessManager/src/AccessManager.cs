@@ -57,14 +57,14 @@ namespace SeldeTia.AccessManager
 			{
 				// Generate a random length, so that all passwords don't get the same length of salt
 				byte[] rndLength = new byte[1];
-				RNGCryptoServiceProvider rndRndLength = new RNGCryptoServiceProvider();
-				rndRndLength.GetBytes(rndLength);
+				using (RNGCryptoServiceProvider rndRndLength = new RNGCryptoServiceProvider())
+					rndRndLength.GetBytes(rndLength);
 				int length = Convert.ToInt32(rndLength[0]);
 				salt = new byte[length];
 
 				// Generate a random value of the above length
-				RNGCryptoServiceProvider rndSalt = new RNGCryptoServiceProvider();
-				rndSalt.GetNonZeroBytes(salt);
+				using (RNGCryptoServiceProvider rndSalt = new RNGCryptoServiceProvider())
+					rndSalt.GetNonZeroBytes(salt);
 			}
 			else
 				salt = existingSalt;
