@@ -202,8 +202,10 @@ namespace SeldeTia.Plugins.DefaultItem.Dialogs
 		{
 			// Each click builds a new dlgEULA, so the licence file is read again every time, and
 			// ShowDialog blocks this dialog until it closes.
-			dlgEULA EULAForm = new dlgEULA();
-			EULAForm.ShowDialog();
+			using (dlgEULA EULAForm = new dlgEULA())
+			{
+				EULAForm.ShowDialog();
+			}
 		}
 
 		#endregion //EventHandlers
