@@ -511,10 +511,12 @@ namespace SeldeTia.Dialogs
             }
             catch (System.Exception ex)
             {
-                // A failed load is only signalled and published; the dialog still opens with
-                // whatever was filled.
+                // A failed load is signalled and published, and the dialog closes without
+                // saving anything.
                 System.Media.SystemSounds.Exclamation.Play();
                 ExceptionManager.Publish(ex);
+                this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                this.Close();
             }
         }
 
@@ -590,9 +592,11 @@ namespace SeldeTia.Dialogs
                 catch (System.Exception ex)
                 {
                     System.Media.SystemSounds.Exclamation.Play();
-                    // A failed save is only published; Closing is not cancelled, so the dialog
-                    // closes and the unsaved changes are lost.
+                    // A failed save is published and shown; Closing is cancelled, so the dialog
+                    // stays open with the unsaved changes.
                     ExceptionManager.Publish(ex);
+                    e.Cancel = true;
+                    MessageBox.Show(ex.Message, "The changes could not be saved");
                 }
             }
         }
@@ -716,7 +720,7 @@ namespace SeldeTia.Dialogs
                 {
 
                     // fill in item type as prettyname
-                    if (e.Row.Cells["DefaultItemType"].Value != null)
+                    if (e.Row.Cells["DefaultItemType"].Value is Guid)
                     {
                         // Shows the plug-in's readable name for the stored GUID;
                         // UpdateDefaultItemTypes does the reverse before saving.
@@ -745,8 +749,10 @@ namespace SeldeTia.Dialogs
 
             string userName = e.Rows[0].Cells["UserName"].Value as string;
             string userAccessLevelAsString = e.Rows[0].Cells["AccessLevel"].Value as string;
-            AccessLevel userAccessLevel =
-                (AccessLevel)System.Enum.Parse(typeof(AccessLevel), userAccessLevelAsString, true);
+            AccessLevel userAccessLevel = AccessLevel.None;
+            if (!string.IsNullOrEmpty(userAccessLevelAsString))
+                userAccessLevel =
+                    (AccessLevel)System.Enum.Parse(typeof(AccessLevel), userAccessLevelAsString, true);
 
             // Users cannot delete their own record; the row must match both the active user's name
             // and their access level.
@@ -794,8 +800,10 @@ namespace SeldeTia.Dialogs
             if (e.Cell.Column.Key == "AccessLevel")
             {
                 string newAccessLevelAsString = e.NewValue as string;
-                AccessLevel newAccessLevel =
-                    (AccessLevel)System.Enum.Parse(typeof(AccessLevel), newAccessLevelAsString, true);
+                AccessLevel newAccessLevel = AccessLevel.None;
+                if (!string.IsNullOrEmpty(newAccessLevelAsString))
+                    newAccessLevel =
+                        (AccessLevel)System.Enum.Parse(typeof(AccessLevel), newAccessLevelAsString, true);
 
                 // Granting owner is allowed only to an owner; for anyone else the edit is
                 // cancelled and a message shown.
