@@ -245,6 +245,7 @@ public partial class dlgCreateOrSelectStringFromList : System.Windows.Forms.Form
 
         private void listBoxExisting_DoubleClick(object sender, EventArgs e)
         {
+            if(listBoxExisting.SelectedIndex < 0) return;
             SelectedString = listBoxExisting.Text;
             DialogResult = DialogResult.OK;
             Close();
