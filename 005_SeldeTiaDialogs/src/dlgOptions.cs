@@ -461,9 +461,11 @@ namespace SeldeTia.Dialogs
 				MessageBox.Show( AppSettings.Resources.ErrorLogIsEmpty, AppSettings.Resources.Product, MessageBoxButtons.OK );
 				return;
 			}
-			dlgViewErrorLog dlgViewErrorLog = new dlgViewErrorLog();
-			dlgViewErrorLog.ultraTextEditor1.Text = System.IO.File.ReadAllText( AppSettings.SettingsManager.LogFile );
-			dlgViewErrorLog.ShowDialog();
+			using ( dlgViewErrorLog dlgViewErrorLog = new dlgViewErrorLog() )
+			{
+				dlgViewErrorLog.ultraTextEditor1.Text = System.IO.File.ReadAllText( AppSettings.SettingsManager.LogFile );
+				dlgViewErrorLog.ShowDialog();
+			}
 			// After the modal viewer closes, the check box is reloaded from the shared settings.
 			// Any change to ReportErrorsCheck made while the viewer was open then shows here.
 			this.ultraCheckEditorReportErrors.CheckState = AppSettings.SettingsManager.UserSettings.ReportErrorsCheck;
