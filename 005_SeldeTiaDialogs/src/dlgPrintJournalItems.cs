@@ -685,7 +685,10 @@ namespace SeldeTia.Dialogs
 		private void ultraButtonPrintPreview_Click(object sender, System.EventArgs e)
 		{
 			if (!DoManualValidation())
+			{
+				DialogResult = DialogResult.None;
 				return;
+			}
 
 			PrintJournalItems(true);
 		}
