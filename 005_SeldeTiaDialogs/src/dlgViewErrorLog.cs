@@ -44,8 +44,8 @@ namespace SeldeTia.Dialogs
 
 		private void ultraButtonEmail_Click(object sender, System.EventArgs e)
 		{
-			dlgEmailErrorMessage dlg = new dlgEmailErrorMessage(ErrorSource.ApplicationException, this.ultraTextEditor1.Text);
-			dlg.ShowDialog();
+			using (dlgEmailErrorMessage dlg = new dlgEmailErrorMessage(ErrorSource.ApplicationException, this.ultraTextEditor1.Text))
+				dlg.ShowDialog();
 			return;
 		}
 
