@@ -95,7 +95,7 @@ namespace SeldeTia.Exceptions
                     string mailBody = sb.ToString();
 
                     //log to file in case the mail fails
-                    SmtpClient smtpClient = new SmtpClient("mail.errors.example");
+                    using (SmtpClient smtpClient = new SmtpClient("mail.errors.example"))
                     try
                     {
                         smtpClient.Send(senderAddress, SupportEmail, subject, mailBody);
