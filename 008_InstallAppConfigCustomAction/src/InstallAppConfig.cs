@@ -116,6 +116,14 @@ namespace InstallAppConfigCustomAction
 			}
 			XmlNode existingUserSettings = existingNode.SelectSingleNode(UserSettingsNode);
 			XmlNode templateUserSettings = templateNode.SelectSingleNode(UserSettingsNode);
+			if (existingUserSettings == null)
+				return;
+			if (templateUserSettings == null)
+			{
+				MessageBox.Show(UserSettingsNode + " is missing from App.config",
+					"Problem Updating Configuration File", MessageBoxButtons.OK);
+				return;
+			}
 			List<XmlNode> existingSettings = existingUserSettings.ChildNodes.Cast<XmlNode>().ToList();
 			foreach (XmlNode existingSetting in existingSettings)
 			{
@@ -126,12 +134,12 @@ namespace InstallAppConfigCustomAction
 		private void UpdateSetting(XmlNode existingSetting, XmlNode allTemplateSettings)
 		{
 			// User settings should have a name attribute when it's applicationSettings
-			XmlAttribute existingNameAttribute = existingSetting.Attributes["name"];
+			XmlAttribute existingNameAttribute = existingSetting.Attributes == null ? null : existingSetting.Attributes["name"];
 			if (existingNameAttribute == null)
 				return;
 			foreach (XmlNode templateSetting in allTemplateSettings.ChildNodes)
 			{
-				XmlAttribute templateNameAttribute = templateSetting.Attributes["name"];
+				XmlAttribute templateNameAttribute = templateSetting.Attributes == null ? null : templateSetting.Attributes["name"];
 				if (templateNameAttribute != null && existingNameAttribute.Value == templateNameAttribute.Value)
 				{
 					// Update existing setting and node
