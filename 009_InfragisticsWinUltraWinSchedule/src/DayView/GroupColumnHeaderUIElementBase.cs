@@ -292,7 +292,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 							int navNewIndex = ( navdir == System.Windows.Forms.AccessibleNavigation.Left ) ? currWrapperIndex - 1 : currWrapperIndex + 1;
 
 							// return the accessible object for the specified wrapper uielement
-							if ( navNewIndex >= 0 && navNewIndex < wrapperElements.Count )
+							if ( currWrapperIndex >= 0 && navNewIndex >= 0 && navNewIndex < wrapperElements.Count )
 							{
 								AllDayEventAreaDayUIElement wrapperUIElement = wrapperElements[ navNewIndex ] as AllDayEventAreaDayUIElement;
 								if ( null == wrapperUIElement ) return null;
