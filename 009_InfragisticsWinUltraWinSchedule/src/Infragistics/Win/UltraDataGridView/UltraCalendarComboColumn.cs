@@ -110,6 +110,9 @@ namespace Infragistics.Win.UltraDataGridView
             this.CalendarComboEditor.BeforeDropDown -= new System.ComponentModel.CancelEventHandler(this.CalendarComboEditor_BeforeDropDown);
 
             base.Dispose(disposing);
+
+            if (disposing && this.ultraCalendarCombo != null)
+                this.ultraCalendarCombo.Dispose();
         }
 
         #endregion //Dispose
