@@ -75,6 +75,8 @@ namespace Infragistics.Win.UltraWinGanttView
                     case "ColumnSettings":
                         
                         this.columnSettings = (TaskColumnSettingsCollection)Utils.DeserializeProperty(entry, typeof(TaskColumnSettingsCollection), this.columnSettings);
+                        if (this.columnSettings != null)
+                            this.columnSettings.SubObjectPropChanged += this.SubObjectPropChangeHandler;
                         break;
                     case "ReadOnly":
                         
