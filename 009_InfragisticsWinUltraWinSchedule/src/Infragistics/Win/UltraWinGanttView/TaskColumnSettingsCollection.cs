@@ -43,7 +43,16 @@ namespace Infragistics.Win.UltraWinGanttView
 		public TaskColumnSettingsCollection(KeyValuePair<TaskField, TaskColumnSettings>[] keyValuePairs)
 		{
             foreach (KeyValuePair<TaskField, TaskColumnSettings> pair in keyValuePairs)
+			{
+				TaskColumnSettings existing;
+				if (this.Dictionary.TryGetValue(pair.Key, out existing) && existing != null && existing != pair.Value)
+					existing.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+
 				this.Dictionary[pair.Key] = pair.Value;
+
+				if (pair.Value != null && pair.Value != existing)
+					pair.Value.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+			}
 		}
 
         #endregion Constructor(s)
