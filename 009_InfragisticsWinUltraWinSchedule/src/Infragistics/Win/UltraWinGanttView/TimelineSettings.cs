@@ -46,12 +46,18 @@ namespace Infragistics.Win.UltraWinGanttView
 						break;
 					case "BarSettings":
 						this.barSettings = (BarSettings)Utils.DeserializeProperty( serEnum, typeof( BarSettings ), this.barSettings );
+						if ( this.barSettings != null )
+							this.barSettings.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
 						break;
 					case "BarSettingsMilestone":
 						this.barSettingsMilestone = (BarSettingsMilestone)Utils.DeserializeProperty( serEnum, typeof( BarSettingsMilestone ), this.barSettingsMilestone );
+						if ( this.barSettingsMilestone != null )
+							this.barSettingsMilestone.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
 						break;
 					case "BarSettingsSummary":
 						this.barSettingsSummary = (BarSettings)Utils.DeserializeProperty( serEnum, typeof( BarSettings ), this.barSettingsSummary );
+						if ( this.barSettingsSummary != null )
+							this.barSettingsSummary.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
 						break;
 					case "Tag":
 						base.DeserializeTag( serEnum );
