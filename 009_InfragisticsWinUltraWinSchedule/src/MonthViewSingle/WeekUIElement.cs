@@ -1312,8 +1312,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			/// </summary>
 			public override void DoDefaultAction()
 			{
-				// if the item is not selected, just return
-				if ( (this.State & AccessibleStates.Selected) != AccessibleStates.Selected )
+				// if the item is not selectable, just return
+				if ( (this.State & AccessibleStates.Selectable) != AccessibleStates.Selectable )
 					return;
 
 				// get the selection manager
