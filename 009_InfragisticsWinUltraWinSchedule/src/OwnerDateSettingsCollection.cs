@@ -185,7 +185,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </remarks>
 		public void Remove(DateTime date)
 		{
-			this.RemoveHelper(date, true);
+			this.RemoveHelper(date.Date, true);
 		}
 
 		private void RemoveHelper(DateTime date, bool notify)
