@@ -201,7 +201,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		public void Insert(int index, OwnerRecurringDateSettings dateSettings)
 		{
 			if (this.internalList != null && this.internalList.Contains(dateSettings))
+			{
 				this.internalList.Remove(dateSettings);
+				dateSettings.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+			}
 
 			this.InsertHelper(dateSettings, index, true);
 		}
