@@ -94,7 +94,13 @@ namespace Infragistics.Win.UltraWinSchedule
         {
             IEnumerable<Task> enumerable = this;
             return enumerable.GetEnumerator();
-        }    
+        }
+
+        public override IEnumerator GetEnumerator()
+        {
+            IEnumerable<Task> enumerable = this;
+            return enumerable.GetEnumerator();
+        }
         #endregion //GetEnumerator
     }    
 }
