@@ -259,9 +259,9 @@ namespace Infragistics.Win.UltraWinSchedule
             if ( null == this.projectTasksTable )
             {
                 ProjectsCollection projects = null != calendarInfo ? calendarInfo.Projects : null;
-                int count = projects.Count;
+                int count = null != projects ? projects.Count : 0;
                 this.projectTasksTable = new Dictionary<Project, List<Task>>( count );
-                for ( int i = 0; i < projects.Count; i++ )
+                for ( int i = 0; i < count; i++ )
                     projectTasksTable.Add( projects[i], new List<Task>( ) );
 
                 this.PopulateProjectTaskFlatList( ref this.projectTasksTable );
