@@ -3911,7 +3911,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					case "AllowedUIActions": this.allowedUIActions = (TaskUIActions)Utils.DeserializeProperty( entry, typeof(TaskUIActions), TaskUIActions.All ); break; 
 					case "Constraint": this.constraint = (TaskConstraint)Utils.DeserializeProperty(entry, typeof(TaskConstraint), TaskConstraint.StartNoEarlierThan); break;
 					case "ConstraintDateTime": this.constraintDateTime = (DateTime)Utils.DeserializeProperty(entry, typeof(DateTime), DateTime.MinValue); break; 
-					case "DateTimeSerializationMode": this.dateTimeSerializationMode = (DateTimeKind)Utils.DeserializeProperty(entry, typeof(TaskUIActions), DateTimeKind.Unspecified); break; 
+					case "DateTimeSerializationMode": this.dateTimeSerializationMode = (DateTimeKind)Utils.DeserializeProperty(entry, typeof(DateTimeKind), DateTimeKind.Unspecified); break; 
 					case "Deadline": this.deadline = (DateTime)Utils.DeserializeProperty(entry, typeof(DateTime), DateTime.MinValue); break; 
 					case "Dependencies": this.dependencies = (TaskDependenciesCollection)Utils.DeserializeProperty(entry, typeof(TaskDependenciesCollection), null); break; 
 					case "Duration": this.duration = (TimeSpan)Utils.DeserializeProperty(entry, typeof(TimeSpan), TimeSpan.Zero); break; 
@@ -3979,7 +3979,7 @@ namespace Infragistics.Win.UltraWinSchedule
             }
 
             if ( mode != DateTimeKind.Unspecified )
-                Utils.SerializeProperty(info, "DatesTimeSerializationMode", this.dateTimeSerializationMode);
+                Utils.SerializeProperty(info, "DateTimeSerializationMode", mode);
 
             Utils.SerializeProperty(info, "Id", this.Id);
 
@@ -4030,7 +4030,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
             if ( this.ShouldSerializeStartDateTime() )
             {
-                DateTime dateTime = this.dateTimeSerializationMode == DateTimeKind.Utc ? new DateTime(this.startDateTime.Ticks, this.dateTimeSerializationMode) : this.startDateTime; 
+                DateTime dateTime = mode == DateTimeKind.Utc ? this.startDateTime.ToUniversalTime() : this.startDateTime; 
                 Utils.SerializeProperty(info, "StartDateTime", dateTime);
             }
 
@@ -4063,6 +4063,8 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		void IDeserializationCallback.OnDeserialization( object sender )
 		{
+			this.ConvertDeserializedDateTimes();
+
 			if ( this.tasks != null )
 			{
 				this.tasks.InitOwningTask( this );
