@@ -168,18 +168,18 @@ namespace Infragistics.Win.UltraWinSchedule {
 						case TaskDependencyType.FinishToStart:
 						case TaskDependencyType.FinishToFinish:
 
-                            if (!resultDependencyBasedStartDateTime.HasValue || preEnd >= resultDependencyBasedStartDateTime.Value)
+                            if (!resultDependencyBasedStartDateTime.HasValue || preEnd >= resultDependencyBasedStartDateTime.Value) {
                                 resultDependencyBasedStartDateTime = preEnd;
-
-                            resultIsFinishToFinish = dependencyType == TaskDependencyType.FinishToFinish;
+                                resultIsFinishToFinish = dependencyType == TaskDependencyType.FinishToFinish;
+                            }
 							break;
 						case TaskDependencyType.StartToStart:
 						case TaskDependencyType.StartToFinish:
 
-                            if (!resultDependencyBasedStartDateTime.HasValue || preStart >= resultDependencyBasedStartDateTime.Value)
+                            if (!resultDependencyBasedStartDateTime.HasValue || preStart >= resultDependencyBasedStartDateTime.Value) {
                                 resultDependencyBasedStartDateTime = preStart;
-
-                            resultIsFinishToFinish = dependencyType == TaskDependencyType.StartToFinish;
+                                resultIsFinishToFinish = dependencyType == TaskDependencyType.StartToFinish;
+                            }
 							break;
 					}
 				}
@@ -491,7 +491,7 @@ namespace Infragistics.Win.UltraWinSchedule {
 
                     if (parentTaskMaxEnd.HasValue) 
                     {
-                        if (parentTaskMaxEnd.Value < calculated)
+                        if (parentTaskMaxEnd.Value < calculated.Add(duration))
                         {
                             calculated = parentTaskMaxEnd.Value.Subtract(duration);
                         }
