@@ -265,7 +265,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( null == task )
 				throw new ArgumentNullException( "task" );
 
-			int index = null != this.internalList ? this.internalList.IndexOf( task ) : -1;
+			int index = this.IndexOf( task );
 
 			this.RemoveHelper( index, Notification.All );
 		}
@@ -875,6 +875,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 			catch
 			{
+				db.WireDataSource(true);
 				return false;
 			}
 
