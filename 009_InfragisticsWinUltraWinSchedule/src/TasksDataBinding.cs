@@ -201,6 +201,8 @@ namespace Infragistics.Win.UltraWinSchedule
 					{
 						if ( pendingSyncListLocal.TryGetValue( parentTaskId.Value, out parentTask ) )
 							holdingList = parentTask.Tasks;
+						else
+							holdingList = tasks;
 					}
 					else
 						holdingList = tasks;
@@ -736,7 +738,7 @@ namespace Infragistics.Win.UltraWinSchedule
             name = DataBindingUtils.StripMember( name );
 
 			string oldName = this.PropertyNames[ (int)propId ];
-            if ( false == string.Equals( name, oldName, StringComparison.InvariantCultureIgnoreCase ) )
+            if ( false == string.Equals( name, oldName, StringComparison.Ordinal ) )
             {
                 bool wasSet = false == string.IsNullOrEmpty( oldName );
 
@@ -968,9 +970,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				finally
 				{
 					EndEdit( item );
+					this.WireDataSource( true );
 				}
-
-				this.WireDataSource( true );
 			}
 
 			return true;
