@@ -259,6 +259,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( value != this.timeZoneInfoStandardName )
 				{
 					this.timeZoneInfoStandardName = value;
+					this.timeZoneInfo = null;
 
 					this.NotifyPropChange( TimelineViewPropertyIds.TimeZone );
 				}
@@ -484,7 +485,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			// If it's logical, make sure that the DateTime we're working with falls
 			// within the known range for this LogicalDay
-			if (this.SupportsLogicalDay)
+			if (this.SupportsLogicalDay && control != null)
 				hasLogicalDay = UltraScheduleControlBase.GetLogicalDayExtent(control.CalendarInfo, control.PrimaryInterval, result, out logicalDayStart, out logicalDayEnd, out logicalDayOffset, out logicalDayDuration);
 
 			bool adjusted = false;
@@ -606,9 +607,9 @@ namespace Infragistics.Win.UltraWinSchedule
 						{
 							attemptedDate = priorLogicalEnd.Subtract(intervalSpan);
 						}
-						else if (nowStart > priorLogicalEnd)
+						else if (nowEnd > logicalEnd)
 						{
-							attemptedDate = priorLogicalEnd.Subtract(intervalSpan);
+							attemptedDate = logicalEnd.Subtract(intervalSpan);
 						}
 					}
 				}
@@ -779,6 +780,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.InitializeFrom( (DateTimeInterval)source, false );
 			this.intervalUnits = source.intervalUnits;
 			this.timeZoneInfoStandardName = source.timeZoneInfo != null ? source.timeZoneInfo.StandardName : source.timeZoneInfoStandardName;
+			this.timeZoneInfo = source.timeZoneInfo;
 
 			this.NotifyPropChange( TimelineViewPropertyIds.DateTimeInterval_InitializeFrom );
 		}
