@@ -220,6 +220,8 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView.Design
 			int minutes = 0;
 			int totalHours = Math.DivRem(totalMinutes, 60, out minutes);
 			int days = Math.DivRem(totalHours, 24, out totalHours);
+			if (totalMinutes == 0)
+				return noValueDisplayString;
 			// Whole weeks take priority: 14 days with no hours or minutes gives weeks = 2 and the
 			// plural week text, while exactly 7 days uses the singular text.
 			if (days % 7 == 0 && totalHours == 0 && minutes == 0)
