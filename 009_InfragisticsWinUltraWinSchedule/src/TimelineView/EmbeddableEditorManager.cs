@@ -200,7 +200,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 				if (embeddableElement.IsInEditMode)
 				{
 					// Assigned only now, after the editor call, so editor_AfterEnterEditMode found
-					// editModeActivity null and used the last mouse-selected appointment.
+					// editModeActivity null and used the appointment entering edit mode.
 					this.editModeActivity = activity;
 					this.editModeActivity.EditModeControl = this.control;
 
@@ -531,9 +531,9 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			EmbeddableEditorBase editor = sender as EmbeddableEditorBase;
 
 			// In the immediate path this is still null, because editModeActivity is assigned after
-			// the editor call returns, so the last mouse-selected appointment is used instead.
+			// the editor call returns, so the appointment entering edit mode is used instead.
 			if (this.editModeActivity == null)
-				this.editModeActivity = this.lastAppointmentSelectedByMouse;
+				this.editModeActivity = this.appointmentEnteringEditMode != null ? this.appointmentEnteringEditMode : this.lastAppointmentSelectedByMouse;
 
 			Appointment appt = this.editModeActivity as Appointment;
 
