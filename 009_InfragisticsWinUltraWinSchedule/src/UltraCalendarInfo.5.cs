@@ -708,7 +708,8 @@ namespace Infragistics.Win.UltraWinSchedule
             String str = ExportICalendar(appointment);
 
             // Write the characters to the stream 
-            stream.Write(new System.Text.ASCIIEncoding().GetBytes(str), 0, str.Length);
+            byte[] bytes = new System.Text.UTF8Encoding(false).GetBytes(str);
+            stream.Write(bytes, 0, bytes.Length);
         }
 
         /// <summary>
@@ -746,7 +747,8 @@ namespace Infragistics.Win.UltraWinSchedule
             String str = ExportICalendar(appointments);
 
             // Write the characters to the stream 
-            stream.Write(new System.Text.ASCIIEncoding().GetBytes(str), 0, str.Length);
+            byte[] bytes = new System.Text.UTF8Encoding(false).GetBytes(str);
+            stream.Write(bytes, 0, bytes.Length);
         }
 
         #endregion // Export
