@@ -816,7 +816,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (this.scrollbarLook == null || this.scrollbarLook.Disposed)
 				{
 					this.scrollbarLook = new ScrollBarLook(this.Appearances);
-					this.FireCalendarLookChangedHelper(null, PropertyIds.ScrollBarLook);
+					this.scrollbarLook.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 				}
 
 				return this.scrollbarLook;
