@@ -470,7 +470,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable (EditorBrowsableState.Advanced)]
         public void ResetScrollbarVisible() 
 		{
-            scrollbarVisible = true;
+            this.ScrollbarVisible = true;
 		}
 
 		#endregion ScrollbarVisible
@@ -526,7 +526,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable (EditorBrowsableState.Advanced)]
         public void ResetHideTimeSlotDescriptorArea() 
 		{
-            this.hideTimeSlotDescriptorArea = false;
+            this.HideTimeSlotDescriptorArea = false;
 		}
 		#endregion HideTimeSlotDescriptorArea
 
