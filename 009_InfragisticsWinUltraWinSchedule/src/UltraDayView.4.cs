@@ -285,7 +285,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 int timeSlotIndex = this.FirstVisibleTimeSlotIndex + minutesDiff / totalMinutesPerTimeSlot;
 
                 // now make that time slot visible
-                topTimeSlot = this.TimeSlotFromDateAndIndex(selectedAppt.EndDateTime, timeSlotIndex);
+                topTimeSlot = this.TimeSlotFromDateAndIndex(selectedAppt.StartDateTime, timeSlotIndex);
                 this.EnsureTimeSlotVisible(timeSlotIndex, false);
             }
 
@@ -407,7 +407,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 int numberOfDays = 1;
 
                 // If the new selection date id is non-selectable, we must move our selection day until it is
-                if (!this.CalendarInfo.IsDateSelectable(newSelectedTimeSlotRange.StartDateTime.Date))
+                if (!this.CalendarInfo.IsDateSelectable(possiblyNonSelectableDate))
                 {
                     DateTime closestDate = possiblyNonSelectableDate;
 
