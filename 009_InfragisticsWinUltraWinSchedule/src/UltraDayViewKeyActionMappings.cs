@@ -105,6 +105,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				new UltraDayViewKeyActionMapping(Keys.Return,     UltraDayViewAction.CreateAppointmentAndEnterEditMode, UltraDayViewState.AppointmentInEdit | UltraDayViewState.DraggingAppointments | UltraDayViewState.ResizingAppointment, UltraDayViewState.VisibleDaySelected | UltraDayViewState.AutoAppointmentCreate, SpecialKeys.All, SpecialKeys.None),
 			};
 
+			this.List.Clear();
+
 			foreach (UltraDayViewKeyActionMapping mapping in defaultMappings)
 				this.Add(mapping);
 		}
