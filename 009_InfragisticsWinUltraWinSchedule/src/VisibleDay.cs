@@ -60,6 +60,8 @@ namespace Infragistics.Win.UltraWinSchedule
             {
                 startTimeResolved = new DateTime(this.date.Year, this.date.Month, this.date.Day, startTime.Hour, startTime.Minute, 0);
                 endTimeResolved = new DateTime(this.date.Year, this.date.Month, this.date.Day, endTime.Hour, endTime.Minute, 0);
+                if (endTime.Date > startTime.Date && endTime.TimeOfDay == TimeSpan.Zero)
+                    endTimeResolved = endTimeResolved.AddDays(1);
             }
             else
             {
@@ -582,7 +584,7 @@ namespace Infragistics.Win.UltraWinSchedule
         /// </summary>
         public Owner this[string key]
         {
-            get { return base.GetItem( key ) as Owner; }
+            get { return this.GetItem( key ) as Owner; }
         }
 
         internal int Version
