@@ -48,6 +48,7 @@ namespace RegisterPlugin
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message + Environment.NewLine + ex.StackTrace);
+                throw;
             }
         }
 
@@ -336,7 +337,7 @@ namespace RegisterPlugin
                 return oldPath;
             }
 
-            if (oldPath.Contains(pluginSubFolder))
+            if (Array.IndexOf(oldPath.Split(';'), pluginSubFolder) >= 0)
             {
                 return oldPath;
             }
@@ -408,18 +409,23 @@ namespace RegisterPlugin
             XmlElement probingNode = null;
             XmlAttribute privatePathAttr = null;
 
-            foreach (XmlElement node in assemblyBindingNode.ChildNodes)
+            if (assemblyBindingNode == null)
+            {
+                return;
+            }
+
+            foreach (XmlNode node in assemblyBindingNode.ChildNodes)
             {
                 if (node.Name == "probing")
                 {
-                    probingNode = node;
+                    probingNode = (XmlElement)node;
                     XmlAttributeCollection attributes = probingNode.Attributes;
 
                     foreach (XmlAttribute attribute in attributes)
                     {
                         if (attribute.Name == "privatePath")
                         {
-                            if (attribute.Value.Contains(pluginSubFolder))
+                            if (Array.IndexOf(attribute.Value.Split(';'), pluginSubFolder) >= 0)
                             {
                                 return;
                             }
@@ -449,7 +455,12 @@ namespace RegisterPlugin
 
         private void UnInstallPrivatePathAttribute(XmlDocument doc, XmlNode assemblyBindingNode, string pluginAssemblyPath)
         {
-            foreach (XmlElement node in assemblyBindingNode.ChildNodes)
+            if (assemblyBindingNode == null)
+            {
+                return;
+            }
+
+            foreach (XmlNode node in assemblyBindingNode.ChildNodes)
             {
                 if (node.Name == "probing")
                 {
@@ -460,7 +471,7 @@ namespace RegisterPlugin
                         if (attribute.Name == "privatePath")
                         {
                             string pluginSubFolder = DeterminePluginSubFolder(pluginAssemblyPath);
-                            int startIndex = attribute.Value.IndexOf(pluginSubFolder);
+                            int startIndex = (";" + attribute.Value + ";").IndexOf(";" + pluginSubFolder + ";");
 
                             if (startIndex < 0)
                             {
@@ -562,6 +573,7 @@ namespace RegisterPlugin
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message + Environment.NewLine + ex.StackTrace);
+                throw;
             }
 
             return configFile;
