@@ -404,7 +404,7 @@ namespace SeldeTia.Tools
 				e.Handled = true;
 				DoSearch ();
 			}
-			else if (ctrlPressed && e.KeyChar == 'V')
+			else if (ctrlPressed && (e.KeyChar == 'V' || e.KeyChar == '\u0016'))
 			{
 				e.Handled = true;
 				ultraTextEditorSearchTerm.Paste ();
@@ -521,6 +521,7 @@ namespace SeldeTia.Tools
 				SearchTerm = sj.Request;
 				DisplaySearchResults (sj);
 			}
+			asd.Dispose ();
 		}
 
 		private void DisplaySearchResults(SearchJob sj)
