@@ -233,6 +233,11 @@ namespace SeldeTia.Tools
 				{
 					components.Dispose();
 				}
+				if(wordListBuilder != null)
+				{
+					wordListBuilder.CloseIndex();
+					wordListBuilder = null;
+				}
 			}
 			base.Dispose( disposing );
 		}
