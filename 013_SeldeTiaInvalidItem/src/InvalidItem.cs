@@ -217,8 +217,8 @@ namespace SeldeTia.InvalidItem
             
             // Hands over the error text currently shown. The dialog sends or cancels on its own,
             // so its result is not checked.
-            dlgEmailErrorMessage dlg = new dlgEmailErrorMessage(ErrorSource.Plugin, this.ultraTextEditorErrorMessage.Text);
-            dlg.ShowDialog();
+            using (dlgEmailErrorMessage dlg = new dlgEmailErrorMessage(ErrorSource.Plugin, this.ultraTextEditorErrorMessage.Text))
+                dlg.ShowDialog();
         }
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
