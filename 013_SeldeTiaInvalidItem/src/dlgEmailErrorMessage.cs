@@ -58,6 +58,7 @@ namespace SeldeTia.InvalidItem
                     // The Send button's DialogResult is OK, so without this reset the form would
                     // close after a rejected address.
                     this.DialogResult = DialogResult.None;
+                    sc.Dispose();
                     return;
                 }
                 else
@@ -76,6 +77,10 @@ namespace SeldeTia.InvalidItem
                 // propagating. The dialog then still closes with OK.
                 MessageBox.Show(SeldeTia.AppSettings.Resources.EmailFailed, SeldeTia.AppSettings.Resources.Product, MessageBoxButtons.OK);
                 System.IO.File.AppendAllText(SettingsManager.LogFile, Environment.NewLine + ex.ToString());
+            }
+            finally
+            {
+                sc.Dispose();
             }
         }
 
