@@ -499,6 +499,13 @@ namespace SeldeTia.ItemCollection
 
 				PrintInfo.HandleVista64PrintingBug(ex);
 			}
+			finally
+			{
+				if (printForm != null)
+					printForm.Dispose();
+				if (printCollection != null)
+					printCollection.Dispose();
+			}
 
 		}
 
@@ -625,7 +632,10 @@ namespace SeldeTia.ItemCollection
 			xrs.ValidationEventHandler += new System.Xml.Schema.ValidationEventHandler(vr_ValidationEventHandler);
 			xrs.ValidationType = ValidationType.Schema;
 			xrs.ValidationFlags |= System.Xml.Schema.XmlSchemaValidationFlags.ReportValidationWarnings;
-			xrs.Schemas.Add(SettingsManager.ItemCollectionSchemaUrl, XmlReader.Create(SettingsManager.ItemCollectionSchemaFile));
+			using (XmlReader schemaReader = XmlReader.Create(SettingsManager.ItemCollectionSchemaFile))
+			{
+				xrs.Schemas.Add(SettingsManager.ItemCollectionSchemaUrl, schemaReader);
+			}
 
 			XmlReader vr = XmlReader.Create(xmlFile, xrs);
 
@@ -772,6 +782,7 @@ namespace SeldeTia.ItemCollection
 			catch (Exception ex)
 			{
 				ExceptionManager.Publish(ex);
+				throw;
 			}
 		}
 

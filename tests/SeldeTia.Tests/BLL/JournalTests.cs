@@ -184,6 +184,9 @@ namespace SeldeTia.Tests.BLL
                 Assert.Equal(item.DocID, back.DocID);
             }
 
+            File.WriteAllText(file, File.ReadAllText(file).Replace("</Content>", "</Content><Mood>calm</Mood>"));
+            Assert.False(new JournalItemCollection(file).IsValidDocument);
+
             File.WriteAllText(file, "kept");
             collection.ExportToXml(file);                                // an existing file is never overwritten
             Assert.Equal("kept", File.ReadAllText(file));
