@@ -452,6 +452,7 @@ namespace SeldeTia.ItemCollection
 				{
 					// follow Infra's advice and set up PageMargin and PageSize according to these form values (and thus Infra's)
 					SetTextControlPrintableArea(printDoc);
+					AdjustTextControlTableWidths(printDoc);
 					textControl1.Print(printDoc);	    
 				}
 			}
