@@ -265,7 +265,7 @@ namespace SeldeTia
                             ToolbarsEventManager evtMgr = this.toolbarsManager.EventManager;
                             evtMgr.SetEnabled(ToolbarEventIds.ToolValueChanged, false);
                             listTool.DisplayCheckmark = true;
-                            listTool.SelectedItemIndex = listTool.ListToolItems.IndexOf(this.controller.ActiveJournal.JournalPath);
+                            listTool.SelectedItemIndex = this.controller.ActiveJournal != null ? listTool.ListToolItems.IndexOf(this.controller.ActiveJournal.JournalPath) : -1;
                             evtMgr.SetEnabled(ToolbarEventIds.ToolValueChanged, true);
                         }
                         break;
@@ -547,6 +547,10 @@ namespace SeldeTia
                     {
                         ExceptionManager.Publish(exe);
                     }
+                    catch (System.ComponentModel.Win32Exception exe)
+                    {
+                        ExceptionManager.Publish(exe);
+                    }
                     break;
                 default:
                     this.controller.DoCommand(this.callerID, toolKey);
@@ -559,7 +563,12 @@ namespace SeldeTia
         {
             Microsoft.Win32.RegistryKey regClasses = Microsoft.Win32.Registry.ClassesRoot;
             Microsoft.Win32.RegistryKey regKeyPdf = regClasses.OpenSubKey(".pdf");
-            return !(regKeyPdf == null);            
+            bool available = !(regKeyPdf == null);
+            if (regKeyPdf != null)
+            {
+                regKeyPdf.Close();
+            }
+            return available;            
         }
 
         private void GoToLink(string  link)
