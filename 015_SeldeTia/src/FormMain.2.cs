@@ -48,9 +48,11 @@ namespace SeldeTia
                 // file is missing.
                 if (fileInfo.Length != 0)
                 {
-                    dlgViewErrorLog dialog = new dlgViewErrorLog();
-                    dialog.ultraTextEditor1.Text = File.ReadAllText(SettingsManager.LogFile);
-                    dialog.ShowDialog();
+                    using (dlgViewErrorLog dialog = new dlgViewErrorLog())
+                    {
+                        dialog.ultraTextEditor1.Text = File.ReadAllText(SettingsManager.LogFile);
+                        dialog.ShowDialog();
+                    }
                 }
             }
         }
