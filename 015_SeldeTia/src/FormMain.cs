@@ -111,6 +111,7 @@ namespace SeldeTia
 			{
                 ExceptionManager.Publish(ex);
                 Application.Exit();
+                Environment.Exit(1);
             }
 		}
 
@@ -615,8 +616,9 @@ namespace SeldeTia
 				{
 					HandleChangedDate();
 				}
-				catch
+				catch (Exception ex)
 				{
+					ExceptionManager.Publish(ex);
 				}
 		}
 
@@ -628,8 +630,9 @@ namespace SeldeTia
 			{
 				HandleChangedDate();
 			}
-			catch
+			catch (Exception ex)
 			{
+				ExceptionManager.Publish(ex);
 			}
 		}
 
