@@ -18,7 +18,7 @@ namespace SeldeTia.DAL.Jet
 			itemReaderCommand.Connection			= oleDbConnection;
 
 			string s;
-			s  = "SELECT Item.DateAssigned, TopicDescription.Name, InfoTypeDescription.Name, ItemTypeDescription.ItemTypeID, Item.Content ";
+			s  = "SELECT Item.DateAssigned, TopicDescription.Name, InfoTypeDescription.Name, ItemTypeDescription.ItemTypeID, Item.Content, Item.DateCreated, Item.DateLastModified, Item.DocID ";
 			s += "FROM ItemTypeDescription INNER JOIN (InfoTypeDescription INNER JOIN (TopicDescription INNER JOIN Item ON TopicDescription.ID=Item.TopicID) ON InfoTypeDescription.ID=Item.InfoTypeID) ON ItemTypeDescription.ID=Item.ItemTypeID;";
 			
 			itemReaderCommand.CommandText   = s;
@@ -34,6 +34,7 @@ namespace SeldeTia.DAL.Jet
 			}
 			catch (Exception e)
 			{
+				oleDbConnection.Close();
 				ExceptionManager.Publish(e);
 				return false;
 			}
