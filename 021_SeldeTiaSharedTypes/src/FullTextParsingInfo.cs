@@ -133,9 +133,16 @@ namespace SeldeTia.SharedTypes
 						length++;
 					}
 					sourceIndex--;
-					tempString = source.Substring(startOfDigits, length);
-					value = int.Parse(tempString, NumberStyles.AllowHexSpecifier);
-					target[targetIndex] = (char) value;
+					if (length > 0)
+					{
+						tempString = source.Substring(startOfDigits, length);
+						value = int.Parse(tempString, NumberStyles.AllowHexSpecifier);
+						target[targetIndex] = (char) value;
+					}
+					else
+					{
+						target[targetIndex] = '\\';
+					}
 				}
 				else
 				{
