@@ -156,7 +156,7 @@ namespace SeldeTia.SharedTypes
         public override int Year
 		{
 			get {return _DateTimeStamp.Year;}
-            set { Date = new DateTime(value, Month, Day); }
+            set { Date = new DateTime(value, Month, Math.Min(Day, DateTime.DaysInMonth(value, Month))); }
 		}
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace SeldeTia.SharedTypes
         public override int Month
 		{
 	        get {return _DateTimeStamp.Month;}
-            set { Date = new DateTime(Year, value, Day); }
+            set { Date = new DateTime(Year, value, Math.Min(Day, DateTime.DaysInMonth(Year, value))); }
 		}
 
         /// <summary>
