@@ -50,12 +50,12 @@ namespace SeldeTia.SharedTypes
         {
             if (iinfo != null)
             {
+                DateTimeStamp   = iinfo.DateTimeStamp;
+                Topic           = String.Copy(iinfo.Topic);
+                InfoType        = String.Copy(iinfo.InfoType);
+                ItemType		= iinfo.ItemType;
                 if (addInfo != null)
                 {
-                    DateTimeStamp   = iinfo.DateTimeStamp;
-                    Topic           = String.Copy(iinfo.Topic);
-                    InfoType        = String.Copy(iinfo.InfoType);
-                    ItemType		= iinfo.ItemType;
                     DateCreated     = addInfo.DateCreated;
                     DateLastModified = addInfo.DateLastModified;
                     DocID           = addInfo.DocID;
@@ -66,7 +66,10 @@ namespace SeldeTia.SharedTypes
         {
             if (iiFilter != null)
             {
-                DateTimeStamp   = iiFilter.DateTimeStamp;
+                Year            = iiFilter.Year;
+                Month           = iiFilter.Month;
+                Day             = iiFilter.Day;
+                Time            = iiFilter.Time;
                 Topic           = (iiFilter.Topic != null    ? String.Copy(iiFilter.Topic)       : String.Empty);
                 InfoType        = (iiFilter.InfoType != null ? String.Copy(iiFilter.InfoType)    : String.Empty);
                 ItemType		= iiFilter.ItemType;
