@@ -144,11 +144,11 @@ namespace SeldeTia.SharedTypes
                 if (iiFilter.DateTimeStamp != this.DateTimeStamp)
                     return false;
 
-            if (iiFilter.Topic != null)
+            if (!String.IsNullOrEmpty(iiFilter.Topic))
                 if (iiFilter.Topic != this.Topic)
                     return false;
 
-            if (iiFilter.InfoType != null)
+            if (!String.IsNullOrEmpty(iiFilter.InfoType))
                 if (iiFilter.InfoType != this.InfoType)
                     return false;
 
