@@ -170,7 +170,7 @@ namespace SeldeTia.SharedTypes
                 cumulated_lineBreaks += lineBreaks;
 
                 wordBd.cpMin = pos - cumulated_lineBreaks;
-                wordBd.cpMax = FindWordEnd( text, pos + 1 ) - cumulated_lineBreaks;
+                wordBd.cpMax = FindWordEnd( text, pos ) - cumulated_lineBreaks;
                 this.searchHitOffsets.Add(wordBd);
 
                 pos = wordBd.cpMax + cumulated_lineBreaks + 1;

@@ -79,6 +79,16 @@ namespace SeldeTia.Tests.SharedTypes
                 Assert.Equal(SystemColors.Window, tx.Selection.TextBackColor);
                 Assert.False(helper.NavigateToSearchHit(0));
             }
+            using (TextControl tx = new TextControl())
+            {
+                tx.Selection.Text = "Plan B";
+                SearchHitHelper helper = new SearchHitHelper(tx);
+
+                helper.HighlightSearchHits(new[] { 2 }, new FullTextParsingInfo(Path.GetTempPath()));
+
+                Assert.True(helper.NavigateToSearchHit(0));
+                Assert.Equal("B", tx.Selection.Text);
+            }
         }
     }
 }
