@@ -172,7 +172,7 @@ namespace SeldeTia.ToolManager {
                 if (iToolType != null)
                 {
                     // Build instance and hold on to it
-                    if(type.BaseType == typeof(UserControl))
+                    if(type.IsSubclassOf(typeof(UserControl)))
                     {
 
                         ITool tool = null;
