@@ -398,7 +398,7 @@ namespace SeldeTia.UIContainers
 
 		private void ultraCalendarCombo_MoveDay_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (e.KeyCode != Keys.Return)
+			if (e.KeyCode == Keys.Escape)
 			{
 				_MenuCanceled = true;
 
