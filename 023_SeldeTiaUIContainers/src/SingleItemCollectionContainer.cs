@@ -77,7 +77,7 @@ namespace SeldeTia.UIContainers
         {
             get
             {
-                return _MICContainer == null && _UIContainer != null;
+                return _MICContainer == null && PluginContainer != null;
             }
         }
 
@@ -160,7 +160,7 @@ namespace SeldeTia.UIContainers
             }
             else
             {
-                return MICContainer.NavigateTo(iinfo);
+                return MICContainer != null && MICContainer.NavigateTo(iinfo);
             }
         }
 
