@@ -311,7 +311,7 @@ namespace SeldeTia.UIContainers
         {
             // On cancel this returns default(DateTime), which equals DateTime.MinValue, so callers
             // must compare against that value to detect a cancel.
-            dlgSelectDay dlg = new dlgSelectDay(Controller.GetJournalContent());
+            using (dlgSelectDay dlg = new dlgSelectDay(Controller.GetJournalContent()))
             if (dlg.ShowDialog() == DialogResult.OK)
                 return dlg.SelectedDate;
             else
@@ -325,7 +325,7 @@ namespace SeldeTia.UIContainers
         /// <returns></returns>
         protected ItemInfo GetNewItemInfoFromUser(ItemInfoBase itemBase)
         {
-            dlgNewItem dlg = new dlgNewItem(Controller.ActiveJournal, Controller.ActiveUser, itemBase);
+            using (dlgNewItem dlg = new dlgNewItem(Controller.ActiveJournal, Controller.ActiveUser, itemBase))
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 // Taking the time once makes the created and modified timestamps of the new item
@@ -348,62 +348,64 @@ namespace SeldeTia.UIContainers
         /// <returns></returns>
         protected ItemInfoFilter GetChangeTemplateFromUser(ItemInfo existingItemInfo)
         {
-            dlgModifyItem dlg = new dlgModifyItem();
-            // The topic and info-type lists of the editable selector come from the active journal,
-            // with each entry stored as its string form.
-            foreach (object filter in Controller.ActiveJournal.Topics)
-                dlg.itemSelectorModified.ComboEditorTopic.Items.Add(filter.ToString());
-            
-            foreach (object filter in Controller.ActiveJournal.InfoTypes)
-                dlg.itemSelectorModified.ComboEditorInfoType.Items.Add(filter.ToString());
-
-            // The existing-item selector only shows the current values: every editor is read-only
-            // and the Now button is disabled.
-            dlg.itemSelectorExisting.CalendarComboDate.Value = existingItemInfo.Date.Date;
-            dlg.itemSelectorExisting.CalendarComboDate.ReadOnly = true;
-            dlg.itemSelectorExisting.ButtonNow.Enabled = false;
-            // The time editor is given a full DateTime, the item's date plus its stored Time,
-            // rather than the TimeSpan alone.
-            dlg.itemSelectorExisting.MaskedEditTime.Value = existingItemInfo.Date.Date + existingItemInfo.Time;
-            dlg.itemSelectorExisting.MaskedEditTime.ReadOnly = true;
-            dlg.itemSelectorExisting.ComboEditorTopic.Value = existingItemInfo.Topic;
-            dlg.itemSelectorExisting.ComboEditorTopic.ReadOnly = true;
-            dlg.itemSelectorExisting.ComboEditorInfoType.Value = existingItemInfo.InfoType;
-            dlg.itemSelectorExisting.ComboEditorInfoType.ReadOnly = true;
-            ItemTypeInfo iti = PluginManager.PluginManager.ItemTypeInfoFromItemType(existingItemInfo.ItemType);
-            // The item type combo contains only the existing type, so the item type cannot be
-            // changed.
-            dlg.itemTypeSelector1.ComboEditorItemType.Items.Add(iti);
-            dlg.itemTypeSelector1.ComboEditorItemType.Value = iti;
-            dlg.itemTypeSelector1.ComboEditorItemType.ReadOnly = true;
-
-
-            // The editable selector starts with the current values, so pressing OK without edits
-            // reproduces the same date, time, topic and info type.
-            dlg.itemSelectorModified.CalendarComboDate.Value = existingItemInfo.Date.Date;
-            dlg.itemSelectorModified.MaskedEditTime.Value = existingItemInfo.Date.Date + existingItemInfo.Time;
-            dlg.itemSelectorModified.ComboEditorTopic.Value = existingItemInfo.Topic;
-            dlg.itemSelectorModified.ComboEditorInfoType.Value = existingItemInfo.InfoType;
-            
-            if (DialogResult.OK == dlg.ShowDialog())
+            using (dlgModifyItem dlg = new dlgModifyItem())
             {
-                // Any time part of the chosen date is dropped here, and the chosen time is added
-                // back when the ItemInfo is built.
-                DateTime dt = dlg.itemSelectorModified.Date.Date;
-                TimeSpan ts = dlg.itemSelectorModified.Time;
-                String topic = dlg.itemSelectorModified.Topic;
-                String infotype = dlg.itemSelectorModified.InfoType;
-                // The item keeps its creation date, DocID and ItemType. Only the modification date
-                // is set to the current time.
-                DateTime dc = existingItemInfo.DateCreated;
-                DateTime dm = DateTime.Now;
-                Guid guid = existingItemInfo.DocID;
-                ItemInfo ii = new ItemInfo(dt + ts, topic, infotype, existingItemInfo.ItemType, dc, dm, guid);
-                // The new values are returned wrapped in a filter; null means the user cancelled.
-                return new ItemInfoFilter(ii);
+                // The topic and info-type lists of the editable selector come from the active journal,
+                // with each entry stored as its string form.
+                foreach (object filter in Controller.ActiveJournal.Topics)
+                    dlg.itemSelectorModified.ComboEditorTopic.Items.Add(filter.ToString());
+            
+                foreach (object filter in Controller.ActiveJournal.InfoTypes)
+                    dlg.itemSelectorModified.ComboEditorInfoType.Items.Add(filter.ToString());
+
+                // The existing-item selector only shows the current values: every editor is read-only
+                // and the Now button is disabled.
+                dlg.itemSelectorExisting.CalendarComboDate.Value = existingItemInfo.Date.Date;
+                dlg.itemSelectorExisting.CalendarComboDate.ReadOnly = true;
+                dlg.itemSelectorExisting.ButtonNow.Enabled = false;
+                // The time editor is given a full DateTime, the item's date plus its stored Time,
+                // rather than the TimeSpan alone.
+                dlg.itemSelectorExisting.MaskedEditTime.Value = existingItemInfo.Date.Date + existingItemInfo.Time;
+                dlg.itemSelectorExisting.MaskedEditTime.ReadOnly = true;
+                dlg.itemSelectorExisting.ComboEditorTopic.Value = existingItemInfo.Topic;
+                dlg.itemSelectorExisting.ComboEditorTopic.ReadOnly = true;
+                dlg.itemSelectorExisting.ComboEditorInfoType.Value = existingItemInfo.InfoType;
+                dlg.itemSelectorExisting.ComboEditorInfoType.ReadOnly = true;
+                ItemTypeInfo iti = PluginManager.PluginManager.ItemTypeInfoFromItemType(existingItemInfo.ItemType);
+                // The item type combo contains only the existing type, so the item type cannot be
+                // changed.
+                dlg.itemTypeSelector1.ComboEditorItemType.Items.Add(iti);
+                dlg.itemTypeSelector1.ComboEditorItemType.Value = iti;
+                dlg.itemTypeSelector1.ComboEditorItemType.ReadOnly = true;
+
+
+                // The editable selector starts with the current values, so pressing OK without edits
+                // reproduces the same date, time, topic and info type.
+                dlg.itemSelectorModified.CalendarComboDate.Value = existingItemInfo.Date.Date;
+                dlg.itemSelectorModified.MaskedEditTime.Value = existingItemInfo.Date.Date + existingItemInfo.Time;
+                dlg.itemSelectorModified.ComboEditorTopic.Value = existingItemInfo.Topic;
+                dlg.itemSelectorModified.ComboEditorInfoType.Value = existingItemInfo.InfoType;
+            
+                if (DialogResult.OK == dlg.ShowDialog())
+                {
+                    // Any time part of the chosen date is dropped here, and the chosen time is added
+                    // back when the ItemInfo is built.
+                    DateTime dt = dlg.itemSelectorModified.Date.Date;
+                    TimeSpan ts = dlg.itemSelectorModified.Time;
+                    String topic = dlg.itemSelectorModified.Topic;
+                    String infotype = dlg.itemSelectorModified.InfoType;
+                    // The item keeps its creation date, DocID and ItemType. Only the modification date
+                    // is set to the current time.
+                    DateTime dc = existingItemInfo.DateCreated;
+                    DateTime dm = DateTime.Now;
+                    Guid guid = existingItemInfo.DocID;
+                    ItemInfo ii = new ItemInfo(dt + ts, topic, infotype, existingItemInfo.ItemType, dc, dm, guid);
+                    // The new values are returned wrapped in a filter; null means the user cancelled.
+                    return new ItemInfoFilter(ii);
+                }
+                else
+                    return null;           
             }
-            else
-                return null;           
         }
 
     }
