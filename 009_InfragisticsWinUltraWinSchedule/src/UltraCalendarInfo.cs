@@ -46,7 +46,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <seealso cref="SelectedHolidays"/>
 	/// <seealso cref="SelectedNotes"/>
 	/// <seealso cref="EventManager"/>
-    [ LicenseProvider( typeof(UltraLicenseProvider) ), Designer("Infragistics.Win.UltraWinSchedule.UltraCalendarInfoDesigner, Pelvalio.Win.v10.1.Design, Version=10.1.20101.2013, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb"), ToolboxBitmap( typeof(UltraCalendarInfo), "ToolboxBitmaps.CLR2.UltraCalendarInfo.bmp" ), DefaultEvent("InitializeDay"), DefaultProperty("MinDate")]
+    [ LicenseProvider( typeof(UltraLicenseProvider) ), Designer("Infragistics.Win.UltraWinSchedule.UltraCalendarInfoDesigner, Infragistics.Win.v10.1.Design, Version=10.1.20101.2013, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb"), ToolboxBitmap( typeof(UltraCalendarInfo), "ToolboxBitmaps.CLR2.UltraCalendarInfo.bmp" ), DefaultEvent("InitializeDay"), DefaultProperty("MinDate")]
 	[ ToolboxItemFilter("System.Windows.Forms", ToolboxItemFilterType.Allow) ]
 	[ UltraLicense( "UltraCalendarInfo" ) ]
     [LocalizedDescription("LD_UltraCalendarInfo")]

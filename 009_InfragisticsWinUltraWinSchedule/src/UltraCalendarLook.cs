@@ -43,7 +43,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	[ToolboxBitmap(typeof(UltraCalendarInfo), "ToolboxBitmaps.CLR2.UltraCalendarLook.bmp")]
 	[DefaultProperty("DayAppearance")]
 	[ToolboxItemFilter("System.Windows.Forms", ToolboxItemFilterType.Allow)]	
-	[Designer("Infragistics.Win.UltraWinSchedule.UltraCalendarLookDesigner, Pelvalio.Win.v10.1.Design, Version=10.1.20101.2013, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
+	[Designer("Infragistics.Win.UltraWinSchedule.UltraCalendarLookDesigner, Infragistics.Win.v10.1.Design, Version=10.1.20101.2013, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
 	[DefaultEvent("CalendarLookChanged")]
 	[LicenseProvider(typeof(Infragistics.Shared.UltraLicenseProvider))]
 	[UltraLicense("UltraCalendarLook")]

@@ -20,7 +20,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>
 	/// Displays appointments in a traditional Outlook like style by day, week, or multi-week.
 	/// </summary>
-	[Designer("Infragistics.Win.UltraWinSchedule.UltraDayViewDesigner, Pelvalio.Win.v10.1.Design, Version=10.1.20101.2013, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
+	[Designer("Infragistics.Win.UltraWinSchedule.UltraDayViewDesigner, Infragistics.Win.v10.1.Design, Version=10.1.20101.2013, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
 	[LicenseProvider(typeof(Infragistics.Shared.UltraLicenseProvider))]
 	[Infragistics.Shared.LocalizedDescriptionAttribute("LD_UltraDayView")]
 	[Infragistics.Shared.UltraLicense("UltraDayView")]

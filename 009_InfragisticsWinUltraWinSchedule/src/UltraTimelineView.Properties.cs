@@ -1006,7 +1006,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[LocalizedCategory("LC_DateTimeInterval")]
 		[LocalizedDescription("LD_UltraTimelineView_PrimaryInterval")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-		[Editor("Infragistics.Win.UltraWinSchedule.TimelineView.Design.PrimaryIntervalUITypeEditor, Pelvalio.Win.v10.1.Design, Version=10.1.20101.2013, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",
+		[Editor("Infragistics.Win.UltraWinSchedule.TimelineView.Design.PrimaryIntervalUITypeEditor, Infragistics.Win.v10.1.Design, Version=10.1.20101.2013, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",
 			typeof(System.Drawing.Design.UITypeEditor))]
         [TypeConverterAttribute(typeof(Infragistics.Win.UltraWinSchedule.TimelineView.Design.DateTimeIntervalTypeConverter))]
 		public DateTimeInterval PrimaryInterval

@@ -16,7 +16,7 @@ namespace Infragistics.Win.UltraWinGanttView
     /// <summary>
     /// This class defines the display settings for a <see cref="TaskField"/>.
     /// </summary>
-    [DesignerSerializer("Infragistics.Win.Design.GanttView.TaskColumnSettingsSerializer, Pelvalio.Win.v10.1.Design, Version=10.1.20101.2013, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", "System.ComponentModel.Design.Serialization.CodeDomSerializer, System.Design, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+    [DesignerSerializer("Infragistics.Win.Design.GanttView.TaskColumnSettingsSerializer, Infragistics.Win.v10.1.Design, Version=10.1.20101.2013, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", "System.ComponentModel.Design.Serialization.CodeDomSerializer, System.Design, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     public class TaskColumnSettings : TaskFieldSettingsBase, ISerializable
     {
         #region Private Members

@@ -14,7 +14,7 @@ namespace Infragistics.Win.UltraWinGanttView
     /// <summary>
     /// A collection of <see cref="TaskColumnSettings"/> objects.
     /// </summary>
-    [DesignerSerializer("Infragistics.Win.Design.GanttView.TaskColumnSettingsCollectionSerializer, Pelvalio.Win.v10.1.Design, Version=10.1.20101.2013, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", "System.ComponentModel.Design.Serialization.CodeDomSerializer, System.Design, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+    [DesignerSerializer("Infragistics.Win.Design.GanttView.TaskColumnSettingsCollectionSerializer, Infragistics.Win.v10.1.Design, Version=10.1.20101.2013, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", "System.ComponentModel.Design.Serialization.CodeDomSerializer, System.Design, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 	[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1710:IdentifiersShouldHaveCorrectSuffix", Justification = "Data structures are sometimes referred to as 'Collection'")]
     public class TaskColumnSettingsCollection : SubObjectsDictionaryBase<TaskField, TaskColumnSettings>
 	{

@@ -279,7 +279,7 @@ namespace Infragistics.Win.UltraWinGanttView
         [LocalizedCategory("LC_Behavior")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [LocalizedDescription("LD_GridSettings_P_ColumnSettings")]
-        [Editor("Infragistics.Win.Design.GanttView.TaskColumnSettingsDictionaryUITypeEditor, Pelvalio.Win.v10.1.Design, Version=10.1.20101.2013, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
+        [Editor("Infragistics.Win.Design.GanttView.TaskColumnSettingsDictionaryUITypeEditor, Infragistics.Win.v10.1.Design, Version=10.1.20101.2013, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
         public TaskColumnSettingsCollection ColumnSettings
         {
             get
