@@ -1,6 +1,6 @@
-// The calendar objects behind the calendar info component (UltraCalendarInfo, in folder 009):
+// The calendar objects behind the calendar info component (UltraCalendarInfo, in folder InfragisticsWinUltraWinSchedule):
 // years, months and days made when first asked for, the days of the week and the selected date
-// ranges. Written from 009's calls and the app's use (GetDay, ActiveDay, SelectedDateRanges).
+// ranges. Written from InfragisticsWinUltraWinSchedule's calls and the app's use (GetDay, ActiveDay, SelectedDateRanges).
 using System;
 using System.Collections;
 using Infragistics.Shared;

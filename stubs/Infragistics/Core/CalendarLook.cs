@@ -1,4 +1,4 @@
-// The parts of the calendar look component (UltraCalendarLook) that folder 009 does not hold:
+// The parts of the calendar look component (UltraCalendarLook) that folder InfragisticsWinUltraWinSchedule does not hold:
 // its constructors, its per-element appearances, the licence and settings members, and the
 // per-date day looks (DayLook) the app sets to mark dates (bold, back colour) and clears again.
 using System;

@@ -1,4 +1,4 @@
-// Members that folder 009's own classes use but that none of 009's pieces declares (event
+// Members that folder InfragisticsWinUltraWinSchedule's own classes use but that none of InfragisticsWinUltraWinSchedule's pieces declares (event
 // fields, private fields, interface members), written as extra partial pieces of those classes.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-// Stand-in (compile-level) for parts of a commercial WinForms schedule library that folder 009 uses;
-// written from 009's calls: members 009 calls, harmless defaults.
+// Stand-in (compile-level) for parts of a commercial WinForms schedule library that folder InfragisticsWinUltraWinSchedule uses;
+// written from InfragisticsWinUltraWinSchedule's calls: members it calls, harmless defaults.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -154,7 +154,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 namespace Infragistics.Win.UltraWinSchedule
 {
-    // Day view grouping values under the other name 009 compares them with.
+    // Day view grouping values under the other name InfragisticsWinUltraWinSchedule compares them with.
     public static class GroupingStyle
     {
         public const DayViewGroupingStyle None = DayViewGroupingStyle.None;

@@ -1,5 +1,5 @@
-// Stand-in (compile-level) for parts of a commercial WinForms schedule library that folder 009 uses;
-// written from 009's calls: members 009 calls, harmless defaults.
+// Stand-in (compile-level) for parts of a commercial WinForms schedule library that folder InfragisticsWinUltraWinSchedule uses;
+// written from InfragisticsWinUltraWinSchedule's calls: members it calls, harmless defaults.
 using System;
 using System.Collections;
 using System.ComponentModel;

@@ -1,6 +1,6 @@
 // Stand-in for the shared base layer of a commercial WinForms control library (not served by any
 // registry): sub-objects with change notification, sub-object collections, the licence types and
-// serialization helpers. Written from the calls in folder 009; members 009 calls, simple bodies.
+// serialization helpers. Written from the calls in folder InfragisticsWinUltraWinSchedule; members it calls, simple bodies.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -212,7 +212,7 @@ namespace Infragistics.Win.UltraWinSchedule
 {
     using Infragistics.Shared;
 
-    // Other names under which 009 subscribes a sub-object change handler; each converts to the
+    // Other names under which InfragisticsWinUltraWinSchedule subscribes a sub-object change handler; each converts to the
     // SubObjectPropChangeEventHandler of the SubObjectPropChanged event.
     public sealed partial class PropChangeEventHandler
     {

@@ -1,5 +1,5 @@
-// Stand-in for the base layer of a commercial WinForms control library that folder 009 uses
-// (UI elements, appearances, editors, data bindings, key mappings), written from 009's calls:
+// Stand-in for the base layer of a commercial WinForms control library that folder InfragisticsWinUltraWinSchedule uses
+// (UI elements, appearances, editors, data bindings, key mappings), written from InfragisticsWinUltraWinSchedule's calls:
 // compile-level shells with harmless defaults; appearances, FontData, ToolTip and DataBindingUtils work.
 using System;
 using System.Collections;

@@ -1,6 +1,6 @@
 // Stand-in for the Infragistics calendar controls (UltraWinSchedule.UltraMonthViewMulti,
 // UltraCalendarCombo, CalendarCombo.DateButton). Own code written from the callers: a painted grid of
-// months showing the day looks (bold, back colour) and the active day of 009's UltraCalendarLook and
+// months showing the day looks (bold, back colour) and the active day of InfragisticsWinUltraWinSchedule's UltraCalendarLook and
 // UltraCalendarInfo, and a date box whose drop-down holds such a grid and the date buttons.
 using System;
 using System.Collections.Generic;
