@@ -27,7 +27,6 @@ namespace Infragistics.Win.UltraWinSchedule
 
         #region Base Overrides
 
-        // BR02233
         // Handle sub object prop changes in subobject prop changed method and not in prop change method.
         // Tasks collections of root (this) collection and all the projects use this root collection which
         // could result in this collection getting recursive sub object prop change notifications.
@@ -162,7 +161,6 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( null == calendarInfo || this != calendarInfo.Tasks )
 				return;
 
-            // BR02254
 			// When deserialization happens, we need to hook up the dependencies.
 			//
             if (isDeserializing)
@@ -562,8 +560,6 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.AddRange( fields, clearExisting, true ); 
 		}
 
-		// BR18604
-		// 
 		internal void AddRange( List<SortedTaskField> fields, bool clearExisting, bool notify )
 		{
 			List<SortedTaskField> thisList = this.InternalList;
@@ -689,8 +685,6 @@ namespace Infragistics.Win.UltraWinSchedule
 
         private void OnContentsChanged( )
         {
-			// BR18604
-			// 
 			this.BumpVersion( );
 
             if ( null != this.ContentsChanged )

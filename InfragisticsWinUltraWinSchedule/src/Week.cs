@@ -411,7 +411,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 		#endregion // EnabledResolved
 
-		#region Issue18
+		#region Year
 		/// <summary>
 		/// Returns the Year object.
 		/// </summary>
@@ -419,7 +419,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get { return this.owningYear; }
 		}
-		#endregion // Issue18
+		#endregion // Year
 
 		#endregion // Public Properties
 
