@@ -73,24 +73,24 @@ namespace SeldeTia.AccessManager
 			byte[] passwordBytes = System.Text.Encoding.UTF8.GetBytes(password); 
 
 			// Create a buffer that will have the password and salt inside it
-			byte[] bytes1 = new byte[passwordBytes.Length + salt.Length];
-			passwordBytes.CopyTo(bytes1, 0);
-			salt.CopyTo(bytes1, passwordBytes.Length);
+			byte[] passwordWithSaltBytes = new byte[passwordBytes.Length + salt.Length];
+			passwordBytes.CopyTo(passwordWithSaltBytes, 0);
+			salt.CopyTo(passwordWithSaltBytes, passwordBytes.Length);
 
 			// Run the byte array for the above password through SHA512
-			byte[] bytes2 = null;
+			byte[] hashWithSaltBytes = null;
 			using (SHA512Managed sha512 = new SHA512Managed())
 			{
-				byte[] bytes3 = sha512.ComputeHash(bytes1);
+				byte[] hashBytes = sha512.ComputeHash(passwordWithSaltBytes);
 
 				// The salt is appended to the result. Appending allows us to get at the salt easily
-				bytes2 = new byte[bytes3.Length + salt.Length];
-				bytes3.CopyTo(bytes2, 0);  
-				salt.CopyTo(bytes2, bytes3.Length);
+				hashWithSaltBytes = new byte[hashBytes.Length + salt.Length];
+				hashBytes.CopyTo(hashWithSaltBytes, 0);  
+				salt.CopyTo(hashWithSaltBytes, hashBytes.Length);
 			}
 
 			// Return a base64 encoded string of the combined salted SHA512 result
-			return Convert.ToBase64String(bytes2);
+			return Convert.ToBase64String(hashWithSaltBytes);
 		}
 
 
@@ -165,7 +165,7 @@ namespace SeldeTia.AccessManager
         
 		public void AddCommandRequester(ICommandRequester requester)
 		{
-			_CommandRequesters.Add((object) requester);
+			_CommandRequesters.Add(requester);
 		}
 
 
@@ -218,7 +218,7 @@ namespace SeldeTia.AccessManager
 			// check valid user access
 			if (!Enum.IsDefined(typeof(AccessLevel), userAccess)) 
 				throw new ArgumentOutOfRangeException("Not a valid access level");
-			return ((int) userAccess >= (int) action.acclevel);
+			return (userAccess >= action.acclevel);
 		}
 
 		private AccessLevel GetAccessLevel(int callerId)

@@ -215,7 +215,7 @@ namespace SeldeTia.Controller
 
 		public UserAccess UserAccess
 		{
-			get { return this.activeUser == null ? UserAccess.none : (UserAccess)(int)this.activeUser.AccessLevel; }
+			get { return this.activeUser == null ? UserAccess.none : (UserAccess)this.activeUser.AccessLevel; }
 		}
 
 		/// <summary>The journal's file name without extension, or "" with no journal.</summary>

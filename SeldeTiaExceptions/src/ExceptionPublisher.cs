@@ -42,9 +42,7 @@ namespace SeldeTia.Exceptions
             string verOnlyMajorAndMinor;
             verOnlyMajorAndMinor = (appVer.Major).ToString() + "." + appVer.Minor.ToString();
 
-            string seldetiaAppDataPath = userAppDataPath.Replace(Application.ProductVersion, verOnlyMajorAndMinor);
-
-            return seldetiaAppDataPath;
+            return userAppDataPath.Replace(Application.ProductVersion, verOnlyMajorAndMinor);
         }
 
         #region IExceptionPublisher Members
