@@ -105,7 +105,7 @@ namespace SeldeTia.BLL
                 }
 
 
-                DateTime utcDateFrom = ((DateTime)localDate).Date.ToUniversalTime();
+                DateTime utcDateFrom = localDate.Date.ToUniversalTime();
                 DateTime utcDateTo = utcDateFrom + new TimeSpan(23, 59, 59);
                 var rows = from itemRow in DataSetItems.Item
                            where itemRow.RowState != System.Data.DataRowState.Deleted
@@ -524,9 +524,7 @@ namespace SeldeTia.BLL
             filterFrom.Date = date.Date;
             ItemInfoFilter filterTo = new ItemInfoFilter();
             filterTo.Date = filterFrom.Date + new TimeSpan(23, 59, 59);
-            ItemInfo[] deletedItems = DeleteItems(filterFrom, filterTo);
-            
-            return deletedItems;
+            return DeleteItems(filterFrom, filterTo);
         }
 
         internal ItemInfo[] DeleteTopic(string topic)
@@ -740,10 +738,9 @@ namespace SeldeTia.BLL
                 return null;
             }
 
-            ItemInfo iinfo = new ItemInfo(itemRow.DateAssigned.ToLocalTime(), itemRow.TopicDescriptionRow.Name,
+            return new ItemInfo(itemRow.DateAssigned.ToLocalTime(), itemRow.TopicDescriptionRow.Name,
                             itemRow.InfoTypeDescriptionRow.Name, itemRow.ItemTypeDescriptionRow.ItemTypeID,
                             itemRow.DateCreated, itemRow.DateLastModified, itemRow.DocID);
-            return iinfo;
         }
 
         private JournalItem ItemRowToJournalItem(CoreJournal.ItemRow itemRow)
@@ -754,8 +751,7 @@ namespace SeldeTia.BLL
             }
 
 			ItemInfo iinfo = ItemRowToItemInfo(itemRow);
-            JournalItem journal = new JournalItem(iinfo) { Content = (itemRow[DataSetItems.Item.ContentColumn] == DBNull.Value) ? null : Convert.FromBase64String(itemRow.Content) };
-            return journal;
+            return new JournalItem(iinfo) { Content = (itemRow[DataSetItems.Item.ContentColumn] == DBNull.Value) ? null : Convert.FromBase64String(itemRow.Content) };
         }
 
         internal void AddTopicIfNecessary(string topic)
@@ -827,10 +823,10 @@ namespace SeldeTia.BLL
         internal void AddOrUpdateItem(JournalItem jitem)
         {
             string content = null;
-            byte[] byteR = jitem.Content;
-            if (byteR != null)
+            byte[] contentBytes = jitem.Content;
+            if (contentBytes != null)
             {
-                content = Convert.ToBase64String(byteR);
+                content = Convert.ToBase64String(contentBytes);
             }
 
             CoreJournal.ItemRow itemRow = FindItemRow(jitem.GetItemInfoCopy());
@@ -940,9 +936,9 @@ namespace SeldeTia.BLL
                 CoreJournal.ItemRow itemRow = this.DataSetItems.Item[this.rowCursor];
                 if ( itemRow.RowState != System.Data.DataRowState.Deleted )
                 {
-                    JournalItem journal = ItemRowToJournalItem(itemRow);
+                    JournalItem jitem = ItemRowToJournalItem(itemRow);
                     this.rowCursor++;
-                    return journal;
+                    return jitem;
                 }
                 this.rowCursor++;
             }

@@ -406,22 +406,22 @@ namespace SeldeTia.DAL.Jet
 			}
 
 			string clause = "SET DateLastModified=?";
-			StringBuilder whereBuilder = new StringBuilder(clause);
+			StringBuilder setBuilder = new StringBuilder(clause);
 
 			if (changeTemplate.DateTimeStamp != default(DateTime))
 			{
-				whereBuilder.Append(", DateAssigned=?");
+				setBuilder.Append(", DateAssigned=?");
 			}
 			if (changeTemplate.Topic != null && changeTemplate.Topic.Length > 0)
 			{
-				whereBuilder.Append(", TopicID=?");
+				setBuilder.Append(", TopicID=?");
 			}
 			if (changeTemplate.InfoType != null && changeTemplate.InfoType.Length > 0)
 			{
-				whereBuilder.Append(", InfoTypeID=?");
+				setBuilder.Append(", InfoTypeID=?");
 			}
 
-			string result = whereBuilder.ToString();
+			string result = setBuilder.ToString();
 			if (result == clause)
 			{	// No additional update directives were present.  
 				return "";
@@ -829,14 +829,12 @@ namespace SeldeTia.DAL.Jet
 				cmd.Parameters.AddWithValue("Email", userInfo.Email);
 			}
 
-			int result = -1;
 			object temp = this.ExecuteScalar(cmd);
 			if (temp == null) 
 			{
 				return -1;
 			}
-			result = (int)temp;
-			return result;
+			return (int)temp;
 		}
 
 		/// <summary>
@@ -1627,9 +1625,9 @@ namespace SeldeTia.DAL.Jet
 					userInfo = null;
 				}
 			}
-			catch(Exception eee) 
+			catch(Exception ex) 
 			{
-                 ExceptionManager.Publish(new LogOnException(eee));
+                 ExceptionManager.Publish(new LogOnException(ex));
 				userInfo = null;
 			}
 			finally
@@ -1750,8 +1748,7 @@ namespace SeldeTia.DAL.Jet
 					string[] temp = arg.Split(
 						new char[]{'='}
 					);
-					string result = temp.Length > 1 ? temp[1] : String.Empty;
-					return result;
+					return temp.Length > 1 ? temp[1] : String.Empty;
 				}
 			}
 			return String.Empty;
@@ -1804,14 +1801,12 @@ namespace SeldeTia.DAL.Jet
 			get 
 			{
 				string sql = "SELECT COUNT (*) FROM Item";
-                int temp = 0;
 				object tempObj = this.ExecuteScalar(sql);
 				if (tempObj == null) 
 				{
 					return 0;
 				}
-				temp = (int)tempObj;
-				return temp;
+				return (int)tempObj;
 			}
 		}
 
