@@ -33,9 +33,9 @@ namespace SeldeTia.PluginManager
 			get 
 			{
 				ArrayList prettyNames = new ArrayList();
-				foreach(ItemTypeInfo iinfo in ItemTypes)
+				foreach(ItemTypeInfo itemTypeInfo in ItemTypes)
 				{
-					prettyNames.Add(PrettyNameFromItemType(iinfo._ItemType));
+					prettyNames.Add(PrettyNameFromItemType(itemTypeInfo._ItemType));
 				}
 
 				return (string[]) prettyNames.ToArray(typeof(string));
@@ -102,11 +102,11 @@ namespace SeldeTia.PluginManager
 					{
 						var theAttribute = Attribute.GetCustomAttribute(type, typeof(System.Runtime.InteropServices.GuidAttribute));
 						Guid itemGuid = new Guid(((GuidAttribute)theAttribute).Value);
-						ItemTypeInfo iinfo = new ItemTypeInfo(itemGuid, type, version, fileName, prettyName);
-						iinfo._Company = company;
-						iinfo._Description = description;
+						ItemTypeInfo itemTypeInfo = new ItemTypeInfo(itemGuid, type, version, fileName, prettyName);
+						itemTypeInfo._Company = company;
+						itemTypeInfo._Description = description;
 
-						_ItemTypesList.Add(iinfo);
+						_ItemTypesList.Add(itemTypeInfo);
 					}
 					else
 					{
@@ -166,8 +166,7 @@ namespace SeldeTia.PluginManager
 		static SeldeTia.SharedTypes.IPluginItem PluginItemFromItemType(ItemInfo iinfo)
 		{
 			UserControl ctrl = UserControlFromItemType(iinfo);
-			IPluginItem plugIn = ctrl as IPluginItem;
-			return plugIn;
+			return ctrl as IPluginItem;
 		}
 
 		static UserControl UserControlFromItemType(ItemInfo iinfo)
@@ -274,9 +273,9 @@ namespace SeldeTia.PluginManager
 
 		static public System.Type TypeFromItemType(Guid guid)
 		{
-			var iinfo = PluginManager.ItemTypeInfoFromItemType(guid);
-			if(null != iinfo)
-				return iinfo._type;
+			var itemTypeInfo = PluginManager.ItemTypeInfoFromItemType(guid);
+			if(null != itemTypeInfo)
+				return itemTypeInfo._type;
 			return null;
 		}
 

@@ -64,7 +64,7 @@ namespace SeldeTia.SharedTypes
 					{
 						string s = reader.ReadLine();
 						int value = int.Parse(s.Split('=')[1]);
-						if (value == 3) // Space
+						if (value == (int)HyphenOption.Space)
 						{
 							hyphenOption = HyphenOption.Space;
 						}
@@ -151,8 +151,7 @@ namespace SeldeTia.SharedTypes
 				sourceIndex++;
 				targetIndex++;
 			}
-			string s = new string(target, 0, targetIndex);
-			return s;
+			return new string(target, 0, targetIndex);
 		}
 
 		private bool IsHexDigit(char c)

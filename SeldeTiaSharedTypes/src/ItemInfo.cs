@@ -38,8 +38,7 @@ namespace SeldeTia.SharedTypes
         {
             if (!ItemInfo.Validate(iinfo))
             {
-                InvalidItemException iie = new InvalidItemException("Some ItemInfo fields contain invalid data");
-                throw iie;
+                throw new InvalidItemException("Some ItemInfo fields contain invalid data");
             }
             DateTimeStamp   = iinfo.DateTimeStamp;
             Topic           = String.Copy(iinfo.Topic);
@@ -65,9 +64,8 @@ namespace SeldeTia.SharedTypes
             DocID = docID;
             if (!ItemInfo.Validate(this))
             {
-                InvalidItemException iie = new InvalidItemException(
+                throw new InvalidItemException(
                     "Some ItemInfo fields contain invalid data.");
-                throw iie;
             }
 		
 		}
@@ -85,9 +83,8 @@ namespace SeldeTia.SharedTypes
             DocID           = itemFilter.DocID;
             if (!ItemInfo.Validate(this))
             {
-                InvalidItemException iie = new InvalidItemException(
+                throw new InvalidItemException(
                     "Some ItemInfo fields contain invalid data.");
-                throw iie;
             }
 
         }

@@ -232,12 +232,10 @@ namespace SeldeTia.SharedTypes
 
         public override string ToString()
         {
-            string item = this.Date.ToShortDateString() + System.Environment.NewLine +
+            return this.Date.ToShortDateString() + System.Environment.NewLine +
                           this.Topic + System.Environment.NewLine +
                           this.InfoType + System.Environment.NewLine +
                           this.ItemType.ToString();
-
-            return item;
         }
 
         public void Modify(ItemInfoFilter changeTemplate)

@@ -148,8 +148,7 @@ namespace SeldeTia.SharedTypes
 		{
 			if ( !Enum.IsDefined( typeof( ItemDimension ), dim ) )
 				throw new ArgumentOutOfRangeException( "dim", dim, "Invalid ItemDimension value" );
-			string dimName = Enum.GetName( typeof( ItemDimension ), dim );
-			return dimName;
+			return Enum.GetName( typeof( ItemDimension ), dim );
 		}
 
 		public ItemInfoFilter BuildFilter( ItemInfo itemInfo, ItemDimension itemDimension )
