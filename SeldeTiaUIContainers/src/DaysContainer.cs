@@ -280,7 +280,7 @@ namespace SeldeTia.UIContainers
 			// owned by this user control.  Have added some new JournalItemCollection
 			// constructors that will perform a 'get all the journals that match this
 			// filter criteria.
-			ItemCollection.JournalItemCollection allOpenJournalsInItemCollection = new ItemCollection.JournalItemCollection(
+			ItemCollection.JournalItemCollection dayItems = new ItemCollection.JournalItemCollection(
 												Controller.GetOpenJournalItems(iinfoFilter),
 												Controller.ActiveJournal.JournalPath,
 												iinfoFilter,
@@ -298,16 +298,16 @@ namespace SeldeTia.UIContainers
 					break;
 
 				case "CloseDay":
-					Controller.CloseItemCollection(allOpenJournalsInItemCollection);
+					Controller.CloseItemCollection(dayItems);
 					break;
 
 				case "SaveDay":
-					Controller.SaveItemCollection(allOpenJournalsInItemCollection);
+					Controller.SaveItemCollection(dayItems);
 					Controller.NavigateTo(clicked_iinfo);
 					break;
 
 				case "DeleteDay":
-					Controller.DeleteItemCollection(allOpenJournalsInItemCollection);
+					Controller.DeleteItemCollection(dayItems);
 					break;
 
 				case "MoveDay":
@@ -317,16 +317,16 @@ namespace SeldeTia.UIContainers
 					if (filter.Date == DateTime.MinValue)
 						break;
 					
-					Controller.ModifyItemCollection(allOpenJournalsInItemCollection, filter);
+					Controller.ModifyItemCollection(dayItems, filter);
 					break;
 
 				case "PrintDay":
-					Controller.PrintItemCollection(allOpenJournalsInItemCollection);
+					Controller.PrintItemCollection(dayItems);
 					Controller.NavigateTo(clicked_iinfo);
 					break;
 				
 				case "ExportDay":
-					Controller.ExportItemCollection(allOpenJournalsInItemCollection);
+					Controller.ExportItemCollection(dayItems);
 					Controller.NavigateTo(clicked_iinfo);
 					break;
 			}
@@ -387,10 +387,10 @@ namespace SeldeTia.UIContainers
 						// owned by this user control.  Have added some new JournalItemCollection
 						// constructors that will perform a 'get all the journals that match this
 						// filter criteria.
-						ItemCollection.JournalItemCollection allOpenJournalsInItemCollection = new ItemCollection.JournalItemCollection(
+						ItemCollection.JournalItemCollection dayItems = new ItemCollection.JournalItemCollection(
 							Controller.GetOpenJournalItems(iinfoFilter));
     
-						Controller.ModifyItemCollection(allOpenJournalsInItemCollection, filter);
+						Controller.ModifyItemCollection(dayItems, filter);
 					}
 				}
 			}

@@ -131,8 +131,7 @@ namespace SeldeTia.UIContainers
 		{
 			// Takes the first hosted control; AddTool places exactly one control in each group.
 			Control c = group.Container.Controls[0];
-			ITool tool = c as ITool;
-			return tool;
+			return c as ITool;
 		}
 
 		private UltraExplorerBarGroup GroupFromTool(ITool tool)

@@ -141,7 +141,7 @@ namespace SeldeTia.UIContainers
             bool b = sicc.NavigateTo(iinfo);
             if (b)
             {
-                UIContainer.SetActiveItem((string)sicc.Key, sicc.ActiveItem.GetItemInfoCopy());
+                UIContainer.SetActiveItem(sicc.Key, sicc.ActiveItem.GetItemInfoCopy());
             }
             return b;
         }
@@ -158,7 +158,7 @@ namespace SeldeTia.UIContainers
                 IPluginItem plugin = sicc.SetActiveItem(iinfo);
                 if (plugin != null)
                 {
-                    UIContainer.SetActiveItem((string)sicc.Key, iinfo);
+                    UIContainer.SetActiveItem(sicc.Key, iinfo);
                 }
                 return plugin;
             }
@@ -242,8 +242,8 @@ namespace SeldeTia.UIContainers
                 SingleItemCollectionContainer[] ic = ItemCollections;
                 foreach (SingleItemCollectionContainer sic in ic)
                 {
-                    IPluginItem[] jis = sic.GetPluginItems(iinfo);
-                    al.AddRange(jis);
+                    IPluginItem[] plugins = sic.GetPluginItems(iinfo);
+                    al.AddRange(plugins);
                 }
                 return (IPluginItem[])al.ToArray(typeof(IPluginItem));
             }
@@ -267,8 +267,8 @@ namespace SeldeTia.UIContainers
             SingleItemCollectionContainer[] ic = ItemCollections;
             foreach (SingleItemCollectionContainer sic in ic)
             {
-                IPluginItem[] jis = sic.GetPluginItems();
-                al.AddRange(jis);
+                IPluginItem[] plugins = sic.GetPluginItems();
+                al.AddRange(plugins);
             }
             return (IPluginItem[])al.ToArray(typeof(IPluginItem));
         }

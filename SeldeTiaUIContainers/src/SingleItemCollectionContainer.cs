@@ -213,10 +213,10 @@ namespace SeldeTia.UIContainers
                 }
                 else
                 {
-                    int temp = MetaItemInfo.GetLevel(Dimension);
-                    MetaItemInfo.ItemDimension i = MetaItemInfo.GetDimension(temp + 1);
+                    int level = MetaItemInfo.GetLevel(Dimension);
+                    MetaItemInfo.ItemDimension nextDimension = MetaItemInfo.GetDimension(level + 1);
                     
-                    string s = iinfo[i];
+                    string s = iinfo[nextDimension];
 
                     if (s == "")
                     {

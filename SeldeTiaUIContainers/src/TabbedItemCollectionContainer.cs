@@ -352,11 +352,11 @@ namespace SeldeTia.UIContainers
             {
                 // The topic and info-type lists of the editable selector come from the active journal,
                 // with each entry stored as its string form.
-                foreach (object filter in Controller.ActiveJournal.Topics)
-                    dlg.itemSelectorModified.ComboEditorTopic.Items.Add(filter.ToString());
+                foreach (object topic in Controller.ActiveJournal.Topics)
+                    dlg.itemSelectorModified.ComboEditorTopic.Items.Add(topic.ToString());
             
-                foreach (object filter in Controller.ActiveJournal.InfoTypes)
-                    dlg.itemSelectorModified.ComboEditorInfoType.Items.Add(filter.ToString());
+                foreach (object infoType in Controller.ActiveJournal.InfoTypes)
+                    dlg.itemSelectorModified.ComboEditorInfoType.Items.Add(infoType.ToString());
 
                 // The existing-item selector only shows the current values: every editor is read-only
                 // and the Now button is disabled.

@@ -75,7 +75,7 @@ namespace SeldeTia.WorkArea
 					return null;
 				}
 
-				return (ItemInfo)MICContainer.ActiveItem.GetItemInfoCopy();
+				return MICContainer.ActiveItem.GetItemInfoCopy();
 			}
 		}
 
@@ -223,7 +223,7 @@ namespace SeldeTia.WorkArea
 			
 			foreach(JournalItem item in this.GetJournalItems(iiFilter))
 			{
-				closeInfo = (ItemInfo)item.GetItemInfoCopy();
+				closeInfo = item.GetItemInfoCopy();
 				
 				if(this.CloseItem(closeInfo))
 				{
@@ -292,7 +292,7 @@ namespace SeldeTia.WorkArea
 				return new JournalItem[]{};
 			}
 
-			return _MICContainer.GetJournalItems((ItemInfoBase) iinfo);
+			return _MICContainer.GetJournalItems(iinfo);
 		}
 
 
@@ -349,7 +349,7 @@ namespace SeldeTia.WorkArea
 				return new IPluginItem[]{};
 			}
 
-			return MICContainer.GetPluginItems((ItemInfoBase) iinfo);
+			return MICContainer.GetPluginItems(iinfo);
 		}
 
 		public IPluginItem[] GetPluginItems()
@@ -448,9 +448,7 @@ namespace SeldeTia.WorkArea
 				return false;
 			}
 
-			bool nav = MICContainer.NavigateTo(iinfo);
-
-			return nav;
+			return MICContainer.NavigateTo(iinfo);
 		}
 
 		public bool NavigateTo(DateTime date)
