@@ -248,22 +248,22 @@ namespace RegisterPlugin
                 return null;
             }
 
-            XmlNode runtime = null;
+            XmlNode appSettings = null;
 
             foreach (XmlNode node in config.ChildNodes)
             {
                 if (node.Name == "appSettings")
                 {
-                    runtime = node;
+                    appSettings = node;
                 }
             }
 
-            if (runtime == null)
+            if (appSettings == null)
             {
                 return null;
             }
 
-            return runtime;
+            return appSettings;
         }
 
         private XmlNode GetAssemblyBindingNode(XmlDocument doc)
@@ -565,8 +565,8 @@ namespace RegisterPlugin
                 }
 
                 string installDir = (string)key.GetValue("InstallDir");
-                string exeName = (string)key.GetValue("ExeName") + ".config";
-                configFile = Path.Combine(installDir, exeName);
+                string configFileName = (string)key.GetValue("ExeName") + ".config";
+                configFile = Path.Combine(installDir, configFileName);
 
                 key.Close();
             }

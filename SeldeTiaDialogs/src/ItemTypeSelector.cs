@@ -107,14 +107,14 @@ namespace SeldeTia.Dialogs
 		#region Event Handlers
 		private void ComboEditorItemType_ValueChanged(object sender, EventArgs e)
 		{
-			SeldeTia.PluginManager.ItemTypeInfo itemInfo = this.ComboEditorItemType.Value as ItemTypeInfo;
-			if (itemInfo != null)
+			SeldeTia.PluginManager.ItemTypeInfo itemTypeInfo = this.ComboEditorItemType.Value as ItemTypeInfo;
+			if (itemTypeInfo != null)
 			{
-				string info_text = itemInfo._Description + Environment.NewLine + Environment.NewLine;
+				string info_text = itemTypeInfo._Description + Environment.NewLine + Environment.NewLine;
 
-				info_text += "Company: " + itemInfo._Company + Environment.NewLine + Environment.NewLine;
+				info_text += "Company: " + itemTypeInfo._Company + Environment.NewLine + Environment.NewLine;
 
-				info_text += "Version: " + itemInfo._Version;
+				info_text += "Version: " + itemTypeInfo._Version;
 
 				this.TextEditorInfo.Text = info_text;
 			}

@@ -650,7 +650,7 @@ namespace SeldeTia.Dialogs
 
 
             // Relies on AccessLevel values being ordered by rank, as every comparison in this
-            // dialog does: teacher and above may edit access levels and add users, everyone else
+            // dialog does: admin and above may edit access levels and add users, everyone else
             // may do neither.
             if (_Controller.ActiveUser.AccessLevel >= AccessLevel.Admin)
             {
@@ -683,7 +683,7 @@ namespace SeldeTia.Dialogs
                         e.Row.Cells["AppVersion"].Value = Application.ProductVersion;
                     }
 
-                    // Below teacher, only the user's own row stays visible; other rows are hidden,
+                    // Below admin, only the user's own row stays visible; other rows are hidden,
                     // not removed, so they stay in the dataset and are saved unchanged.
                     if (_Controller.ActiveUser.AccessLevel < AccessLevel.Admin)
                     {
@@ -763,7 +763,7 @@ namespace SeldeTia.Dialogs
                 return;
             }
 
-            // Below teacher, every row except the user's own is refused, and the own row is also
+            // Below admin, every row except the user's own is refused, and the own row is also
             // refused if it is ranked above the active user.
             if (_Controller.ActiveUser.AccessLevel < AccessLevel.Admin)
             {
@@ -785,7 +785,7 @@ namespace SeldeTia.Dialogs
             }
             else if (userAccessLevel == AccessLevel.Owner)
             {
-                // Teachers and owners may delete other rows, but not the last owner; with two
+                // Admins and owners may delete other rows, but not the last owner; with two
                 // owners, HasSingleOwner is false, so one may go and one remains.
                 if (HasSingleOwner)
                 {
@@ -841,7 +841,7 @@ namespace SeldeTia.Dialogs
                         AccessLevel lastAccessLevel =
                             (AccessLevel)System.Enum.Parse(typeof(AccessLevel), lastAccessLevelAsString, true);
 
-                        // Example: with one owner, changing that row from owner to teacher is
+                        // Example: with one owner, changing that row from owner to admin is
                         // cancelled; with two owners the check above is skipped and the change
                         // goes through.
                         if (lastAccessLevel == AccessLevel.Owner)
@@ -948,8 +948,8 @@ namespace SeldeTia.Dialogs
                 accessLevelOfRow = (AccessLevel)System.Enum.Parse(typeof(AccessLevel), accessLevel, true);
             }
 
-            // Example: a teacher on an owner row finds owner above teacher, so the button is
-            // disabled; on a browser row it is enabled.
+            // Example: an admin on an owner row finds owner above admin, so the button is
+            // disabled; on a read row it is enabled.
             if (_Controller.ActiveUser.AccessLevel == AccessLevel.Owner)
             {
                 // owner can change anyone's password
@@ -957,7 +957,7 @@ namespace SeldeTia.Dialogs
             }
             else if (_Controller.ActiveUser.AccessLevel == AccessLevel.Admin)
             {
-                // teacher can change passwords up to teacher level
+                // admin can change passwords up to admin level
                 if (accessLevelOfRow > AccessLevel.Admin)
                 {
                     ultraButtonChangePassword.Enabled = false;
@@ -1032,27 +1032,27 @@ namespace SeldeTia.Dialogs
         /// </summary>
         private void UpdateDefaultItemTypes()
         {
-            Infragistics.Win.UltraWinGrid.UltraGridRow defaultItemTypeParentRow;
+            Infragistics.Win.UltraWinGrid.UltraGridRow settingsRow;
             string defaultItemType;
 
             // Walks only the top-level user rows and, for each, its first settings row; a row with
             // no chosen name keeps the GUID it already has.
-            foreach (Infragistics.Win.UltraWinGrid.UltraGridRow accessLevelRow in ultraGrid1.Rows)
+            foreach (Infragistics.Win.UltraWinGrid.UltraGridRow userRow in ultraGrid1.Rows)
             {
-                defaultItemTypeParentRow = accessLevelRow.ChildBands.FirstRow;
+                settingsRow = userRow.ChildBands.FirstRow;
 
                 // it is possible no record has been created yet
-                if (defaultItemTypeParentRow != null)
+                if (settingsRow != null)
                 {
 
-                    defaultItemType = defaultItemTypeParentRow.Cells["DefaultItemTypePrettyName"].Value as string;
+                    defaultItemType = settingsRow.Cells["DefaultItemTypePrettyName"].Value as string;
 
                     // it is possible the user never selected an item type... bummer
                     if (defaultItemType != null)
                     {
                         // The GUID goes into the hidden DefaultItemType column, which the settings
                         // adapter saves as a Guid parameter.
-                        defaultItemTypeParentRow.Cells["DefaultItemType"].Value =
+                        settingsRow.Cells["DefaultItemType"].Value =
                             PluginManager.PluginManager.ItemTypeFromPrettyName(defaultItemType);
                     }
                 }
@@ -1100,7 +1100,7 @@ namespace SeldeTia.Dialogs
         /// <summary>
         /// Builds a string that can be used as where clause in an SQL select.
         /// The basic rules are:
-        /// Teachers see what Owners see (minus the actual owners) and all access levels accordingly
+        /// Admins see what Owners see (minus the actual owners) and all access levels accordingly
         /// Everybody else just sees his own record
         /// </summary>
         private string BuildWhereClauseFromAccessLevel(string userName, AccessLevel accessLevel)

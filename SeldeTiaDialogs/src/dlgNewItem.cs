@@ -186,9 +186,9 @@ namespace SeldeTia.Dialogs
             {
                 this.ComboEditorInfoType.Items.Add( info.ToString() );
             }
-            PluginManager.ItemTypeInfo[] ity = PluginManager.PluginManager.ItemTypes;
+            PluginManager.ItemTypeInfo[] itemTypes = PluginManager.PluginManager.ItemTypes;
             this.ComboEditorItemType.Items.Clear();
-            foreach( ItemTypeInfo ii in ity )
+            foreach( ItemTypeInfo ii in itemTypes )
             {
                 string pretty = PluginManager.PluginManager.PrettyNameFromItemType(ii._ItemType);
                 if( !String.IsNullOrEmpty( pretty )

@@ -44,9 +44,9 @@ namespace SeldeTia.InvalidItem
             Attribute a = Attribute.GetCustomAttribute(this.GetType(), typeof(GuidAttribute));
             this.itemType = new System.Guid(((GuidAttribute)a).Value);
 
-            Assembly binding = Assembly.GetAssembly(typeof(InvalidItem));
+            Assembly assembly = Assembly.GetAssembly(typeof(InvalidItem));
             // Version of the assembly holding this class, reported through VersionString.
-            this.version = binding.GetName().Version;
+            this.version = assembly.GetName().Version;
 
             this.violatingType = type;
             // The designer disables this button, so it is enabled only when there is a type to

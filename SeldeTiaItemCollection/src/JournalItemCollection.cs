@@ -126,7 +126,7 @@ namespace SeldeTia.ItemCollection
 						bw.Write(buf, 0, size);
 					}
 					ji.Content = backingStore.ToArray();
-					items.Add((JournalItem)ji);
+					items.Add(ji);
 					backingStore.Seek(0, SeekOrigin.Begin);
 					backingStore.SetLength(0);
 				}

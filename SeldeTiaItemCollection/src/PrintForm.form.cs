@@ -64,7 +64,7 @@ namespace SeldeTia.ItemCollection
 
 			textControl1.Dock = DockStyle.Fill;
 			// Page view replaces the Draft mode set in InitializeComponent.
-			textControl1.ViewMode = (ViewMode)TXTextControl.ViewMode.PageView;
+			textControl1.ViewMode = TXTextControl.ViewMode.PageView;
 
 		}
 
@@ -80,7 +80,7 @@ namespace SeldeTia.ItemCollection
 			InitializeComponent();
 
 			textControl1.Dock = DockStyle.Fill;
-			textControl1.ViewMode = (ViewMode)TXTextControl.ViewMode.PageView;
+			textControl1.ViewMode = TXTextControl.ViewMode.PageView;
 			_PrintInfo = pinfo;
 		}
 
@@ -271,11 +271,11 @@ namespace SeldeTia.ItemCollection
 
 				// Widths are measured and set from row 2, so the title row 1 keeps its default
 				// cell widths.
-				int firstColNum = 2; //first name is an empty (spacing) cell in row 0
+				int startRow = 2;
 				// With only two columns there is one pair: this label length sizes column 1, and
 				// column 2 takes the rest of the table width.
-				int valueColChars = "Pages printed:".Length + 1;
-				AdjustColumnWidths(tbl, firstColNum, valueColChars);
+				int nameColChars = "Pages printed:".Length + 1;
+				AdjustColumnWidths(tbl, startRow, nameColChars);
 
 				if (tbl != null)
 				{
@@ -368,10 +368,10 @@ namespace SeldeTia.ItemCollection
 			{
 				Table tbl = textControl1.Tables.GetItem(_TableId);
 
-				int firstColNum = 1;
+				int startRow = 1;
 				// "ItemType:" plus 2 gives 11 characters, which sizes both name columns (1 and 3).
-				int valueColChars = "ItemType:".Length + 2;
-				AdjustColumnWidths(tbl, firstColNum, valueColChars);
+				int nameColChars = "ItemType:".Length + 2;
+				AdjustColumnWidths(tbl, startRow, nameColChars);
 										
 
 				if (tbl != null)

@@ -134,7 +134,7 @@ namespace SeldeTia.Tools
 
 		public UserControl ToolControl
 		{
-			get { return (UserControl) this; }
+			get { return this; }
 		}
 
 		public Image Image

@@ -184,9 +184,9 @@ namespace SeldeTia.Tools
 			this.Close();
 
 			// The new window is shown modeless after this dialog closes, and runs the job itself.
-			SearchJobDialog sb = new SearchJobDialog(sj);
-			sb.StartExecute();
-			sb.Show();
+			SearchJobDialog jobDialog = new SearchJobDialog(sj);
+			jobDialog.StartExecute();
+			jobDialog.Show();
 		}
 
 		private void WordList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
