@@ -203,7 +203,7 @@ namespace SeldeTia.Tools
 			// Fill the combos with pretty names for all dimensions
 
             string[] prettyNames = new string[6];
-            // The array index is each dimension's default level, from Year at level 1 down to Type
+            // The array index is each dimension's default level, from Year at level 1 down to Item Type
             // at level 6.
             prettyNames[0] = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.Year);
             prettyNames[1] = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.Month);
@@ -213,7 +213,7 @@ namespace SeldeTia.Tools
             prettyNames[5] = MetaItemInfo.PrettyNameFromDimension(MetaItemInfo.ItemDimension.ItemType);
             _initializing = true;
             // Each combo lists the six names rotated so that its own default comes first, e.g.
-            // combo 3 shows Day, Bucket, Category, Type, Year, Month. Tag stores the current value
+            // combo 3 shows Day, Topic, Info Type, Item Type, Year, Month. Tag stores the current value
             // so the handlers can later read it as the previous one.
             ultraComboEditor1.Items.Add(prettyNames[0]);
             ultraComboEditor1.Items.Add(prettyNames[1]);
@@ -535,10 +535,10 @@ namespace SeldeTia.Tools
 		{
 			if (_initializing)
 				return;
-            // Example with Year, Month, Day, Bucket, Category, Type: picking Bucket here records
-            // Bucket and pushes Month into combo 3. Its handler pushes Day into combo 4, which
-            // held Bucket, so the chain stops. The result is Year, Bucket, Month, Day, Category,
-            // Type.
+            // Example with Year, Month, Day, Topic, Info Type, Item Type: picking Topic here records
+            // Topic and pushes Month into combo 3. Its handler pushes Day into combo 4, which
+            // held Topic, so the chain stops. The result is Year, Topic, Month, Day, Info Type,
+            // Item Type.
             UltraComboEditor obj = sender as UltraComboEditor;
 			string oldText = (string) obj.Tag;
 			obj.Tag = obj.Value;
@@ -661,9 +661,9 @@ namespace SeldeTia.Tools
 		{
 			if (_initializing)
 				return;
-            // Wraps the chain back to combo 1. Example: picking Year in combo 5 pushes Category to
-            // 6 and Type to 1; combo 1 held Year, so the chain ends with Type, Month, Day, Bucket,
-            // Year, Category.
+            // Wraps the chain back to combo 1. Example: picking Year in combo 5 pushes Info Type to
+            // 6 and Item Type to 1; combo 1 held Year, so the chain ends with Item Type, Month, Day, Topic,
+            // Year, Info Type.
             UltraComboEditor obj = sender as UltraComboEditor;
 			string oldText = (string) obj.Tag;
 			obj.Tag = obj.Value;
@@ -795,7 +795,7 @@ namespace SeldeTia.Tools
 			for (int i = 0; i < itemInfoTree1.NumberOfTreeLevels; i++)
 			{
                 // With the default order, indexes 1 and 2 (Month, Day) sort descending, while
-                // Year, Bucket, Category and Type sort ascending.
+                // Year, Topic, Info Type and Item Type sort ascending.
                 if (MetaItemInfo.ItemDimension.Month == def[i] || MetaItemInfo.ItemDimension.Day == def[i])
 				{
 					itemInfoTree1.TreeControl.NodeLevelOverrides[i].Sort = SortType.Descending;
