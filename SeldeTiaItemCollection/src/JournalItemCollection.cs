@@ -73,7 +73,7 @@ namespace SeldeTia.ItemCollection
 		/// <summary>
 		/// Create a collection of items from an XML file.
 		/// </summary>
-		/// <param name="xmlFile">The XMLFile of JournalItems.  See CreateJournalItemCollection.xsl. </param>
+		/// <param name="xmlFile">The XMLFile of JournalItems.  See JournalItemCollection.xsd. </param>
 		public JournalItemCollection(string xmlFile)
 		{
 			XmlReaderSettings xrs = new XmlReaderSettings();
