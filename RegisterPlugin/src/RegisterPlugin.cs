@@ -555,26 +555,19 @@ namespace RegisterPlugin
             RegistryKey key;
             string configFile = string.Empty;
 
-            try
+            // a missing key or value throws to Install or Uninstall, which show the error
+            key = Registry.CurrentUser.OpenSubKey(_RegistrySubKey);
+
+            if (key == null)
             {
-                key = Registry.CurrentUser.OpenSubKey(_RegistrySubKey);
-
-                if (key == null)
-                {
-                    throw new Exception("The registry key doesn't exist: " + Registry.CurrentUser.Name + @"\" + _RegistrySubKey);
-                }
-
-                string installDir = (string)key.GetValue("InstallDir");
-                string configFileName = (string)key.GetValue("ExeName") + ".config";
-                configFile = Path.Combine(installDir, configFileName);
-
-                key.Close();
+                throw new Exception("The registry key doesn't exist: " + Registry.CurrentUser.Name + @"\" + _RegistrySubKey);
             }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message + Environment.NewLine + ex.StackTrace);
-                throw;
-            }
+
+            string installDir = (string)key.GetValue("InstallDir");
+            string configFileName = (string)key.GetValue("ExeName") + ".config";
+            configFile = Path.Combine(installDir, configFileName);
+
+            key.Close();
 
             return configFile;
         }
