@@ -562,13 +562,8 @@ namespace SeldeTia
         private bool CheckPdfReaderAvailable()
         {
             Microsoft.Win32.RegistryKey regClasses = Microsoft.Win32.Registry.ClassesRoot;
-            Microsoft.Win32.RegistryKey regKeyPdf = regClasses.OpenSubKey(".pdf");
-            bool available = !(regKeyPdf == null);
-            if (regKeyPdf != null)
-            {
-                regKeyPdf.Close();
-            }
-            return available;            
+            using (Microsoft.Win32.RegistryKey regKeyPdf = regClasses.OpenSubKey(".pdf"))
+                return !(regKeyPdf == null);
         }
 
         private void GoToLink(string  link)

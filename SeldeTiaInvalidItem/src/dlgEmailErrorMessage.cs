@@ -46,7 +46,6 @@ namespace SeldeTia.InvalidItem
             // newline, the asterisk line, a newline, then "X".
             string msg = ultraTextEditorUserComments.Text + Environment.NewLine + "************************************" +
                 Environment.NewLine + ultraTextEditorErrorMessage.Text;
-            SmtpClient sc = new SmtpClient(emailHost);
             string senderAddress = defaultSender;
 
             if (ultraCheckEditorContactMe.Checked)
@@ -58,13 +57,13 @@ namespace SeldeTia.InvalidItem
                     // The Send button's DialogResult is OK, so without this reset the form would
                     // close after a rejected address.
                     this.DialogResult = DialogResult.None;
-                    sc.Dispose();
                     return;
                 }
                 else
                     senderAddress = ultraTextEditorEmailAddress.Text;
             }
 
+            SmtpClient sc = new SmtpClient(emailHost);
             try
             {
                 // The send is synchronous, so the form waits until the server accepts the message
