@@ -90,12 +90,6 @@ namespace Infragistics.Win.UltraWinSchedule
             }
         }
 
-        IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            IEnumerable<Task> enumerable = this;
-            return enumerable.GetEnumerator();
-        }
-
         public override IEnumerator GetEnumerator()
         {
             IEnumerable<Task> enumerable = this;
