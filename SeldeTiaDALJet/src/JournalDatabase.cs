@@ -461,40 +461,31 @@ namespace SeldeTia.DAL.Jet
 			{
 				int topicID = GetTopicID(
 					iiFilter.Topic);
-				if (topicID >= 0) 
-				{
-					string topicIDString = topicID.ToString();
-					if (whereBuilder.ToString() != clause)
-						whereBuilder.Append(conjuction);
-					whereBuilder.Append(" Item.TopicID=");
-					whereBuilder.Append(topicIDString);
-				}
+				string topicIDString = topicID.ToString();
+				if (whereBuilder.ToString() != clause)
+					whereBuilder.Append(conjuction);
+				whereBuilder.Append(" Item.TopicID=");
+				whereBuilder.Append(topicIDString);
 			}
 			if (iiFilter.InfoType != null && iiFilter.InfoType.Length > 0) 
 			{
 				int infoTypeID = GetInfoTypeID(
 					iiFilter.InfoType);
-				if (infoTypeID >= 0) 
-				{
-					string infoTypeIDString = infoTypeID.ToString();
-					if (whereBuilder.ToString() != clause)
-						whereBuilder.Append(conjuction);
-					whereBuilder.Append(" Item.InfoTypeID=");
-					whereBuilder.Append(infoTypeIDString);
-				}
+				string infoTypeIDString = infoTypeID.ToString();
+				if (whereBuilder.ToString() != clause)
+					whereBuilder.Append(conjuction);
+				whereBuilder.Append(" Item.InfoTypeID=");
+				whereBuilder.Append(infoTypeIDString);
 			}
 			if (iiFilter.ItemType != Guid.Empty) 
 			{
 				int itemTypeID = GetItemTypeID(
 					iiFilter.ItemType);
-				if (itemTypeID >= 0) 
-				{
-					string itemTypeIDString = itemTypeID.ToString();
-					if (whereBuilder.ToString() != clause)
-						whereBuilder.Append(conjuction);
-					whereBuilder.Append(" Item.ItemTypeID=");
-					whereBuilder.Append(itemTypeIDString);
-				}
+				string itemTypeIDString = itemTypeID.ToString();
+				if (whereBuilder.ToString() != clause)
+					whereBuilder.Append(conjuction);
+				whereBuilder.Append(" Item.ItemTypeID=");
+				whereBuilder.Append(itemTypeIDString);
 			}
 
 			string result = whereBuilder.ToString();
@@ -1101,9 +1092,10 @@ namespace SeldeTia.DAL.Jet
 		/// <returns></returns>
 		public bool ExistsItemType(Guid itemType)
 		{
-			string sql = "SELECT COUNT (*) FROM ItemTypeDescription WHERE (ItemTypeID='" 
-				+ itemType.ToString() + "');";
-			object temp = this.ExecuteScalar(sql);
+			string sql = "SELECT COUNT (*) FROM ItemTypeDescription WHERE (ItemTypeID=?);";
+			OleDbCommand cmd = new OleDbCommand(sql);
+			cmd.Parameters.AddWithValue("ItemTypeID", itemType);
+			object temp = this.ExecuteScalar(cmd);
 			return (temp != null && !Convert.IsDBNull(temp)) 
 				&& (int)temp > 0;
 		}
@@ -1255,10 +1247,13 @@ namespace SeldeTia.DAL.Jet
 			sql += "FROM ItemTypeDescription INNER JOIN (InfoTypeDescription INNER JOIN (TopicDescription INNER JOIN Item ON TopicDescription.ID=Item.TopicID) ON InfoTypeDescription.ID=Item.InfoTypeID) ON ItemTypeDescription.ID=Item.ItemTypeID ";
 			sql += "WHERE Item.DateAssigned=#";
 			sql += dateAssigned;
-			sql += "#";
+			sql += "# AND Item.TopicID=? AND Item.InfoTypeID=? AND Item.ItemTypeID=?";
 
 			OleDbConnection con = this.oleDbConnection;
 			OleDbCommand com = new OleDbCommand(sql, con);
+			com.Parameters.AddWithValue("TopicID", topicID);
+			com.Parameters.AddWithValue("InfoTypeID", infoTypeID);
+			com.Parameters.AddWithValue("ItemTypeID", itemTypeID);
 
 			OleDbDataReader reader;
 
@@ -1854,9 +1849,9 @@ namespace SeldeTia.DAL.Jet
             ItemInfoFilter filterFrom = new ItemInfoFilter();
             filterFrom.DateLastModified = lastSyncDate;
 
-            // Use null to leave the upper end of the range open.
-            return (GetJournalItems(BuildWhereClauseFromFilterRange(
-                filterFrom, null)));
+            // Items changed at or after the last sync, whatever their assigned date.
+            return (GetJournalItems("WHERE Item.DateLastModified >= #"
+                + filterFrom.DateLastModified.ToString(this.DateTimeFormat) + "# "));
         }
 
         public JournalItem[] GetJournalItems(ItemInfoFilter iiFilter)

@@ -60,6 +60,27 @@ namespace SeldeTia.Tests.Data
         }
 
         [Fact]
+        public void AnItemIsFoundByAllItsDimensions_AndFiltersMatchOnlyTheirItems()
+        {
+            DateTime monday = new DateTime(2024, 3, 4, 9, 30, 0);
+            db.AddOrUpdateItem(Item(monday, "Work", new byte[] { 1 }));
+            db.AddOrUpdateItem(Item(monday, "Home", new byte[] { 2 }));
+
+            // two items at the same time: the topic tells them apart
+            JournalItem home = db.RetrieveItem(new ItemInfo { DateTimeStamp = monday, Topic = "Home", InfoType = "Notes", ItemType = plainText });
+            Assert.Equal("Home", home.Topic);
+            Assert.Equal(new byte[] { 2 }, home.Content);
+
+            // a topic or info type that is not in the journal matches no item
+            Assert.Empty(db.GetItemInfos(new ItemInfoFilter { Topic = "Garden" }));
+            Assert.Empty(db.DeleteInfoType("Ideas"));
+
+            // only what changed since the last sync
+            Assert.Equal(2, db.GetLastModifiedJournalItems(DateTime.UtcNow.AddMinutes(-1)).Length);
+            Assert.Empty(db.GetLastModifiedJournalItems(DateTime.UtcNow.AddMinutes(1)));
+        }
+
+        [Fact]
         public void TopicsAndInfoTypesAreCreatedFoundAndDeleted()
         {
             db.AddTopic("Garden");
