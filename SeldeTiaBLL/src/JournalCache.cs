@@ -268,6 +268,8 @@ namespace SeldeTia.BLL
                        from infoType in DataSetItems.InfoTypeDescription
                        from itemType in DataSetItems.ItemTypeDescription
                        where item.RowState != System.Data.DataRowState.Deleted
+                             && item.TopicDescriptionRow == topic && item.InfoTypeDescriptionRow == infoType
+                             && item.ItemTypeDescriptionRow == itemType
                              && topic.Name == iinfo.Topic
                              && infoType.Name == iinfo.InfoType
                              && itemType.ItemTypeID == iinfo.ItemType
@@ -373,9 +375,9 @@ namespace SeldeTia.BLL
             return itemTypeRow;
         }
 
-        internal void UpdateDatabase()
+        internal bool UpdateDatabase()
         {
-            if(IsEmpty) return;
+            if(IsEmpty) return true;
             try
             {
                 TableAdapterManager.UpdateAll(DataSetItems);
@@ -383,17 +385,21 @@ namespace SeldeTia.BLL
             catch (System.Data.DBConcurrencyException dbcex)
             {
                 ExceptionManager.Publish(dbcex);
+                return false;
             }
             catch (Exception ex)
             {
                 ExceptionManager.Publish(ex);
+                return false;
             }
+            return true;
         }
 
         internal void Refresh()
         {
-            UpdateDatabase();
-            Load();
+            // a reload after a failed update would drop the changes not yet saved
+            if (UpdateDatabase())
+                Load();
         }
 
         private void Load()
@@ -1037,7 +1043,7 @@ namespace SeldeTia.BLL
                          where row.RowState != System.Data.DataRowState.Deleted
                          orderby row.DateAssigned descending
                          select row.DateAssigned).ToArray();
-            DateTime validDate = DateHelper.GetClosestDate(targetPointInTime, startPointInTime, dateSearchType, dates);
+            DateTime validDate = DateHelper.GetClosestDate(targetPointInTime.ToUniversalTime(), startPointInTime.ToUniversalTime(), dateSearchType, dates);
             if(validDate != new DateTime())
                 validDate =validDate.ToLocalTime();
             return validDate;

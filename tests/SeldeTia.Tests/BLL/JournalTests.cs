@@ -108,6 +108,26 @@ namespace SeldeTia.Tests.BLL
         }
 
         [Fact]
+        public void TheClosestDayIsFoundInLocalTime_WhereTheJournalStoresUtc()
+        {
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");      // nine hours ahead of UTC
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                journal.AddOrUpdateItem(Item(monday, "Work", "38.5 hours before"));
+                journal.AddOrUpdateItem(Item(new DateTime(2024, 3, 7, 18, 0, 0), "Work", "42 hours after"));
+                DateTime wednesday = new DateTime(2024, 3, 6);
+                Assert.Equal(monday, journal.GetClosestDate(wednesday, wednesday, DateSearchType.Absolute));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
+        [Fact]
         public void ABackupHoldsTheChangesNotYetSaved_AndTheBackupLogListsIt()
         {
             JournalItem item = Item(monday, "Work", "before the backup");
