@@ -190,7 +190,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				if (null == this.defaultPrimaryInterval)
 				{
-                    this.defaultPrimaryInterval = new TimeInterval(0, TimeIntervalUnits.Minutes);
+                    this.defaultPrimaryInterval = new TimeInterval(TimeInterval.defaultIntervalActual, TimeIntervalUnits.Minutes);
 					this.defaultPrimaryInterval.SetControl( this );
 
 					this.DefaultPrimaryInterval.SubObjectPropChanged += new PropChangeEventHandler(SubObjectPropChangeHandler);

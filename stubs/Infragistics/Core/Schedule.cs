@@ -206,7 +206,7 @@ namespace Infragistics.Win.UltraWinSchedule
         protected internal virtual void TranslateRangeForTimeZone(ref DateTime start, ref DateTime end) { }
         internal virtual bool HasUtcOffset { get; set; }
         public virtual DateTimeInterval Clone() { return default; }
-        public DateTimeInterval(int interval) { }
+        public DateTimeInterval(int interval) { Interval = interval; }
         public int Interval { get; set; }
         public UltraScheduleControlBase Control { get; set; }
         public void ResetDefaultHeaderTextFormat() { }

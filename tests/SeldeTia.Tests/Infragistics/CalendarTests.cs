@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SeldeTia.Tests.Infragistics
 {
-    // The calendar info and look components as FormMain and the month calendar tool use them.
+    // The calendar info and look components as FormMain and the month calendar tool use them; the timeline view.
     public class CalendarTests
     {
         [Fact]
@@ -28,6 +28,13 @@ namespace SeldeTia.Tests.Infragistics
                 info.ActiveDay = info.GetDay(date.AddDays(1), true);
                 Assert.Equal(date.Date.AddDays(1), info.ActiveDay.Date);
             }
+        }
+
+        [Fact]
+        public void TimelineView_WithoutAPrimaryIntervalSetUsesFifteenMinutes()
+        {
+            using (var timeline = new UltraTimelineView())
+                Assert.Equal(TimeSpan.FromMinutes(15), timeline.PrimaryInterval.NormalSpan);
         }
 
         [Fact]
