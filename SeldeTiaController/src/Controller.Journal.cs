@@ -361,10 +361,9 @@ namespace SeldeTia.Controller
 				}
 				UserSettings settings = SettingsManager.UserSettings;
 				settings.AutoSaveCheck = dlg.AutoSave;
-				// the dialog gives the position in its list of 5, 10, ... 30 minutes
 				if (dlg.AutoSaveInterval >= 0)
 				{
-					settings.AutoSaveInterval = (dlg.AutoSaveInterval + 1) * 5;
+					settings.AutoSaveInterval = dlg.AutoSaveInterval;
 				}
 				settings.UserEmailValidationCheck = dlg.UserEmailValidation;
 				if (dlg.EmailValidationTypeIndex >= 0)

@@ -347,9 +347,9 @@ namespace SeldeTia.Dialogs
 		{
 			get
 			{
-				// Returns the position in the list, not minutes: the items run 5 to 30 in steps of
-				// 5, so 15 minutes gives 2. The result is -1 when no list item is selected.
-				return this.ultraComboEditorAutoSave.SelectedIndex;
+				// Minutes, chosen from the list or typed; -1 when the text is no number.
+				int minutes;
+				return int.TryParse(this.ultraComboEditorAutoSave.Text, out minutes) ? minutes : -1;
 			}
 		}
 

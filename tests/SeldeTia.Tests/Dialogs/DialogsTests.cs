@@ -187,7 +187,9 @@ namespace SeldeTia.Tests.Dialogs
             settings.EmailValidationTypeIndex = 0;
             Assert.Equal(2, shownValidation);
             Assert.Equal(CheckState.Checked, dlg.AutoSave);
-            Assert.Equal(2, dlg.AutoSaveInterval); // 5, 10, 15, ... minutes
+            Assert.Equal(15, dlg.AutoSaveInterval);
+            ((UltraComboEditor)DialogUser.Find(dlg, "ultraComboEditorAutoSave")).Value = "12";   // typed, not in the list
+            Assert.Equal(12, dlg.AutoSaveInterval);
             Assert.Equal(CheckState.Checked, dlg.UserEmailValidation);
             Assert.Equal(1, dlg.EmailValidationTypeIndex); // DNS lookup
         }
