@@ -101,6 +101,11 @@ namespace SeldeTia.PluginManager
 					if(type.BaseType == typeof(System.Windows.Forms.UserControl))
 					{
 						var theAttribute = Attribute.GetCustomAttribute(type, typeof(System.Runtime.InteropServices.GuidAttribute));
+						if(theAttribute == null)
+						{
+							ExceptionManager.Publish(new TypeLoadException(type.ToString() + " implements IPluginItem but has no Guid attribute"));
+							continue;
+						}
 						Guid itemGuid = new Guid(((GuidAttribute)theAttribute).Value);
 						ItemTypeInfo itemTypeInfo = new ItemTypeInfo(itemGuid, type, version, fileName, prettyName);
 						itemTypeInfo._Company = company;

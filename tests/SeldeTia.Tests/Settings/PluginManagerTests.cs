@@ -16,6 +16,7 @@ namespace SeldeTia.Tests.Settings
             Assert.Equal(typeof(ProbePlugin).Assembly.GetName().Version.ToString(), Plugins.ItemTypeInfoFromItemType(probe)._Version);
             ProbePlugin plugin = Assert.IsType<ProbePlugin>(Plugins.GetReusablePlugin(new ItemInfo { ItemType = probe }));
             Assert.True(plugin.Initialized);
+            Assert.DoesNotContain(Plugins.ItemTypes, info => info._type == typeof(PluginWithoutGuid));
 
             ProbePlugin.FailToStart = true;
             try

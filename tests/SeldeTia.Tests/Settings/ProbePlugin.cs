@@ -40,4 +40,29 @@ namespace SeldeTia.Tests.Settings
         public void CopyContent() { }
         public void PasteContent() { }
     }
+
+    /// <summary>A plugin without the Guid attribute that names its item type: the plugin manager passes it over.</summary>
+    public class PluginWithoutGuid : UserControl, IPluginItem
+    {
+        public Guid ItemType => Guid.Empty;
+        public string VersionString => "1.0";
+        public bool NeedToSyncPluginWithItem { get; set; }
+        public bool NeedToSaveItemToJournal { get; set; }
+        public ItemInfo ItemInfo { get; set; }
+        public void Init() { }
+        public void Reset() { }
+        public bool SetFocus() => false;
+        public void LoadFromItem(JournalItem jitem) { }
+        public void StoreToItem(JournalItem jitem) { }
+        public string ToPlainText(JournalItem jitem) => "";
+        public void DeleteItem() { }
+        public void HighlightSearchHits(int[] docHits, FullTextParsingInfo parsingInfo) { }
+        public void UnhighlightSearchHits() { }
+        public bool NavigateToSearchHit(int nthHit) => false;
+        public void Print() { }
+        public void Print(PrintDocument printDoc) { }
+        public void PrintPreview(PrintDocument printDoc) { }
+        public void CopyContent() { }
+        public void PasteContent() { }
+    }
 }
