@@ -125,7 +125,14 @@ namespace SeldeTia.Controller
 				{
 					File.Delete(dlg.FileName);
 				}
-				ic.ExportToXml(dlg.FileName);
+				try
+				{
+					ic.ExportToXml(dlg.FileName);
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(Resources.ExportItemsError + Environment.NewLine + ex.Message, Resources.ItemExport, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				}
 			}
 		}
 

@@ -213,6 +213,15 @@ namespace SeldeTia.Controller {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to An error occured while trying to export items.
+        /// </summary>
+        internal static string ExportItemsError {
+            get {
+                return ResourceManager.GetString("ExportItemsError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Failed Login.
         /// </summary>
         internal static string FAIL_LOGON_CAPTION {
@@ -300,6 +309,15 @@ namespace SeldeTia.Controller {
         internal static string INVALID_USER {
             get {
                 return ResourceManager.GetString("INVALID_USER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Item Export.
+        /// </summary>
+        internal static string ItemExport {
+            get {
+                return ResourceManager.GetString("ItemExport", resourceCulture);
             }
         }
         

@@ -680,7 +680,7 @@ namespace SeldeTia.ItemCollection
 			catch (Exception ex)
 			{
 				ExceptionManager.Publish(ex);
-				return; //file exists or the name is invalid, so nothing is written
+				throw; //file exists or the name is invalid, so nothing is written
 			}
 
 			XmlTextWriter writer = null;
@@ -702,7 +702,7 @@ namespace SeldeTia.ItemCollection
 			catch (Exception ex)
 			{
 				ExceptionManager.Publish(ex);
-				return; //file couldn't be written
+				throw; //file couldn't be written
 			}
 			finally
 			{

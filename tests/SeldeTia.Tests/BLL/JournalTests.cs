@@ -208,7 +208,7 @@ namespace SeldeTia.Tests.BLL
             Assert.False(new JournalItemCollection(file).IsValidDocument);
 
             File.WriteAllText(file, "kept");
-            collection.ExportToXml(file);                                // an existing file is never overwritten
+            Assert.Throws<ArgumentException>(() => collection.ExportToXml(file));   // an existing file is never overwritten
             Assert.Equal("kept", File.ReadAllText(file));
         }
     }

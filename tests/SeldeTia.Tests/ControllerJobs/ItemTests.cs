@@ -221,6 +221,9 @@ namespace SeldeTia.Tests.ControllerJobs
                 string file = Path.Combine(p.Folder, "day.iwj");
                 p.Dialogs.FileName(file);
                 p.Do("ExportDay");
+                p.Dialogs.FileName(Path.Combine(p.Folder, "missing folder", "day.iwj"));
+                p.Do("ExportDay");                             // a file that can't be written is reported
+                Assert.Contains("Item Export", p.Dialogs.Shown);
                 p.Do("CloseJournal");
 
                 p.NewJournal("second");
