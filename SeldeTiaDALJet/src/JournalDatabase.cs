@@ -1846,12 +1846,9 @@ namespace SeldeTia.DAL.Jet
 
         public JournalItem[] GetLastModifiedJournalItems(DateTime lastSyncDate)
         {
-            ItemInfoFilter filterFrom = new ItemInfoFilter();
-            filterFrom.DateLastModified = lastSyncDate;
-
             // Items changed at or after the last sync, whatever their assigned date.
             return (GetJournalItems("WHERE Item.DateLastModified >= #"
-                + filterFrom.DateLastModified.ToString(this.DateTimeFormat) + "# "));
+                + lastSyncDate.ToString(this.DateTimeFormat) + "# "));
         }
 
         public JournalItem[] GetJournalItems(ItemInfoFilter iiFilter)
